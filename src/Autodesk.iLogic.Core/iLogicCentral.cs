@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+
+namespace Autodesk.iLogic.Core
+{
+    /// <summary>
+    /// The add-in's shared state: the host application and the settings.
+    /// </summary>
+    internal class iLogicCentral
+    {
+        internal static iLogicCentral Instance { get; private set; }
+
+        /// <summary>
+        /// The folder of iLogic.config, the safe lists, the global forms and the custom snippets.
+        /// </summary>
+        internal static string SettingsFolder { get; set; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "iLogic");
+
+        internal iLogicCentral(Inventor.Application app)
+        {
+            Application = app;
+            CommonSettings = new CommonSettings();
+            Instance = this;
+        }
+
+        internal Inventor.Application Application { get; }
+
+        internal Inventor.InventorServerObject InventorServerObject
+        {
+            get { return Application; }
+        }
+
+        internal CommonSettings CommonSettings { get; set; }
+    }
+}

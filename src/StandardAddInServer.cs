@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using Autodesk.iLogic.Core;
+using iLogic.Commands;
+using Inventor;
+
+namespace iLogic
+{
+    /// <summary>
+    /// The add-in's entry point, which the host loads: it sets up the shared state, reads the
+    /// settings, registers the commands and puts the rule browser in a dockable window.
+    /// </summary>
+    public class StandardAddInServer : ApplicationAddInServer
+    {
+        private readonly List<ButtonDefinition> m_buttons = new List<ButtonDefinition>();
+        private DockableWindow m_browserWindow;
+
+        internal static StandardAddInServer Instance { get; private set; }
+
+        internal Inventor.Application Application { get; private set; }
+
+        /// <summary>
+        /// Ids of the transactions this add-in started.
+        /// </summary>
+        internal List<int> TransactionIds { get; } = new List<int>();
+
+        internal ShareableOptionsManager ShareableOptionsManager { get; private set; }
+
+        internal IlogicBrowser Browser { get; private set; }
+
+        public void Activate(ApplicationAddInSite addInSiteObject, bool firstTime)
+        {
+            Instance = this;
+            Application = addInSiteObject.Application;
+            ShareableOptionsManager = new ShareableOptionsManager(new iLogicCentral(Application));
+            ShareableOptionsManager.Load();
+
+            Browser = new IlogicBrowser(Application);
+            m_browserWindow = Application.UserInterfaceManager.DockableWindows.Add("iLogic.Browser", CommandResources.BrowserTitle);
+            m_browserWindow.AddChild(Browser);
+
+            AddCommand(CommandResources.RuleBrowser_DisplayName, "iLogic.RuleBrowser", () => m_browserWindow.Visible = true);
+        }
+
+        private void AddCommand(string displayName, string internalName, Action execute)
+        {
+            ButtonDefinition button = Application.CommandManager.ControlDefinitions.AddButtonDefinition(displayName, internalName);
+            button.OnExecute += (sender, e) => execute();
+            m_buttons.Add(button);
+        }
+
+        public void Deactivate()
+        {
+            foreach (ButtonDefinition button in m_buttons)
+                button.Delete();
+            m_buttons.Clear();
+            m_browserWindow.Delete();
+            Browser.Dispose();
+            Instance = null;
+        }
+    }
+}
