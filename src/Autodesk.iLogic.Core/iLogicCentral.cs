@@ -30,5 +30,7 @@ namespace Autodesk.iLogic.Core
         }
 
         internal CommonSettings CommonSettings { get; set; }
+
+        internal EventsConnector EventsConnector { get; } = new EventsConnector();
     }
 }

@@ -7,4 +7,11 @@ namespace DevExpress.XtraEditors
     public class SimpleButton : Button
     {
     }
+
+    /// <summary>Settings shared by all controls of the suite.</summary>
+    public static class WindowsFormsSettings
+    {
+        /// <summary>The font the suite's controls start with.</summary>
+        public static System.Drawing.Font DefaultFont { get; set; } = Control.DefaultFont;
+    }
 }

@@ -1,0 +1,45 @@
+using System.Globalization;
+using System.Windows.Forms;
+using Autodesk.iLogic.CommonUI.UI;
+using Autodesk.iLogic.UiBuilder.Resources;
+using iLogic;
+using iLogic.RuleStorage;
+using Inventor;
+
+namespace Autodesk.iLogic.Core.iLogicRule
+{
+    /// <summary>
+    /// Reaches the rules of a document.
+    /// </summary>
+    internal class RuleDocumentConnector : RuleConnector
+    {
+        private readonly Document m_doc;
+        private readonly bool m_runAfterEdit;
+
+        internal RuleDocumentConnector(Document doc, InventorServerObject server, bool runAfterEdit)
+        {
+            m_doc = doc;
+            m_runAfterEdit = runAfterEdit;
+        }
+
+        internal override void EditRule(string ruleName)
+        {
+            RuleInDocument rule = FindRule(m_doc, ruleName);
+            if (rule == null)
+                return;
+            bool cancelled;
+            new EditRuleRunner(m_doc).RuleModifyAndEval(rule, m_runAfterEdit, out cancelled);
+        }
+
+        /// <summary>
+        /// The document's rule of that name; when there is none, says so and returns null.
+        /// </summary>
+        internal static RuleInDocument FindRule(Document doc, string ruleName)
+        {
+            RuleInDocument rule = doc == null ? null : RuleInDocument.Find(doc, ruleName);
+            if (rule == null)
+                OurMessageBox.Show(string.Format(CultureInfo.CurrentCulture, FormDesignerMessages.RuleNotFound, ruleName), Common.Resources.Strings.iLogic, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            return rule;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+// Replacement of the commercial control suite's layout control (namespace DevExpress.XtraLayout), built
+// on the plain WinForms TableLayoutPanel: the controls added to it are stacked in one column, each as
+// wide as the control, and it scrolls when they do not fit.
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace DevExpress.XtraLayout
+{
+    public class LayoutControl : TableLayoutPanel
+    {
+        public LayoutControl()
+        {
+            ColumnCount = 1;
+            ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+            AutoScroll = true;
+            Font = WindowsFormsSettings.DefaultFont;
+        }
+
+        /// <summary>Whether the user may rearrange the items; this replacement has no customization mode.</summary>
+        public bool AllowCustomization { get; set; }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            e.Control.Dock = DockStyle.Top;
+            base.OnControlAdded(e);
+        }
+
+        /// <summary>Removes every item; the controls are disposed when asked. There are no hidden items here.</summary>
+        public void Clear(bool clearHiddenItems, bool disposeItemAndControls)
+        {
+            var controls = new Control[Controls.Count];
+            Controls.CopyTo(controls, 0);
+            Controls.Clear();
+            if (disposeItemAndControls)
+            {
+                foreach (Control control in controls)
+                    control.Dispose();
+            }
+        }
+    }
+}
