@@ -1,14 +1,25 @@
+using System;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using Autodesk.iLogic.Core;
 using DevExpress.XtraTab;
+using iLogic.My.Resources;
+using iLogic.RuleStorage;
 
 namespace iLogic
 {
     /// <summary>
-    /// The rule browser that the add-in shows in the host's dockable window.
+    /// The rule browser that the add-in shows in the host's dockable window: the rules of the
+    /// active document and the external rules.
     /// </summary>
     internal class IlogicBrowser : UserControl
     {
         private readonly Inventor.Application m_app;
+        private readonly TreeView m_ruleTree = new TreeView { Dock = DockStyle.Fill, Name = "ruleTree", HideSelection = false };
+        private readonly TreeView m_externalRuleTree = new TreeView { Dock = DockStyle.Fill, Name = "externalRuleTree", HideSelection = false };
+        private readonly XtraTabPage m_externalRulesPage;
+        private readonly ContextMenuStrip m_ruleMenu = new ContextMenuStrip { Name = "ruleContextMenu" };
 
         internal IlogicBrowser(Inventor.Application app)
         {
@@ -16,8 +27,134 @@ namespace iLogic
             Name = "IlogicBrowser";
             TabControl = new XtraTabControl { Dock = DockStyle.Fill, Name = "browserTabControl" };
             Controls.Add(TabControl);
+            AddPage("rulesTabPage", StringsA1.Rules, m_ruleTree);
+            m_externalRulesPage = AddPage("externalRulesTabPage", StringsA1.ExternalRules, m_externalRuleTree);
+
+            AddMenuItem("copyRuleMenuItem", StringsA1.CopyRule, () => IlogicBrowserNodeOperations.CopyRule(SelectedRule));
+            AddMenuItem("pasteRuleMenuItem", StringsA1.PasteRule, PasteRule);
+            AddMenuItem("renameRuleMenuItem", StringsA1.RenameRule, BeginRename);
+            m_ruleMenu.Opening += RuleMenu_Opening;
+            m_ruleTree.ContextMenuStrip = m_ruleMenu;
+            m_ruleTree.MouseDown += (s, e) =>
+            {
+                if (e.Button == MouseButtons.Right)
+                    m_ruleTree.SelectedNode = m_ruleTree.GetNodeAt(e.Location);
+            };
+
+            TabControl.SelectedIndexChanged += (s, e) =>
+            {
+                if (TabControl.SelectedTabPage == m_externalRulesPage)
+                    RefreshExternalRules();
+            };
+            m_app.ActiveDocumentChanged += App_ActiveDocumentChanged;
+            RefreshRules();
         }
 
         internal XtraTabControl TabControl { get; }
+
+        private RuleInDocument SelectedRule
+        {
+            get { return m_ruleTree.SelectedNode?.Tag as RuleInDocument; }
+        }
+
+        private XtraTabPage AddPage(string name, string text, TreeView tree)
+        {
+            var page = new XtraTabPage { Name = name, Text = text };
+            page.Controls.Add(tree);
+            TabControl.TabPages.Add(page);
+            return page;
+        }
+
+        private void AddMenuItem(string name, string text, Action action)
+        {
+            m_ruleMenu.Items.Add(new ToolStripMenuItem(text, null, (s, e) => action()) { Name = name });
+        }
+
+        private void RuleMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            bool onRule = SelectedRule != null;
+            m_ruleMenu.Items["copyRuleMenuItem"].Enabled = onRule;
+            m_ruleMenu.Items["renameRuleMenuItem"].Enabled = onRule;
+            m_ruleMenu.Items["pasteRuleMenuItem"].Enabled = m_app.ActiveDocument != null && Clipboard.ContainsData(RuleForClipboard.FormatName);
+        }
+
+        private void App_ActiveDocumentChanged(object sender, EventArgs e)
+        {
+            RefreshRules();
+        }
+
+        /// <summary>
+        /// Lists the rules of the active document and selects the one with the given name.
+        /// </summary>
+        private void RefreshRules(string selectedName = null)
+        {
+            m_ruleTree.BeginUpdate();
+            m_ruleTree.Nodes.Clear();
+            if (m_app.ActiveDocument != null)
+            {
+                foreach (RuleInDocument rule in RuleInDocument.GetRules(m_app.ActiveDocument))
+                {
+                    TreeNode node = m_ruleTree.Nodes.Add(rule.Name);
+                    node.Tag = rule;
+                    if (rule.Name == selectedName)
+                        m_ruleTree.SelectedNode = node;
+                }
+            }
+            m_ruleTree.EndUpdate();
+        }
+
+        /// <summary>
+        /// Lists the .vb and .iLogicVb files of the external rule folder.
+        /// </summary>
+        private void RefreshExternalRules()
+        {
+            m_externalRuleTree.BeginUpdate();
+            m_externalRuleTree.Nodes.Clear();
+            string folder = iLogicCentral.Instance.CommonSettings.ExternalRuleFolder;
+            if (Directory.Exists(folder))
+            {
+                var files = Directory.GetFiles(folder).Where(f => f.EndsWith(".vb", StringComparison.OrdinalIgnoreCase) || f.EndsWith(".iLogicVb", StringComparison.OrdinalIgnoreCase));
+                foreach (string file in files.OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
+                {
+                    var rule = new LmiRuleInFile(file);
+                    m_externalRuleTree.Nodes.Add(rule.Name).Tag = rule;
+                }
+            }
+            m_externalRuleTree.EndUpdate();
+        }
+
+        private void PasteRule()
+        {
+            RuleInDocument rule = IlogicBrowserNodeOperations.PasteRule(m_app.ActiveDocument);
+            if (rule != null)
+                RefreshRules(rule.Name);
+        }
+
+        /// <summary>
+        /// Shows the edit box over the selected rule's node, in the browser's dock panel.
+        /// </summary>
+        private void BeginRename()
+        {
+            TreeNode node = m_ruleTree.SelectedNode;
+            RuleInDocument rule = SelectedRule;
+            var dialog = new IlogicBrowserTreeEditDialog(rule.Name, newName =>
+            {
+                if (!IlogicBrowserNodeOperations.RenameRule(rule, newName))
+                    return false;
+                RefreshRules(newName);
+                return true;
+            });
+            dialog.ShowOver(Parent ?? this, m_ruleTree.PointToScreen(node.Bounds.Location), m_ruleTree.ClientSize.Width - node.Bounds.Left);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                m_app.ActiveDocumentChanged -= App_ActiveDocumentChanged;
+                m_ruleMenu.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

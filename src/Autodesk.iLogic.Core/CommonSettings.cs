@@ -12,6 +12,11 @@ namespace Autodesk.iLogic.Core
     {
         internal const string FileName = "iLogic.config";
 
+        /// <summary>
+        /// The folder whose .vb and .iLogicVb files the rule browser lists as external rules.
+        /// </summary>
+        public string ExternalRuleFolder { get; set; }
+
         internal static CommonSettings Load(string path)
         {
             if (!File.Exists(path))

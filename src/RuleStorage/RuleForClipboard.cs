@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Autodesk.iLogic.Core.Interfaces;
-using Autodesk.iLogic.Interfaces;
 using Inventor;
-using Autodesk.iLogic.Core.Common;
 
 namespace iLogic.RuleStorage
 {
