@@ -6,6 +6,7 @@ using Autodesk.iLogic.Core;
 using DevExpress.XtraTab;
 using iLogic.My.Resources;
 using iLogic.RuleStorage;
+using iLogic.UiBuilderConnect;
 
 namespace iLogic
 {
@@ -20,6 +21,7 @@ namespace iLogic
         private readonly TreeView m_externalRuleTree = new TreeView { Dock = DockStyle.Fill, Name = "externalRuleTree", HideSelection = false };
         private readonly XtraTabPage m_externalRulesPage;
         private readonly ContextMenuStrip m_ruleMenu = new ContextMenuStrip { Name = "ruleContextMenu" };
+        private readonly TabPageManager m_tabPageManager;
 
         internal IlogicBrowser(Inventor.Application app)
         {
@@ -29,6 +31,12 @@ namespace iLogic
             Controls.Add(TabControl);
             AddPage("rulesTabPage", StringsA1.Rules, m_ruleTree);
             m_externalRulesPage = AddPage("externalRulesTabPage", StringsA1.ExternalRules, m_externalRuleTree);
+            m_tabPageManager = new TabPageManager(app, TabControl);
+            VisibleChanged += (s, e) =>
+            {
+                if (Visible)
+                    m_tabPageManager.RestoreLauncherIfRequired();
+            };
 
             AddMenuItem("copyRuleMenuItem", StringsA1.CopyRule, () => IlogicBrowserNodeOperations.CopyRule(SelectedRule));
             AddMenuItem("pasteRuleMenuItem", StringsA1.PasteRule, PasteRule);
@@ -153,6 +161,7 @@ namespace iLogic
             {
                 m_app.ActiveDocumentChanged -= App_ActiveDocumentChanged;
                 m_ruleMenu.Dispose();
+                m_tabPageManager.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -7,8 +7,8 @@ namespace Autodesk.iLogic.Core.UiBuilderStorage
 {
     /// <summary>
     /// The forms of a document: an attribute per form spec and per window state in one attribute
-    /// set of the document, so they are saved and undone with it. Without a document nothing is
-    /// stored and nothing may be written.
+    /// set of the document, so they are saved and undone with it; a document with forms needs the
+    /// add-in. Without a document nothing is stored and nothing may be written.
     /// </summary>
     internal class UiAttributeStorage : UiStorage
     {
@@ -52,21 +52,20 @@ namespace Autodesk.iLogic.Core.UiBuilderStorage
         protected override void Write(string name, string kind, string value)
         {
             AttributeSet set = Set;
-            if (set == null && value == null)
+            string key = name + kind;
+            if (value == null)
+            {
+                if (set != null && set.get_NameIsUsed(key))
+                    set[key].Delete();
                 return;
+            }
             if (set == null)
                 set = m_doc.AttributeSets.Add(SetName);
-            string key = name + kind;
-            if (!set.get_NameIsUsed(key))
-            {
-                if (value != null)
-                    set.Add(key, value);
-            }
-            else if (value == null)
-                set[key].Delete();
-            else
+            if (set.get_NameIsUsed(key))
                 set[key].Value = value;
-            iLogicCentral.Instance.EventsConnector.VerifyDocHasiLogicObjects(m_doc);
+            else
+                set.Add(key, value);
+            m_doc.DocumentInterests.Add(EventsConnector.ClientId);
         }
     }
 }

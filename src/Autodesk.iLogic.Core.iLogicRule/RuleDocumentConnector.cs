@@ -27,8 +27,7 @@ namespace Autodesk.iLogic.Core.iLogicRule
             RuleInDocument rule = FindRule(m_doc, ruleName);
             if (rule == null)
                 return;
-            bool cancelled;
-            new EditRuleRunner(m_doc).RuleModifyAndEval(rule, m_runAfterEdit, out cancelled);
+            // WAITS FOR ISSUE 8: new EditRuleRunner(m_doc).RuleModifyAndEval(rule, m_runAfterEdit, out cancelled);
         }
 
         /// <summary>

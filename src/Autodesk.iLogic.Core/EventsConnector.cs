@@ -5,21 +5,19 @@ using Inventor;
 namespace Autodesk.iLogic.Core
 {
     /// <summary>
-    /// Ties documents to the add-in: a document that holds rules or forms tells the host that it
-    /// needs the add-in.
+    /// Ties documents to the add-in: a document that holds rules or forms tells the host, by its
+    /// interest under ClientId, that it needs the add-in.
     /// </summary>
     internal class EventsConnector
     {
         internal const string ClientId = "{3BDD8D79-2179-4B11-8A5A-257B1C0263AC}";
 
         /// <summary>
-        /// Makes the document's interest in the add-in match whether it holds rules or forms.
+        /// Removes the document's interest in the add-in once it holds no rules and no forms.
         /// </summary>
         internal void VerifyDocHasiLogicObjects(Document doc)
         {
-            if (RuleInDocument.GetRules(doc).Count > 0 || new UiAttributeStorage(doc).ContainsForms)
-                doc.DocumentInterests.Add(ClientId);
-            else
+            if (RuleInDocument.GetRules(doc).Count == 0 && !new UiAttributeStorage(doc).ContainsForms)
                 doc.DocumentInterests.Remove(ClientId);
         }
     }

@@ -43,6 +43,15 @@ namespace iLogic.Commands {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Add Form.
+        /// </summary>
+        internal static string AddForm_DisplayName {
+            get {
+                return ResourceManager.GetString("AddForm_DisplayName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to iLogic.
         /// </summary>
         internal static string BrowserTitle {

@@ -52,11 +52,47 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Delete.
+        /// </summary>
+        internal static string Delete {
+            get {
+                return ResourceManager.GetString("Delete", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to External Rules.
         /// </summary>
         internal static string ExternalRules {
             get {
                 return ResourceManager.GetString("ExternalRules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Forms.
+        /// </summary>
+        internal static string Forms {
+            get {
+                return ResourceManager.GetString("Forms", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Global Forms.
+        /// </summary>
+        internal static string GlobalForms {
+            get {
+                return ResourceManager.GetString("GlobalForms", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Open Containing Folder.
+        /// </summary>
+        internal static string OpenContainingFolder {
+            get {
+                return ResourceManager.GetString("OpenContainingFolder", resourceCulture);
             }
         }
         
@@ -84,6 +120,15 @@ namespace iLogic.My.Resources {
         internal static string Rules {
             get {
                 return ResourceManager.GetString("Rules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Save changes to the form?.
+        /// </summary>
+        internal static string SaveChangesToTheFormQuestion {
+            get {
+                return ResourceManager.GetString("SaveChangesToTheFormQuestion", resourceCulture);
             }
         }
     }
