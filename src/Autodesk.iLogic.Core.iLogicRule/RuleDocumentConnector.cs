@@ -14,12 +14,12 @@ namespace Autodesk.iLogic.Core.iLogicRule
     internal class RuleDocumentConnector : RuleConnector
     {
         private readonly Document m_doc;
-        private readonly bool m_runAfterEdit;
+        private readonly bool m_allowRunAfterEdit;
 
-        internal RuleDocumentConnector(Document doc, InventorServerObject server, bool runAfterEdit)
+        internal RuleDocumentConnector(Document doc, InventorServerObject server, bool allowRunAfterEdit)
         {
             m_doc = doc;
-            m_runAfterEdit = runAfterEdit;
+            m_allowRunAfterEdit = allowRunAfterEdit;
         }
 
         internal override void EditRule(string ruleName)
@@ -27,7 +27,7 @@ namespace Autodesk.iLogic.Core.iLogicRule
             RuleInDocument rule = FindRule(m_doc, ruleName);
             if (rule == null)
                 return;
-            // WAITS FOR ISSUE 8: new EditRuleRunner(m_doc).RuleModifyAndEval(rule, m_runAfterEdit, out cancelled);
+            // WAITS FOR ISSUE 8: new EditRuleRunner(m_doc).RuleModifyAndEval(rule, m_allowRunAfterEdit, out cancelled);
         }
 
         /// <summary>

@@ -79,6 +79,15 @@ namespace Autodesk.iLogic.UiBuilder.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No file browser could be started. The forms folder is:.
+        /// </summary>
+        internal static string NoFileBrowser {
+            get {
+                return ResourceManager.GetString("NoFileBrowser", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to The value of {0} could not be set: {1}.
         /// </summary>
         internal static string ParameterValueInvalid {

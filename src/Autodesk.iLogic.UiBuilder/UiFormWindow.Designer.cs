@@ -33,16 +33,17 @@ namespace Autodesk.iLogic.UiBuilder
             // 
             // itemsPanel
             // 
-            this.itemsPanel.AutoScroll = true;
+            this.itemsPanel.AutoSize = true;
             this.itemsPanel.ColumnCount = 2;
             this.itemsPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.itemsPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.itemsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.itemsPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.itemsPanel.Name = "itemsPanel";
             this.itemsPanel.Padding = new System.Windows.Forms.Padding(8);
             // 
             // UiFormWindow
             // 
+            this.AutoScroll = true;
             this.ClientSize = new System.Drawing.Size(320, 240);
             this.Controls.Add(this.itemsPanel);
             this.MaximizeBox = false;

@@ -1,8 +1,12 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using Autodesk.iLogic.CommonUI.UI;
 using Autodesk.iLogic.Core;
+using Autodesk.iLogic.UiBuilder.Resources;
 
 namespace Autodesk.iLogic.UiBuilderCore.Storage
 {
@@ -34,12 +38,19 @@ namespace Autodesk.iLogic.UiBuilderCore.Storage
         }
 
         /// <summary>
-        /// Opens the forms folder in the system's file browser.
+        /// Opens the forms folder in the system's file browser; without one, tells where it is.
         /// </summary>
         internal void LaunchDirectories()
         {
             Directory.CreateDirectory(Folder);
-            Process.Start(Folder);
+            try
+            {
+                Process.Start(Folder);
+            }
+            catch (Win32Exception)
+            {
+                OurMessageBox.Show(string.Format(CultureInfo.CurrentCulture, FormDesignerMessages.NoFileBrowser, Folder), Common.Resources.Strings.iLogic);
+            }
         }
 
         internal override void DeleteAll()
