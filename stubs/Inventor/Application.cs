@@ -8,6 +8,8 @@ namespace Inventor
 {
     public interface InventorServer
     {
+        ContentCenter ContentCenter { get; }
+
         Documents Documents { get; }
     }
 
