@@ -708,9 +708,7 @@ namespace iLogic
                 return;
             }
             var compDef = nativeObject as PartComponentDefinition;
-            // For these two object types compDef may be null when the native object is not a part
-            // definition; the called overload reads compDef.Document directly.
-            if (objType == ObjectTypeEnum.kPartDocumentObject)
+            if (objType == ObjectTypeEnum.kPartComponentDefinitionObject)
             {
                 this.CaptureParametersFromInvObject(compDef, "' Part : ");
                 return;
