@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using Inventor;
 
+// The add-in's instance is static: tests that activate one must not run at the same time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace iLogic.Tests
 {
     /// <summary>
