@@ -181,6 +181,7 @@ namespace DevExpress.XtraTreeList
                 UpdateFocusedNode();
             };
             m_tree.NodeMouseClick += Tree_NodeMouseClick;
+            m_tree.MouseDown += Tree_MouseDown;
             m_list.SelectedIndexChanged += (s, e) => UpdateFocusedNode();
             m_list.Resize += (s, e) => FitColumns();
             foreach (Control view in new Control[] { m_tree, m_list })
@@ -188,7 +189,7 @@ namespace DevExpress.XtraTreeList
                 view.MouseDown += (s, e) => OnMouseDown(e);
                 view.MouseMove += (s, e) => OnMouseMove(e);
                 view.MouseLeave += (s, e) => OnMouseLeave(e);
-                view.MouseUp += View_MouseUp;
+                view.MouseUp += (s, e) => OnMouseUp(e);
                 view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
                 view.DoubleClick += (s, e) => OnDoubleClick(e);
                 view.KeyDown += (s, e) => OnKeyDown(e);
@@ -407,20 +408,27 @@ namespace DevExpress.XtraTreeList
 
         private void Tree_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
-            TreeListNode node = NodeOf(e.Node);
             if (e.Button == MouseButtons.Left && ControlClickInMultiSelect)
             {
+                TreeListNode node = NodeOf(e.Node);
                 ChangeTreeSelection(selection =>
                 {
                     if (!selection.Remove(node))
                         selection.Add(node);
                 });
             }
-            else if (!m_treeSelection.Contains(node))
+        }
+
+        /// <summary>
+        /// A right-click on a node outside the selection selects it before the context menu opens.
+        /// </summary>
+        private void Tree_MouseDown(object sender, MouseEventArgs e)
+        {
+            TreeNode node = m_tree.GetNodeAt(e.Location);
+            if (e.Button == MouseButtons.Right && node != null && !m_treeSelection.Contains(NodeOf(node)))
             {
-                // A right-click on a node outside the selection selects it, as a left-click does.
-                m_tree.SelectedNode = e.Node;
-                SelectOnly(node);
+                m_tree.SelectedNode = node;
+                SelectOnly(NodeOf(node));
             }
         }
 
@@ -447,13 +455,6 @@ namespace DevExpress.XtraTreeList
                 node.m_treeNode.BackColor = SystemColors.Highlight;
                 node.m_treeNode.ForeColor = SystemColors.HighlightText;
             }
-        }
-
-        private void View_MouseUp(object sender, MouseEventArgs e)
-        {
-            OnMouseUp(e);
-            if (e.Button == MouseButtons.Right)
-                ContextMenuStrip?.Show(this, e.Location);
         }
 
         /// <summary>

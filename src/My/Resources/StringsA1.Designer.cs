@@ -61,6 +61,15 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Log level:.
+        /// </summary>
+        internal static string LogLevel {
+            get {
+                return ResourceManager.GetString("LogLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Paste Rule.
         /// </summary>
         internal static string PasteRule {
