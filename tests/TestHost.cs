@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Inventor;
 
-// The add-in's instance is static: tests that activate one must not run at the same time.
+// The add-in's instance and settings folder are static: tests run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace iLogic.Tests

@@ -43,6 +43,33 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Copy Rule.
+        /// </summary>
+        internal static string CopyRule {
+            get {
+                return ResourceManager.GetString("CopyRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to External Rules.
+        /// </summary>
+        internal static string ExternalRules {
+            get {
+                return ResourceManager.GetString("ExternalRules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Log level:.
+        /// </summary>
+        internal static string LogLevel {
+            get {
+                return ResourceManager.GetString("LogLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Finish Parameters.
         /// </summary>
         internal static string ParametersFinish {
@@ -75,6 +102,33 @@ namespace iLogic.My.Resources {
         internal static string ParametersUser {
             get {
                 return ResourceManager.GetString("ParametersUser", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Paste Rule.
+        /// </summary>
+        internal static string PasteRule {
+            get {
+                return ResourceManager.GetString("PasteRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rename Rule.
+        /// </summary>
+        internal static string RenameRule {
+            get {
+                return ResourceManager.GetString("RenameRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rules.
+        /// </summary>
+        internal static string Rules {
+            get {
+                return ResourceManager.GetString("Rules", resourceCulture);
             }
         }
     }
