@@ -21,6 +21,27 @@ namespace iLogicHost
 
             var app = new Inventor.Application();
             Document part = app.Documents.Add(DocumentTypeEnum.kPartDocumentObject, Path.Combine(folder, "Plate.ipt"));
+            // The model: the plate's parameters, sketch, feature and work plane; an assembly of two
+            // plates, mated, the second patterned; a drawing of the plate.
+            var plate = ((PartDocument)part).ComponentDefinition;
+            var user = plate.Parameters.UserParameters;
+            user.AddByExpression("Length", "100 mm", "mm").ExpressionList.SetExpressionList(new[] { "100 mm", "120 mm", "150 mm" });
+            user.AddByExpression("Width", "Length / 2", "mm");
+            user.AddByExpression("Material", "\"Steel\"", "Text");
+            var sketch = plate.Sketches.Add();
+            sketch.DimensionConstraints.Add("Length", "mm");
+            sketch.DimensionConstraints.Add("Width", "mm");
+            plate.Features.Add(ObjectTypeEnum.kExtrudeFeatureObject, "Extrusion1", plate.Parameters.ModelParameters.AddByExpression("d2", "10 mm", "mm"));
+            plate.WorkPlanes.AddByOffset("Width / 2");
+            var frame = ((AssemblyDocument)app.Documents.Add(DocumentTypeEnum.kAssemblyDocumentObject, Path.Combine(folder, "Frame.iam"))).ComponentDefinition;
+            var first = frame.Occurrences.Add(part.FullFileName);
+            first.Grounded = true;
+            var second = frame.Occurrences.Add(part.FullFileName, 0, 0, 1);
+            frame.Constraints.AddMate(first, plate.WorkPlanes["XY Plane"], second, plate.WorkPlanes["XY Plane"], "10 mm");
+            frame.OccurrencePatterns.AddRectangularPattern(new[] { second }, 3, "120 mm");
+            var drawing = (DrawingDocument)app.Documents.Add(DocumentTypeEnum.kDrawingDocumentObject, Path.Combine(folder, "Plate.idw"));
+            drawing.Sheets.Add().DrawingViews.AddBaseView(part, 15, 10, 1);
+            part.Activate();
             RuleInDocument.Add(part, "Set Length", "Length = 120", new RuleOptions());
             RuleInDocument.Add(part, "Hello", "MessageBox.Show(\"Hello\", \"Rule\")", new RuleOptions());
             string ruleFolder = Path.Combine(folder, "ExternalRules");
