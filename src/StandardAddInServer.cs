@@ -28,6 +28,40 @@ namespace iLogic
 
         internal IlogicBrowser Browser { get; private set; }
 
+        private readonly HashSet<string> m_runningRules = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        private bool m_savedSilentOperation;
+
+        /// <summary>
+        /// Marks a rule as running; false when it is running already, so it does not run itself.
+        /// </summary>
+        internal bool RunningRules_Add(string ruleKey)
+        {
+            return m_runningRules.Add(ruleKey);
+        }
+
+        internal void RunningRules_Remove(string ruleKey)
+        {
+            m_runningRules.Remove(ruleKey);
+        }
+
+        internal void RunningRules_Clear()
+        {
+            m_runningRules.Clear();
+        }
+
+        /// <summary>
+        /// Keeps the host's silent operation, which RestoreSilentOperation puts back after a silent rule.
+        /// </summary>
+        internal void SaveSilentOperation()
+        {
+            m_savedSilentOperation = Application.SilentOperation;
+        }
+
+        internal void RestoreSilentOperation()
+        {
+            Application.SilentOperation = m_savedSilentOperation;
+        }
+
         public void Activate(ApplicationAddInSite addInSiteObject, bool firstTime)
         {
             Instance = this;

@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using Inventor;
 
+// The add-in's instance and settings folder are static: tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace iLogic.Tests
 {
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace Autodesk.iLogic.Core
@@ -30,5 +31,26 @@ namespace Autodesk.iLogic.Core
         }
 
         internal CommonSettings CommonSettings { get; set; }
+
+        /// <summary>
+        /// Compiled code of document rules, by document and rule name.
+        /// </summary>
+        internal CompiledCodeTable CodeTable { get; } = new CompiledCodeTable();
+
+        /// <summary>
+        /// Compiled code of external rules, by file name.
+        /// </summary>
+        internal CompiledCodeTable ExternalRules { get; } = new CompiledCodeTable();
+
+        /// <summary>
+        /// Rules whose last run ended in an error: they do not run again until edited and saved, or
+        /// until ClearErrorDisabling.
+        /// </summary>
+        internal HashSet<string> ErrorDisabledRules { get; } = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        internal void ClearErrorDisabling()
+        {
+            ErrorDisabledRules.Clear();
+        }
     }
 }

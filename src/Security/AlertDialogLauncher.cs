@@ -1,6 +1,5 @@
 using Autodesk.iLogic.Core;
 using Autodesk.iLogic.Core.Security;
-using Autodesk.iLogic.Core.Vault;
 using Autodesk.Windows;
 using System;
 using System.Collections.Generic;
@@ -17,7 +16,7 @@ namespace iLogic.Security
 
     internal static AlertDialogResult ShowDialog(IntPtr ownerWindow, RuleWithUnsafeItems ruleWui, bool canMarkAsSafe)
     {
-      string contentIssues = SecurityResources.WarningAboutRuleSource;
+      string contentIssues = string.Format(SecurityResources.WarningAboutRuleSource, CadDocUtil.DisplayNameExt(ruleWui.Document));
       contentIssues += Environment.NewLine;
       contentIssues += Environment.NewLine;
       contentIssues += SecurityResources.PotentiallyDangerousCode + Environment.NewLine;
@@ -79,7 +78,7 @@ namespace iLogic.Security
           taskDialog.Buttons.Add(new TaskDialogButton()
           {
             ButtonId = RunButtonId,
-            ButtonText = SecurityResources.RunTheRule1 + "\n" + SecurityResources.RunTheRule2
+            ButtonText = SecurityResources.RunTheRule1 + "\n" + string.Format(SecurityResources.RunTheRule2, rule.Name)
           });
         }
 

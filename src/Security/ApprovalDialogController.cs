@@ -1,7 +1,6 @@
 using Autodesk.iLogic.Common.Utility;
 using Autodesk.iLogic.Core;
 using Autodesk.iLogic.Core.Security;
-using Autodesk.iLogic.Core.Vault;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

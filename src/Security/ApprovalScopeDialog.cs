@@ -1,6 +1,5 @@
 using Autodesk.iLogic.CommonUI.UI;
 using Autodesk.iLogic.Core.Security;
-using Autodesk.iLogic.CommonUI.Extensions;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -9,6 +9,8 @@ namespace Inventor
     public interface InventorServer
     {
         Documents Documents { get; }
+
+        DesignProjectManager DesignProjectManager { get; }
     }
 
     public interface InventorServerObject : InventorServer
