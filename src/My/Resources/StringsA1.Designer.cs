@@ -43,11 +43,29 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Copy Rule.
+        /// </summary>
+        internal static string CopyRule {
+            get {
+                return ResourceManager.GetString("CopyRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Rules Disabled for This Session.
         /// </summary>
         internal static string DisabledRules {
             get {
                 return ResourceManager.GetString("DisabledRules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to External Rules.
+        /// </summary>
+        internal static string ExternalRules {
+            get {
+                return ResourceManager.GetString("ExternalRules", resourceCulture);
             }
         }
         
@@ -61,11 +79,38 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Paste Rule.
+        /// </summary>
+        internal static string PasteRule {
+            get {
+                return ResourceManager.GetString("PasteRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Remove.
         /// </summary>
         internal static string Remove {
             get {
                 return ResourceManager.GetString("Remove", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rename Rule.
+        /// </summary>
+        internal static string RenameRule {
+            get {
+                return ResourceManager.GetString("RenameRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rules.
+        /// </summary>
+        internal static string Rules {
+            get {
+                return ResourceManager.GetString("Rules", resourceCulture);
             }
         }
     }
