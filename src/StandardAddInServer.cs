@@ -74,6 +74,15 @@ namespace iLogic
             m_browserWindow.AddChild(Browser);
 
             AddCommand(CommandResources.RuleBrowser_DisplayName, "iLogic.RuleBrowser", () => m_browserWindow.Visible = true);
+            AddCommand(CommandResources.RuleSecurity_DisplayName, "iLogic.RuleSecurity", ShowSecurityOptions);
+        }
+
+        private void ShowSecurityOptions()
+        {
+            using (var dialog = new Security.SecurityOptionsDialog { OwnerDialog = Application.MainFrameHWND })
+            {
+                dialog.ShowDialog();
+            }
         }
 
         private void AddCommand(string displayName, string internalName, Action execute)

@@ -59,5 +59,14 @@ namespace iLogic.Commands {
                 return ResourceManager.GetString("RuleBrowser_DisplayName", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rule Security.
+        /// </summary>
+        internal static string RuleSecurity_DisplayName {
+            get {
+                return ResourceManager.GetString("RuleSecurity_DisplayName", resourceCulture);
+            }
+        }
     }
 }
