@@ -14,5 +14,13 @@ namespace Autodesk.iLogic.Core
         {
             return string.IsNullOrEmpty(doc.FullFileName) ? doc.DisplayName : System.IO.Path.GetFileName(doc.FullFileName);
         }
+
+        /// <summary>
+        /// The document that holds the parameter.
+        /// </summary>
+        internal static Document ParamGetDoc(Parameter param)
+        {
+            return param.Parent is ComponentDefinition definition ? (Document)definition.Document : (Document)param.Parent;
+        }
     }
 }

@@ -88,6 +88,42 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Finish Parameters.
+        /// </summary>
+        internal static string ParametersFinish {
+            get {
+                return ResourceManager.GetString("ParametersFinish", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Model Parameters.
+        /// </summary>
+        internal static string ParametersModel {
+            get {
+                return ResourceManager.GetString("ParametersModel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reference Parameters.
+        /// </summary>
+        internal static string ParametersReference {
+            get {
+                return ResourceManager.GetString("ParametersReference", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to User Parameters.
+        /// </summary>
+        internal static string ParametersUser {
+            get {
+                return ResourceManager.GetString("ParametersUser", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Paste Rule.
         /// </summary>
         internal static string PasteRule {
