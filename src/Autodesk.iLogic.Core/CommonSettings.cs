@@ -17,6 +17,16 @@ namespace Autodesk.iLogic.Core
         /// </summary>
         public string ExternalRuleFolder { get; set; }
 
+        /// <summary>
+        /// On: rules with potentially dangerous code that are not trusted ask for approval before they run.
+        /// </summary>
+        public bool RuleInspectionEnabled { get; set; } = true;
+
+        /// <summary>
+        /// Which rules that events would start are kept from running.
+        /// </summary>
+        public RulesOnEventsFilter RulesOnEventsFilter { get; set; }
+
         internal static CommonSettings Load(string path)
         {
             if (!File.Exists(path))
@@ -35,5 +45,12 @@ namespace Autodesk.iLogic.Core
                 new XmlSerializer(typeof(CommonSettings)).Serialize(stream, this);
             }
         }
+    }
+
+    public enum RulesOnEventsFilter
+    {
+        AllRulesEnabled,
+        AfterOpenDisabled,
+        AllEventsDisabled,
     }
 }

@@ -11,6 +11,8 @@ namespace Inventor
         ContentCenter ContentCenter { get; }
 
         Documents Documents { get; }
+
+        DesignProjectManager DesignProjectManager { get; }
     }
 
     public interface InventorServerObject : InventorServer

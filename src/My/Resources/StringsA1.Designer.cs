@@ -52,11 +52,29 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Rules Disabled for This Session.
+        /// </summary>
+        internal static string DisabledRules {
+            get {
+                return ResourceManager.GetString("DisabledRules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to External Rules.
         /// </summary>
         internal static string ExternalRules {
             get {
                 return ResourceManager.GetString("ExternalRules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Help is not installed with this add-in. Topic: {0}.
+        /// </summary>
+        internal static string HelpTopicNotInstalled {
+            get {
+                return ResourceManager.GetString("HelpTopicNotInstalled", resourceCulture);
             }
         }
         
@@ -111,6 +129,15 @@ namespace iLogic.My.Resources {
         internal static string PasteRule {
             get {
                 return ResourceManager.GetString("PasteRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Remove.
+        /// </summary>
+        internal static string Remove {
+            get {
+                return ResourceManager.GetString("Remove", resourceCulture);
             }
         }
         
