@@ -20,9 +20,11 @@ namespace iLogic.Tests
             return node;
         }
 
-        private static string Captured(Document doc, string menuItem, string editorText, params object[] nodes)
+        private static string Captured(Document doc, string menuItem, string editorText, params object[] nodes) => Captured(doc, false, menuItem, editorText, nodes);
+
+        private static string Captured(Document doc, bool dynaCompo, string menuItem, string editorText, params object[] nodes)
         {
-            var capture = new CaptureIntoRule(doc, new RuleEvalContainer(null, doc, new RuleEvalErrorList()), false, null, 0, menuItem, editorText);
+            var capture = new CaptureIntoRule(doc, new RuleEvalContainer(null, doc, new RuleEvalErrorList()), dynaCompo, null, 0, menuItem, editorText);
             foreach (object node in nodes)
                 capture.CaptureParametersFromInventorNode(node);
             foreach (AssemblyConstraint constraint in capture.CollectedConstraints.ToList())
@@ -129,7 +131,7 @@ namespace iLogic.Tests
         }
 
         [Fact]
-        public void DriversInAnotherPartArePrefixedWholeNamesOnly()
+        public void DriversInAnotherPartArePrefixedWholeNamesOnlyByFileOrComponent()
         {
             using (var host = new TestHost())
             {
@@ -140,6 +142,9 @@ namespace iLogic.Tests
                 string text = Captured(assy, Capture, "", Node(assy, "Part1:1", "User Parameters"));
                 Assert.Contains("\nParameter(\"Part1.ipt\", \"Width\") = Part1.ipt.Length + Part1.ipt.xLength\n", text);
                 Assert.Contains("MultiValue.SetList(\"Part1.ipt.Length\", \"100 mm\", 200)\nParameter(\"Part1.ipt\", \"Length\") = 100 mm\n", text);
+                text = Captured(assy, true, Capture, "", Node(assy, "Part1:1", "User Parameters"));
+                Assert.Contains("\nParameter(\"Part1:1\", \"Width\") = Parameter(\"Part1:1\", \"Length\") + Parameter(\"Part1:1\", \"xLength\")\n", text);
+                Assert.Contains("MultiValue.SetListInComponent(\"Part1:1\", \"Length\", \"100 mm\", 200)\n", text);
             }
         }
 
