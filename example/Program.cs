@@ -37,7 +37,7 @@ namespace iLogicHost
             var first = frame.Occurrences.Add(part.FullFileName);
             first.Grounded = true;
             var second = frame.Occurrences.Add(part.FullFileName, 0, 0, 1);
-            frame.Constraints.AddMate(first, plate.WorkPlanes["XY Plane"], second, plate.WorkPlanes["XY Plane"], "10 mm");
+            frame.Constraints.Add<MateConstraint>(first, plate.WorkPlanes["XY Plane"], second, plate.WorkPlanes["XY Plane"], "10 mm");
             frame.OccurrencePatterns.AddRectangularPattern(new[] { second }, 3, "120 mm");
             var drawing = (DrawingDocument)app.Documents.Add(DocumentTypeEnum.kDrawingDocumentObject, Path.Combine(folder, "Plate.idw"));
             drawing.Sheets.Add().DrawingViews.AddBaseView(part, 15, 10, 1);

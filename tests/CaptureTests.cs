@@ -46,7 +46,7 @@ namespace iLogic.Tests
             one.Grounded = true;
             var two = def.Occurrences.Add(host.Part.FullFileName, 5);
             WorkPlane xy = host.Part.ComponentDefinition.WorkPlanes["XY Plane"];
-            def.Constraints.AddMate(one, xy, two, xy, "0 mm");
+            def.Constraints.Add<MateConstraint>(one, xy, two, xy, "0 mm");
             def.OccurrencePatterns.AddRectangularPattern(new[] { two }, 3, "60 mm");
             return assy;
         }
@@ -115,7 +115,7 @@ namespace iLogic.Tests
                 var assy = Frame(host);
                 var def = assy.ComponentDefinition;
                 def.Occurrences[2].Suppressed = true;
-                var flush = def.Constraints.AddFlush(def.Occurrences[1], host.Part.ComponentDefinition.WorkPlanes["YZ Plane"], def.Occurrences[3], host.Part.ComponentDefinition.WorkPlanes["YZ Plane"], "0 mm");
+                var flush = def.Constraints.Add<FlushConstraint>(def.Occurrences[1], host.Part.ComponentDefinition.WorkPlanes["YZ Plane"], def.Occurrences[3], host.Part.ComponentDefinition.WorkPlanes["YZ Plane"], "0 mm");
                 def.iMateResults.AddComposite("iComposite:1", def.iMateResults.Add("iMate:1", flush));
                 Assert.Equal("Component.IsActive(\"Part1:2\") = False\nConstraint.IsActive(\"Mate:1\") = True\nConstraint.IsActive(\"iComposite:1\") = True\n",
                     Captured(assy, Capture + " (IsActive)", "", Node(assy, "Part1:2"), Node(assy, "Relationships", "Mate:1"), Node(assy, "Relationships", "iComposite:1")));

@@ -6,8 +6,8 @@ using iLogic.Utility;
 namespace iLogic.CaptureCurrentState
 {
     /// <summary>
-    /// Writes the line that adds a component pattern as it is now: its parent components, count
-    /// and spacing.
+    /// Writes the line that adds a rectangular component pattern as it is now: its parent
+    /// components, count and spacing; the model makes no other kind.
     /// </summary>
     internal class CapturePatternState : CaptureCurrentStateBase
     {
@@ -21,23 +21,14 @@ namespace iLogic.CaptureCurrentState
 
         internal string CaptureCurrentState()
         {
-            string kind;
-            Parameter count;
-            string spacing;
-            switch (m_pattern)
+            var rectangular = m_pattern as RectangularOccurrencePattern;
+            if (rectangular == null)
             {
-                case RectangularOccurrencePattern rectangular:
-                    kind = "Rectangular"; count = rectangular.ColumnCount; spacing = "offset:=" + CaptureIntoRule.ExpressionForVb(rectangular.ColumnOffset.Expression);
-                    break;
-                case CircularOccurrencePattern circular:
-                    kind = "Circular"; count = circular.AngleCount; spacing = "angle:=" + CaptureIntoRule.ExpressionForVb(circular.AngleOffset.Expression);
-                    break;
-                default:
-                    return string.Empty;
+                return string.Empty;
             }
             string parents = string.Join(", ", m_pattern.ParentComponents.Cast<ComponentOccurrence>().Select(occ => StringUtil.QuotedString(occ.Name)));
-            return "Patterns.Add" + kind + "(" + StringUtil.QuotedString(m_pattern.Name) + ", {" + parents + "}, count:="
-                   + Convert.ToInt32(count.Value) + ", " + spacing + ")" + Environment.NewLine;
+            return "Patterns.AddRectangular(" + StringUtil.QuotedString(m_pattern.Name) + ", {" + parents + "}, count:="
+                   + Convert.ToInt32(rectangular.ColumnCount.Value) + ", offset:=" + CaptureIntoRule.ExpressionForVb(rectangular.ColumnOffset.Expression) + ")" + Environment.NewLine;
         }
     }
 }

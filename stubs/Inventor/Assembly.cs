@@ -126,34 +126,14 @@ namespace Inventor
             m_parent = parent;
         }
 
-        public MateConstraint AddMate(ComponentOccurrence occurrenceOne, WorkPlane entityOne, ComponentOccurrence occurrenceTwo, WorkPlane entityTwo, string offset)
+        /// <summary>
+        /// A constraint of that kind between the work planes, named after its kind, e.g. "Mate:1"; its
+        /// offset (an angle for an AngleConstraint) becomes a model parameter.
+        /// </summary>
+        public T Add<T>(ComponentOccurrence occurrenceOne, WorkPlane entityOne, ComponentOccurrence occurrenceTwo, WorkPlane entityTwo, string value) where T : AssemblyConstraint, new()
         {
-            return Added(new MateConstraint(), "Mate", occurrenceOne, entityOne, occurrenceTwo, entityTwo, offset, "mm");
-        }
-
-        public FlushConstraint AddFlush(ComponentOccurrence occurrenceOne, WorkPlane entityOne, ComponentOccurrence occurrenceTwo, WorkPlane entityTwo, string offset)
-        {
-            return Added(new FlushConstraint(), "Flush", occurrenceOne, entityOne, occurrenceTwo, entityTwo, offset, "mm");
-        }
-
-        public AngleConstraint AddAngle(ComponentOccurrence occurrenceOne, WorkPlane entityOne, ComponentOccurrence occurrenceTwo, WorkPlane entityTwo, string angle)
-        {
-            return Added(new AngleConstraint(), "Angle", occurrenceOne, entityOne, occurrenceTwo, entityTwo, angle, "deg");
-        }
-
-        public TangentConstraint AddTangent(ComponentOccurrence occurrenceOne, WorkPlane entityOne, ComponentOccurrence occurrenceTwo, WorkPlane entityTwo, string offset)
-        {
-            return Added(new TangentConstraint(), "Tangent", occurrenceOne, entityOne, occurrenceTwo, entityTwo, offset, "mm");
-        }
-
-        public InsertConstraint AddInsert(ComponentOccurrence occurrenceOne, WorkPlane entityOne, ComponentOccurrence occurrenceTwo, WorkPlane entityTwo, string distance)
-        {
-            return Added(new InsertConstraint(), "Insert", occurrenceOne, entityOne, occurrenceTwo, entityTwo, distance, "mm");
-        }
-
-        private T Added<T>(T constraint, string kind, ComponentOccurrence occurrenceOne, WorkPlane entityOne,
-            ComponentOccurrence occurrenceTwo, WorkPlane entityTwo, string expression, string units) where T : AssemblyConstraint
-        {
+            var constraint = new T();
+            string kind = typeof(T).Name.Replace("Constraint", "");
             int n = 1;
             while (Items.Any(c => c.Name == kind + ":" + n))
                 n++;
@@ -163,7 +143,7 @@ namespace Inventor
             constraint.EntityOne = entityOne;
             constraint.OccurrenceTwo = occurrenceTwo;
             constraint.EntityTwo = entityTwo;
-            constraint.Value = m_parent.AddModelParameter(expression, units);
+            constraint.Value = m_parent.AddModelParameter(value, constraint is AngleConstraint ? "deg" : "mm");
             Items.Add(constraint);
             return constraint;
         }
@@ -350,18 +330,7 @@ namespace Inventor
         public RectangularOccurrencePattern AddRectangularPattern(ComponentOccurrence[] parentComponents, int count, string offset)
         {
             var pattern = new RectangularOccurrencePattern(m_parent.AddModelParameter(count.ToString(), "ul"), m_parent.AddModelParameter(offset, "mm"));
-            return Added(pattern, parentComponents, count, (double)pattern.ColumnOffset.Value);
-        }
-
-        /// <summary>Copies of the parent components turned about the assembly's Z axis, the angle apart.</summary>
-        public CircularOccurrencePattern AddCircularPattern(ComponentOccurrence[] parentComponents, int count, string angle)
-        {
-            var pattern = new CircularOccurrencePattern(m_parent.AddModelParameter(count.ToString(), "ul"), m_parent.AddModelParameter(angle, "deg"));
-            return Added(pattern, parentComponents, count, 0);
-        }
-
-        private T Added<T>(T pattern, ComponentOccurrence[] parentComponents, int count, double step) where T : OccurrencePattern
-        {
+            double step = (double)pattern.ColumnOffset.Value;
             pattern.Name = "Component Pattern " + (Count + 1) + ":1";
             pattern.Parent = m_parent;
             for (int i = 0; i < count; i++)
@@ -418,20 +387,5 @@ namespace Inventor
         public Parameter ColumnCount { get; }
 
         public Parameter ColumnOffset { get; }
-    }
-
-    public class CircularOccurrencePattern : OccurrencePattern
-    {
-        internal CircularOccurrencePattern(Parameter angleCount, Parameter angleOffset)
-        {
-            AngleCount = angleCount;
-            AngleOffset = angleOffset;
-        }
-
-        public override ObjectTypeEnum Type => ObjectTypeEnum.kOccurrencePatternCircularObject;
-
-        public Parameter AngleCount { get; }
-
-        public Parameter AngleOffset { get; }
     }
 }
