@@ -117,8 +117,9 @@ namespace iLogic.Tests
                 def.Occurrences[2].Suppressed = true;
                 var flush = def.Constraints.Add<FlushConstraint>(def.Occurrences[1], host.Part.ComponentDefinition.WorkPlanes["YZ Plane"], def.Occurrences[3], host.Part.ComponentDefinition.WorkPlanes["YZ Plane"], "0 mm");
                 def.iMateResults.AddComposite("iComposite:1", def.iMateResults.Add("iMate:1", flush));
-                Assert.Equal("Component.IsActive(\"Part1:2\") = False\nConstraint.IsActive(\"Mate:1\") = True\nConstraint.IsActive(\"iComposite:1\") = True\n",
-                    Captured(assy, Capture + " (IsActive)", "", Node(assy, "Part1:2"), Node(assy, "Relationships", "Mate:1"), Node(assy, "Relationships", "iComposite:1")));
+                def.Joints.AddRotational(def.Occurrences[1], def.Occurrences[2], "30 deg").Suppressed = true;
+                Assert.Equal("Component.IsActive(\"Part1:2\") = False\nConstraint.IsActive(\"Mate:1\") = True\nConstraint.IsActive(\"iComposite:1\") = True\nJoint.IsActive(\"Rotational:1\") = False\n",
+                    Captured(assy, Capture + " (IsActive)", "", Node(assy, "Part1:2"), Node(assy, "Relationships", "Mate:1"), Node(assy, "Relationships", "iComposite:1"), Node(assy, "Relationships", "Rotational:1")));
 
                 def.Occurrences[2].Suppressed = false;
                 Assert.Equal("Dim part1File1 = \"Part1.ipt\"\n"

@@ -78,7 +78,7 @@ namespace Inventor
             ActiveModelState = Definition?.ModelStates.ActiveModelState.Name;
         }
 
-        public string Name { get; set; }
+        public string Name { get; }
 
         public ObjectTypeEnum Type => ObjectTypeEnum.kComponentOccurrenceObject;
 
@@ -152,7 +152,7 @@ namespace Inventor
     /// <summary>A relationship between a work plane of one occurrence and one of another.</summary>
     public abstract class AssemblyConstraint
     {
-        public string Name { get; set; }
+        public string Name { get; internal set; }
 
         public abstract ObjectTypeEnum Type { get; }
 
@@ -260,7 +260,7 @@ namespace Inventor
             Name = name;
         }
 
-        public string Name { get; set; }
+        public string Name { get; }
 
         public ObjectTypeEnum Type => ObjectTypeEnum.kiMateResultObject;
 
@@ -268,12 +268,8 @@ namespace Inventor
 
         public iMateResult ParentComposite { get; internal set; }
 
-        /// <summary>True when all its constraints are; setting it sets them all.</summary>
-        public bool Suppressed
-        {
-            get { return Constraints.Items.All(c => c.Suppressed); }
-            set { Constraints.Items.ForEach(c => c.Suppressed = value); }
-        }
+        /// <summary>True when all its constraints are.</summary>
+        public bool Suppressed => Constraints.Items.All(c => c.Suppressed);
     }
 
     public class AssemblyJoints : HostCollection<AssemblyJoint>
@@ -304,7 +300,7 @@ namespace Inventor
             Angle = angle;
         }
 
-        public string Name { get; set; }
+        public string Name { get; }
 
         public ObjectTypeEnum Type => ObjectTypeEnum.kAssemblyJointObject;
 
@@ -357,7 +353,7 @@ namespace Inventor
 
     public abstract class OccurrencePattern
     {
-        public string Name { get; set; }
+        public string Name { get; internal set; }
 
         public abstract ObjectTypeEnum Type { get; }
 

@@ -37,7 +37,7 @@ namespace Inventor
             DrawingViews = new DrawingViews(this);
         }
 
-        public string Name { get; set; }
+        public string Name { get; }
 
         public ObjectTypeEnum Type => ObjectTypeEnum.kSheetObject;
 
@@ -76,7 +76,7 @@ namespace Inventor
             Scale = scale;
         }
 
-        public string Name { get; set; }
+        public string Name { get; }
 
         public ObjectTypeEnum Type => ObjectTypeEnum.kDrawingViewObject;
 
@@ -87,6 +87,6 @@ namespace Inventor
         /// <summary>X and Y of the view's centre on the sheet, in cm.</summary>
         public double[] Position { get; }
 
-        public double Scale { get; set; }
+        public double Scale { get; }
     }
 }

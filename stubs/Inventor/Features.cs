@@ -91,7 +91,7 @@ namespace Inventor
             Name = name;
         }
 
-        public string Name { get; set; }
+        public string Name { get; }
 
         public ObjectTypeEnum Type { get; }
 
@@ -144,7 +144,7 @@ namespace Inventor
             Offset = offset;
         }
 
-        public string Name { get; set; }
+        public string Name { get; }
 
         public ObjectTypeEnum Type => ObjectTypeEnum.kWorkPlaneObject;
 
@@ -182,7 +182,7 @@ namespace Inventor
             DimensionConstraints = dimensions;
         }
 
-        public string Name { get; set; }
+        public string Name { get; }
 
         public abstract ObjectTypeEnum Type { get; }
 
@@ -264,7 +264,7 @@ namespace Inventor
             Name = name;
         }
 
-        public string Name { get; set; }
+        public string Name { get; }
 
         public ObjectTypeEnum Type => ObjectTypeEnum.kModelStateObject;
 
