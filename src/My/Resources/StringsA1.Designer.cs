@@ -59,5 +59,14 @@ namespace iLogic.My.Resources {
                 return ResourceManager.GetString("DialogAssemblyFilter", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Images (*.png;*.bmp;*.ico;*.jpg;*.gif)|*.png;*.bmp;*.ico;*.jpg;*.gif.
+        /// </summary>
+        internal static string IconImageFilter {
+            get {
+                return ResourceManager.GetString("IconImageFilter", resourceCulture);
+            }
+        }
     }
 }
