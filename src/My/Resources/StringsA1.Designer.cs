@@ -52,6 +52,15 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Copy Rule.
+        /// </summary>
+        internal static string CopyRule {
+            get {
+                return ResourceManager.GetString("CopyRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Dialog assemblies (*.dll)|*.dll.
         /// </summary>
         internal static string DialogAssemblyFilter {
@@ -61,11 +70,47 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to External Rules.
+        /// </summary>
+        internal static string ExternalRules {
+            get {
+                return ResourceManager.GetString("ExternalRules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Images (*.png;*.bmp;*.ico;*.jpg;*.gif)|*.png;*.bmp;*.ico;*.jpg;*.gif.
         /// </summary>
         internal static string IconImageFilter {
             get {
                 return ResourceManager.GetString("IconImageFilter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Paste Rule.
+        /// </summary>
+        internal static string PasteRule {
+            get {
+                return ResourceManager.GetString("PasteRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rename Rule.
+        /// </summary>
+        internal static string RenameRule {
+            get {
+                return ResourceManager.GetString("RenameRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rules.
+        /// </summary>
+        internal static string Rules {
+            get {
+                return ResourceManager.GetString("Rules", resourceCulture);
             }
         }
     }
