@@ -1,15 +1,17 @@
+using System;
+using System.Globalization;
+using System.Linq;
 using Inventor;
 
 namespace Autodesk.iLogic.Exec
 {
     /// <summary>
-    /// The document's rule trigger iTrigger0: a number that is changed to make the document's
-    /// rules run again. It is kept in an attribute set of the document.
+    /// The document's rule trigger: the unitless user parameter iTrigger0. A rule that names it
+    /// runs again whenever it is changed.
     /// </summary>
     internal static class TriggerParamExec
     {
-        private const string SetName = "iLogicTrigger";
-        private const string TriggerName = "iTrigger0";
+        internal const string TriggerName = "iTrigger0";
 
         /// <summary>
         /// Adds the trigger (0) to the document if it has none; otherwise adds one to it, unless
@@ -17,12 +19,22 @@ namespace Autodesk.iLogic.Exec
         /// </summary>
         internal static void AddOrIncrementTrigger(Document doc, bool keepExistingValue)
         {
-            AttributeSets sets = doc.AttributeSets;
-            AttributeSet set = sets.get_NameIsUsed(SetName) ? sets[SetName] : sets.Add(SetName);
-            if (!set.get_NameIsUsed(TriggerName))
-                set.Add(TriggerName, 0);
+            UserParameters userParameters = ParametersOf(doc).UserParameters;
+            Parameter trigger = userParameters.Cast<Parameter>().FirstOrDefault(p => p.Name == TriggerName);
+            if (trigger == null)
+                userParameters.AddByExpression(TriggerName, "0", "ul");
             else if (!keepExistingValue)
-                set[TriggerName].Value = (int)set[TriggerName].Value + 1;
+                trigger.Value = Convert.ToDouble(trigger.Value, CultureInfo.InvariantCulture) + 1;
+        }
+
+        private static Parameters ParametersOf(Document doc)
+        {
+            switch (doc)
+            {
+                case PartDocument part: return part.ComponentDefinition.Parameters;
+                case AssemblyDocument assembly: return assembly.ComponentDefinition.Parameters;
+                default: return ((DrawingDocument)doc).Parameters;
+            }
         }
     }
 }

@@ -64,6 +64,12 @@ namespace iLogic.Properties
         /// <summary>The height of the rule editor's header editor, 0 before it was saved.</summary>
         internal int RuleEditorHeaderHeight { get { return Get(0); } set { Set(value); } }
 
+        /// <summary>The layout of the system snippets' code panel.</summary>
+        internal string SystemSnippetsLayout { get { return Get(string.Empty); } set { Set(value); } }
+
+        /// <summary>The layout of the custom snippets' code panel.</summary>
+        internal string CustomSnippetsLayout { get { return Get(string.Empty); } set { Set(value); } }
+
         private T Get<T>(T defaultValue, [CallerMemberName] string name = null)
         {
             string text;

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Autodesk.iLogic.CommonUI.UI;
+using Autodesk.iLogic.Exec;
 using iLogic.My.Resources;
 
 namespace iLogic.Utility
@@ -50,6 +51,8 @@ namespace iLogic.Utility
 
             var rule = new StringBuilder();
             rule.AppendLine("AddReference \"" + dllFileName + "\"");
+            // Naming the trigger makes the rule run again, and show the dialog, when it is changed.
+            rule.AppendLine("Dim trigger As Double = " + TriggerParamExec.TriggerName);
             rule.AppendLine("Dim dlg As New " + formType.FullName.Replace('+', '.'));
             foreach (var match in matches)
                 rule.AppendLine("dlg." + match.Property + " = " + match.Name);

@@ -43,6 +43,15 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Captured.
+        /// </summary>
+        internal static string CapturedSnippets {
+            get {
+                return ResourceManager.GetString("CapturedSnippets", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Choose the assembly of the dialog.
         /// </summary>
         internal static string ChooseDialogAssembly {
