@@ -25,7 +25,7 @@ namespace Autodesk.iLogic.CommonUI.UI
                     CancelButton = button;
             }
             // The buttons flow right to left, so the first answer is the last control.
-            AcceptButton = (IButtonControl)m_buttonPanel.Controls[0];
+            AcceptButton = (IButtonControl)m_buttonPanel.Controls[m_buttonPanel.Controls.Count - 1];
         }
 
         internal bool DoNotAskAgain
