@@ -1,8 +1,5 @@
 // Stand-in for the CAD host's design projects (namespace Inventor): named projects with a workspace
 // folder, one of them active. The default project has no workspace.
-using System.Collections;
-using System.Collections.Generic;
-
 namespace Inventor
 {
     public partial class Application
@@ -25,10 +22,9 @@ namespace Inventor
         public DesignProject ActiveDesignProject { get; internal set; }
     }
 
-    public class DesignProjects : IEnumerable
+    public class DesignProjects : HostCollection<DesignProject>
     {
         private readonly DesignProjectManager m_manager;
-        private readonly List<DesignProject> m_projects = new List<DesignProject>();
 
         internal DesignProjects(DesignProjectManager manager)
         {
@@ -39,11 +35,9 @@ namespace Inventor
         public DesignProject Add(string name, string workspacePath)
         {
             var project = new DesignProject(m_manager, name, workspacePath);
-            m_projects.Add(project);
+            Items.Add(project);
             return project;
         }
-
-        public IEnumerator GetEnumerator() => m_projects.GetEnumerator();
     }
 
     public class DesignProject
