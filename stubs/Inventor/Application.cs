@@ -8,7 +8,11 @@ namespace Inventor
 {
     public interface InventorServer
     {
+        ContentCenter ContentCenter { get; }
+
         Documents Documents { get; }
+
+        DesignProjectManager DesignProjectManager { get; }
     }
 
     public interface InventorServerObject : InventorServer

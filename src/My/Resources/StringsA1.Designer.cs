@@ -79,11 +79,29 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Rules Disabled for This Session.
+        /// </summary>
+        internal static string DisabledRules {
+            get {
+                return ResourceManager.GetString("DisabledRules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to External Rules.
         /// </summary>
         internal static string ExternalRules {
             get {
                 return ResourceManager.GetString("ExternalRules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Help is not installed with this add-in. Topic: {0}.
+        /// </summary>
+        internal static string HelpTopicNotInstalled {
+            get {
+                return ResourceManager.GetString("HelpTopicNotInstalled", resourceCulture);
             }
         }
         
@@ -106,11 +124,56 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Finish Parameters.
+        /// </summary>
+        internal static string ParametersFinish {
+            get {
+                return ResourceManager.GetString("ParametersFinish", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Model Parameters.
+        /// </summary>
+        internal static string ParametersModel {
+            get {
+                return ResourceManager.GetString("ParametersModel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reference Parameters.
+        /// </summary>
+        internal static string ParametersReference {
+            get {
+                return ResourceManager.GetString("ParametersReference", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to User Parameters.
+        /// </summary>
+        internal static string ParametersUser {
+            get {
+                return ResourceManager.GetString("ParametersUser", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Paste Rule.
         /// </summary>
         internal static string PasteRule {
             get {
                 return ResourceManager.GetString("PasteRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Remove.
+        /// </summary>
+        internal static string Remove {
+            get {
+                return ResourceManager.GetString("Remove", resourceCulture);
             }
         }
         
