@@ -52,6 +52,15 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to {0} holds no dialog: no public class derived from Form..
+        /// </summary>
+        internal static string NoDialogInAssembly {
+            get {
+                return ResourceManager.GetString("NoDialogInAssembly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to The rule has no Sub Main..
         /// </summary>
         internal static string RuleHasNoSubMain {

@@ -43,11 +43,38 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Captured.
+        /// </summary>
+        internal static string CapturedSnippets {
+            get {
+                return ResourceManager.GetString("CapturedSnippets", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Choose the assembly of the dialog.
+        /// </summary>
+        internal static string ChooseDialogAssembly {
+            get {
+                return ResourceManager.GetString("ChooseDialogAssembly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Copy Rule.
         /// </summary>
         internal static string CopyRule {
             get {
                 return ResourceManager.GetString("CopyRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Dialog assemblies (*.dll)|*.dll.
+        /// </summary>
+        internal static string DialogAssemblyFilter {
+            get {
+                return ResourceManager.GetString("DialogAssemblyFilter", resourceCulture);
             }
         }
         
@@ -75,6 +102,15 @@ namespace iLogic.My.Resources {
         internal static string HelpTopicNotInstalled {
             get {
                 return ResourceManager.GetString("HelpTopicNotInstalled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Images (*.png;*.bmp;*.ico;*.jpg;*.gif)|*.png;*.bmp;*.ico;*.jpg;*.gif.
+        /// </summary>
+        internal static string IconImageFilter {
+            get {
+                return ResourceManager.GetString("IconImageFilter", resourceCulture);
             }
         }
         

@@ -61,6 +61,15 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to iLogic.
+        /// </summary>
+        internal static string iLogic {
+            get {
+                return ResourceManager.GetString("iLogic", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to OK.
         /// </summary>
         internal static string OK {
