@@ -118,6 +118,40 @@ namespace iLogic.Tests
         }
 
         [Fact]
+        public void RuleButtonRunsRuleAndFormButtonOpensFormThatWritesParameter()
+        {
+            using (var host = new TestHost())
+            {
+                Inventor.Parameter length = host.Part.ComponentDefinition.Parameters.UserParameters.AddByExpression("Length", "100 mm", "mm");
+                RuleInDocument.Add(host.Part, "Rule0", "Length = 120", new RuleOptions());
+                var storage = new UiAttributeStorage(host.Part);
+                AddForm(storage, "Sizes", new ParameterControlSpec { Name = "Length" });
+                FormSpecification launcher = storage.LoadFormSpecification(FormSpecification.LauncherUiName);
+                launcher.Items.Add(new iLogicRuleControlSpec { Name = "Rule0" });
+                storage.SaveFormSpecification(launcher);
+                host.App.Documents.Add(Inventor.DocumentTypeEnum.kPartDocumentObject, null);
+                host.Part.Activate();
+                Control[] buttons = Page(host, false).Controls[0].Controls.Cast<Control>().ToArray();
+                // The browser is not shown, so its buttons are clicked as a click on them does.
+                MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+
+                onClick.Invoke(buttons[1], new object[] { EventArgs.Empty });
+                Assert.Equal("120 mm", length.Expression);
+                Assert.Single(host.AddIn.TransactionIds);
+
+                onClick.Invoke(buttons[0], new object[] { EventArgs.Empty });
+                UiFormWindow window = Application.OpenForms.OfType<UiFormWindow>().Single();
+                TextBox box = window.Controls["itemsPanel"].Controls.OfType<TextBox>().Single();
+                Assert.Equal("120 mm", box.Text);
+                box.Text = "6 cm";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                Assert.Equal("6 cm", length.Expression);
+                window.Close();
+                Assert.NotNull(storage.LoadStateAndCustomization("Sizes"));
+            }
+        }
+
+        [Fact]
         public void RefreshThenCopyPasteGlobalFormGivesFreeNameAndNewGuid()
         {
             using (var host = new TestHost())

@@ -97,6 +97,15 @@ namespace Autodesk.iLogic.UiBuilder.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The rule {0} stopped with an error on line {1}:.
+        /// </summary>
+        internal static string RuleError {
+            get {
+                return ResourceManager.GetString("RuleError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to The document has no rule named {0}..
         /// </summary>
         internal static string RuleNotFound {

@@ -1,8 +1,13 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Windows.Forms;
+using Autodesk.iLogic.CommonUI.UI;
 using Autodesk.iLogic.Core.iLogicRule;
+using Autodesk.iLogic.UiBuilder.Resources;
 using Autodesk.iLogic.UiBuilderCore.Data;
 using Autodesk.iLogic.UiBuilderCore.Storage;
+using iLogic;
 using iLogic.RuleStorage;
 using Inventor;
 
@@ -34,16 +39,7 @@ namespace Autodesk.iLogic.UiBuilder
         /// </summary>
         internal Parameters Parameters
         {
-            get
-            {
-                switch (Document)
-                {
-                    case PartDocument part: return part.ComponentDefinition.Parameters;
-                    case AssemblyDocument assembly: return assembly.ComponentDefinition.Parameters;
-                    case DrawingDocument drawing: return drawing.Parameters;
-                    default: return null;
-                }
-            }
+            get { return Document == null ? null : RuleParamContainer.DocParameters(Document); }
         }
 
         /// <summary>
@@ -75,14 +71,32 @@ namespace Autodesk.iLogic.UiBuilder
         }
 
         /// <summary>
-        /// Runs the document's rule of that name.
+        /// Runs the document's rule of that name, as one undo step; an error is shown.
         /// </summary>
         internal void RunRule(string ruleName)
         {
             RuleInDocument rule = RuleDocumentConnector.FindRule(Document, ruleName);
             if (rule == null)
                 return;
-            // TODO engine
+            StandardAddInServer.Instance.SaveSilentOperation();
+            var evalCont = new RuleEvalContainer(rule, Document, new RuleEvalErrorList());
+            var trans = new ConditionalTransactionWithIdInform(Application, Document, ruleName, true);
+            trans.EnsureStarted();
+            RuleEvalStatus st;
+            try
+            {
+                st = new RuleEditAndRun(Document).RuleEvaluate(evalCont);
+            }
+            finally
+            {
+                trans.End();
+                evalCont.Detach();
+            }
+            if (st.status != 0)
+            {
+                string message = string.Format(CultureInfo.CurrentCulture, FormDesignerMessages.RuleError, ruleName, st.errLineNum, evalCont.ErrorList.Errors[0].message);
+                OurMessageBox.Show(message, Common.Resources.Strings.iLogic, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
     }
 

@@ -43,6 +43,24 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Captured.
+        /// </summary>
+        internal static string CapturedSnippets {
+            get {
+                return ResourceManager.GetString("CapturedSnippets", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Choose the assembly of the dialog.
+        /// </summary>
+        internal static string ChooseDialogAssembly {
+            get {
+                return ResourceManager.GetString("ChooseDialogAssembly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Copy Rule.
         /// </summary>
         internal static string CopyRule {
@@ -57,6 +75,24 @@ namespace iLogic.My.Resources {
         internal static string Delete {
             get {
                 return ResourceManager.GetString("Delete", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Dialog assemblies (*.dll)|*.dll.
+        /// </summary>
+        internal static string DialogAssemblyFilter {
+            get {
+                return ResourceManager.GetString("DialogAssemblyFilter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Rules Disabled for This Session.
+        /// </summary>
+        internal static string DisabledRules {
+            get {
+                return ResourceManager.GetString("DisabledRules", resourceCulture);
             }
         }
         
@@ -88,6 +124,33 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Help is not installed with this add-in. Topic: {0}.
+        /// </summary>
+        internal static string HelpTopicNotInstalled {
+            get {
+                return ResourceManager.GetString("HelpTopicNotInstalled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Images (*.png;*.bmp;*.ico;*.jpg;*.gif)|*.png;*.bmp;*.ico;*.jpg;*.gif.
+        /// </summary>
+        internal static string IconImageFilter {
+            get {
+                return ResourceManager.GetString("IconImageFilter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Log level:.
+        /// </summary>
+        internal static string LogLevel {
+            get {
+                return ResourceManager.GetString("LogLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Open Containing Folder.
         /// </summary>
         internal static string OpenContainingFolder {
@@ -97,11 +160,56 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Finish Parameters.
+        /// </summary>
+        internal static string ParametersFinish {
+            get {
+                return ResourceManager.GetString("ParametersFinish", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Model Parameters.
+        /// </summary>
+        internal static string ParametersModel {
+            get {
+                return ResourceManager.GetString("ParametersModel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Reference Parameters.
+        /// </summary>
+        internal static string ParametersReference {
+            get {
+                return ResourceManager.GetString("ParametersReference", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to User Parameters.
+        /// </summary>
+        internal static string ParametersUser {
+            get {
+                return ResourceManager.GetString("ParametersUser", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Paste Rule.
         /// </summary>
         internal static string PasteRule {
             get {
                 return ResourceManager.GetString("PasteRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Remove.
+        /// </summary>
+        internal static string Remove {
+            get {
+                return ResourceManager.GetString("Remove", resourceCulture);
             }
         }
         
