@@ -21,9 +21,14 @@ namespace iLogic.Tests
             return (TabPage)host.AddIn.Browser.Controls.Find(global ? "globalFormsTabPage" : "formsTabPage", true)[0];
         }
 
-        private static string[] Buttons(TabPage page)
+        private static Control[] Buttons(TabPage page)
         {
-            return page.Controls.Count == 0 ? new string[0] : page.Controls[0].Controls.Cast<Control>().Select(b => b.Text).ToArray();
+            return page.Controls.Count == 0 ? new Control[0] : page.Controls[0].Controls.Cast<Control>().ToArray();
+        }
+
+        private static string Names(TabPage page)
+        {
+            return string.Join("|", Buttons(page).Select(b => b.Text));
         }
 
         /// <summary>
@@ -32,8 +37,7 @@ namespace iLogic.Tests
         /// </summary>
         private static string Menu(TabPage page, string button = null)
         {
-            Control layout = page.Controls.Count == 0 ? page : page.Controls[0];
-            Control target = button == null ? layout : layout.Controls.Cast<Control>().First(b => b.Text == button);
+            Control target = button == null ? (page.Controls.Count == 0 ? page : page.Controls[0]) : Buttons(page).First(b => b.Text == button);
             ContextMenuStrip menu = page.ContextMenuStrip;
             // As a right click does: Mono's Show leaves the source control unset.
             typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.NonPublic | BindingFlags.Instance)?.Invoke(menu, new object[] { target });
@@ -43,17 +47,11 @@ namespace iLogic.Tests
             return entries;
         }
 
-        private static void Click(TabPage page, string button, string entry)
-        {
-            Menu(page, button);
-            page.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == entry).PerformClick();
-        }
-
         /// <summary>
-        /// Acts on the next dialog of the type once it shows: a message box is answered with its
-        /// first button, a designer gets its edit and OK.
+        /// Chooses the menu entry; the next modal dialog gets the edit and OK, or a message box its
+        /// first button.
         /// </summary>
-        private static void OnDialog(Action<ModelUiEditorDialog> edit = null)
+        private static void Click(TabPage page, string button, string entry, Action<ModelUiEditorDialog> edit = null)
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -62,52 +60,56 @@ namespace iLogic.Tests
                 if (form == null)
                     return;
                 timer.Dispose();
-                if (form is ModelUiEditorDialog designer)
-                {
-                    edit?.Invoke(designer);
-                    ((Button)designer.Controls["okButton"]).PerformClick();
-                }
-                else
-                    ((Button)form.AcceptButton).PerformClick();
+                edit?.Invoke(form as ModelUiEditorDialog);
+                ((Button)form.AcceptButton).PerformClick();
             };
             timer.Start();
+            Menu(page, button);
+            page.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == entry).PerformClick();
+            timer.Dispose();
         }
 
-        private static void SetName(ModelUiEditorDialog designer, string name)
+        private static void Invoke(object target, string method, object arg)
         {
-            designer.Controls["nameTextBox"].Text = name;
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new[] { arg });
         }
 
-        private static void AddForm(UiStorage storage, string name, params UiElementSpec[] items)
+        /// <summary>
+        /// Stores a form of the items with its launcher button, then the extra launcher items.
+        /// </summary>
+        private static void AddForm(UiStorage storage, string name, UiElementSpec[] items, params UiElementSpec[] launcherItems)
         {
             var form = new FormSpecification(name);
             form.Items.AddRange(items);
             storage.SaveFormSpecification(form);
             FormSpecification launcher = storage.LoadFormSpecification(FormSpecification.LauncherUiName);
             launcher.Items.Add(new FormButtonControlSpec { Name = name });
+            launcher.Items.AddRange(launcherItems);
             storage.SaveFormSpecification(launcher);
         }
 
+        private static void Reactivate(TestHost host)
+        {
+            host.App.Documents.Add(Inventor.DocumentTypeEnum.kPartDocumentObject, null);
+            host.Part.Activate();
+        }
+
         [Fact]
-        public void AddThenDeleteDocumentFormInOneTransactionEach()
+        public void AddThenDeleteDocumentFormsInOneTransactionEach()
         {
             using (var host = new TestHost())
             {
                 TabPage page = Page(host, false);
                 var storage = new UiAttributeStorage(host.Part);
-                OnDialog();
                 Click(page, null, "Add Form");
-                OnDialog(d => SetName(d, "Sizes"));
-                Click(page, null, "Add Form");
+                Click(page, null, "Add Form", d => d.Controls["nameTextBox"].Text = "Sizes");
 
-                Assert.Equal(new[] { "Form 1", "Sizes" }, Buttons(page));
+                Assert.Equal("Form 1|Sizes", Names(page));
                 Assert.Equal(new[] { "#Launcher", "Form 1", "Sizes" }, storage.UsedNames("").OrderBy(n => n));
                 Assert.Equal(2, host.AddIn.TransactionIds.Count);
                 Assert.True(host.Part.DocumentInterests.HasInterest(EventsConnector.ClientId));
 
-                OnDialog();
                 Click(page, "Form 1", "Delete");
-                OnDialog();
                 Click(page, "Sizes", "Delete");
 
                 Assert.Empty(Buttons(page));
@@ -125,26 +127,21 @@ namespace iLogic.Tests
                 Inventor.Parameter length = host.Part.ComponentDefinition.Parameters.UserParameters.AddByExpression("Length", "100 mm", "mm");
                 RuleInDocument.Add(host.Part, "Rule0", "Length = 120", new RuleOptions());
                 var storage = new UiAttributeStorage(host.Part);
-                AddForm(storage, "Sizes", new ParameterControlSpec { Name = "Length" });
-                FormSpecification launcher = storage.LoadFormSpecification(FormSpecification.LauncherUiName);
-                launcher.Items.Add(new iLogicRuleControlSpec { Name = "Rule0" });
-                storage.SaveFormSpecification(launcher);
-                host.App.Documents.Add(Inventor.DocumentTypeEnum.kPartDocumentObject, null);
-                host.Part.Activate();
-                Control[] buttons = Page(host, false).Controls[0].Controls.Cast<Control>().ToArray();
-                // The browser is not shown, so its buttons are clicked as a click on them does.
-                MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                AddForm(storage, "Sizes", new[] { new ParameterControlSpec { Name = "Length" } }, new iLogicRuleControlSpec { Name = "Rule0" });
+                Reactivate(host);
+                Control[] buttons = Buttons(Page(host, false));
 
-                onClick.Invoke(buttons[1], new object[] { EventArgs.Empty });
+                // The browser is not shown: the buttons are clicked as a click on them does.
+                Invoke(buttons[1], "OnClick", EventArgs.Empty);
                 Assert.Equal("120 mm", length.Expression);
                 Assert.Single(host.AddIn.TransactionIds);
 
-                onClick.Invoke(buttons[0], new object[] { EventArgs.Empty });
+                Invoke(buttons[0], "OnClick", EventArgs.Empty);
                 UiFormWindow window = Application.OpenForms.OfType<UiFormWindow>().Single();
                 TextBox box = window.Controls["itemsPanel"].Controls.OfType<TextBox>().Single();
                 Assert.Equal("120 mm", box.Text);
                 box.Text = "6 cm";
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+                Invoke(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
                 Assert.Equal("6 cm", length.Expression);
                 window.Close();
                 Assert.NotNull(storage.LoadStateAndCustomization("Sizes"));
@@ -158,20 +155,20 @@ namespace iLogic.Tests
             {
                 TabPage page = Page(host, true);
                 var storage = new UiFileStorage(host.App);
-                AddForm(storage, "Sizes", new ParameterControlSpec { Name = "Length" });
-                AddForm(storage, "Gone");
+                AddForm(storage, "Sizes", new[] { new ParameterControlSpec { Name = "Length" } });
+                AddForm(storage, "Gone", new UiElementSpec[0]);
                 storage.SaveStateAndCustomization(storage.LoadFormSpecification("Sizes"), "1, 2, 300, 200");
                 File.Copy(Path.Combine(UiFileStorage.Folder, "Sizes.xml"), Path.Combine(UiFileStorage.Folder, "Extra.xml"));
                 File.Delete(Path.Combine(UiFileStorage.Folder, "Gone.xml"));
                 Click(page, null, "Refresh");
-                Assert.Equal(new[] { "Extra", "Sizes" }, Buttons(page).OrderBy(n => n));
+                Assert.Equal("Sizes|Extra", Names(page));
 
                 Click(page, "Sizes", "Copy Form");
                 Click(page, null, "Paste Form");
 
-                Assert.Contains("Sizes (2)", Buttons(page));
-                FormSpecification source = storage.LoadFormSpecification("Sizes"), copy = storage.LoadFormSpecification("Sizes (2)");
-                Assert.NotEqual(source.Guid, copy.Guid);
+                Assert.Equal("Sizes|Extra|Sizes (2)", Names(page));
+                FormSpecification copy = storage.LoadFormSpecification("Sizes (2)");
+                Assert.NotEqual(storage.LoadFormSpecification("Sizes").Guid, copy.Guid);
                 Assert.Equal("Length", copy.Items.Single().Name);
                 Assert.Equal("1, 2, 300, 200", storage.LoadStateAndCustomization("Sizes (2)"));
                 Assert.Empty(host.AddIn.TransactionIds);
@@ -183,22 +180,21 @@ namespace iLogic.Tests
         {
             using (var host = new TestHost())
             {
-                TabPage page = Page(host, true);
                 var storage = new UiFileStorage(host.App);
-                AddForm(storage, "A", new ParameterControlSpec { Name = "Length" });
-                AddForm(storage, "B");
+                AddForm(storage, "A", new[] { new ParameterControlSpec { Name = "Length" } });
+                AddForm(storage, "B", new UiElementSpec[0]);
                 storage.SaveStateAndCustomization(storage.LoadFormSpecification("A"), "1, 2, 300, 200");
-                OnDialog(d =>
+                TabPage page = Page(host, true);
+                Click(page, null, "Edit", d =>
                 {
                     var items = (ListBox)d.Controls["itemsListBox"];
                     items.SelectedIndex = 0;
-                    SetName(d, "C");
+                    d.Controls["nameTextBox"].Text = "C";
                     items.SelectedIndex = 1;
                     ((Button)d.Controls["removeButton"]).PerformClick();
                 });
-                Click(page, null, "Edit");
 
-                Assert.Equal(new[] { "C" }, Buttons(page));
+                Assert.Equal("C", Names(page));
                 Assert.Equal(new[] { "#Launcher", "C" }, storage.UsedNames("").OrderBy(n => n));
                 Assert.Equal("Length", storage.LoadFormSpecification("C").Items.Single().Name);
                 Assert.Equal("1, 2, 300, 200", storage.LoadStateAndCustomization("C"));
@@ -212,18 +208,14 @@ namespace iLogic.Tests
             {
                 RuleInDocument rule = RuleInDocument.Add(host.Part, "Rule0", "", new RuleOptions());
                 var storage = new UiAttributeStorage(host.Part);
-                AddForm(storage, "Sizes", new iLogicRuleControlSpec { Name = "Rule0" }, new ParameterControlSpec { Name = "Rule0" });
-                FormSpecification launcher = storage.LoadFormSpecification(FormSpecification.LauncherUiName);
-                launcher.Items.Add(new iLogicRuleControlSpec { Name = "Rule0" });
-                storage.SaveFormSpecification(launcher);
-                host.App.Documents.Add(Inventor.DocumentTypeEnum.kPartDocumentObject, null);
-                host.Part.Activate();
-                TabPage page = Page(host, false);
+                AddForm(storage, "Sizes", new UiElementSpec[] { new iLogicRuleControlSpec { Name = "Rule0" }, new ParameterControlSpec { Name = "Rule0" } },
+                        new iLogicRuleControlSpec { Name = "Rule0" });
+                Reactivate(host);
 
                 IlogicBrowserNodeOperations.RenameRule(rule, "Rule1");
 
                 Assert.Equal(new[] { "Rule1", "Rule0" }, storage.LoadFormSpecification("Sizes").Items.Select(i => i.Name));
-                Assert.Equal(new[] { "Sizes", "Rule1" }, Buttons(page));
+                Assert.Equal("Sizes|Rule1", Names(Page(host, false)));
             }
         }
 
@@ -232,16 +224,11 @@ namespace iLogic.Tests
         {
             using (var host = new TestHost())
             {
-                AddForm(new UiAttributeStorage(host.Part), "Sizes", new ParameterControlSpec { Name = "Length" });
-                var storage = new UiFileStorage(host.App);
-                AddForm(storage, "Sizes");
-                FormSpecification launcher = storage.LoadFormSpecification(FormSpecification.LauncherUiName);
-                launcher.Items.Add(new iLogicRuleControlSpec { Name = "Rule0" });
-                storage.SaveFormSpecification(launcher);
+                AddForm(new UiAttributeStorage(host.Part), "Sizes", new UiElementSpec[0]);
+                AddForm(new UiFileStorage(host.App), "Sizes", new UiElementSpec[0], new iLogicRuleControlSpec { Name = "Rule0" });
                 TabPage document = Page(host, false), global = Page(host, true);
                 Click(global, null, "Refresh");
-                host.App.Documents.Add(Inventor.DocumentTypeEnum.kPartDocumentObject, null);
-                host.Part.Activate();
+                Reactivate(host);
                 Clipboard.Clear();
 
                 Assert.Equal("Add Form|Edit|(Paste Form)", Menu(document));
@@ -251,13 +238,14 @@ namespace iLogic.Tests
                 Click(global, "Sizes", "Copy Form");
                 Assert.Equal("Add Form|Edit|Paste Form", Menu(document));
 
-                File.SetAttributes(Path.Combine(UiFileStorage.Folder, "#Launcher.xml"), FileAttributes.ReadOnly);
+                string launcher = Path.Combine(UiFileStorage.Folder, "#Launcher.xml");
+                File.SetAttributes(launcher, FileAttributes.ReadOnly);
                 Assert.Equal("Open Containing Folder|Refresh", Menu(global));
                 Assert.Equal("Copy Form", Menu(global, "Sizes"));
                 Assert.Equal("", Menu(global, "Rule0"));
                 host.App.CommandManager.ActiveCommand = "PartExtrudeCmd";
                 Assert.Equal("", Menu(document));
-                File.SetAttributes(Path.Combine(UiFileStorage.Folder, "#Launcher.xml"), FileAttributes.Normal);
+                File.SetAttributes(launcher, FileAttributes.Normal);
             }
         }
     }

@@ -61,20 +61,11 @@ namespace Autodesk.iLogic.UiBuilder.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to "{0}" is not a valid form name: it must not be empty or hold characters that a file name cannot hold..
+        ///   Looks up a localized string similar to "{0}" cannot be a form name: it is empty, holds characters a file name cannot hold, or another form has it..
         /// </summary>
         internal static string FormNameInvalid {
             get {
                 return ResourceManager.GetString("FormNameInvalid", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to A form named {0} already exists..
-        /// </summary>
-        internal static string FormNameTaken {
-            get {
-                return ResourceManager.GetString("FormNameTaken", resourceCulture);
             }
         }
         
@@ -84,15 +75,6 @@ namespace Autodesk.iLogic.UiBuilder.Resources {
         internal static string NoFileBrowser {
             get {
                 return ResourceManager.GetString("NoFileBrowser", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to The value of {0} could not be set: {1}.
-        /// </summary>
-        internal static string ParameterValueInvalid {
-            get {
-                return ResourceManager.GetString("ParameterValueInvalid", resourceCulture);
             }
         }
         

@@ -27,9 +27,6 @@ namespace Autodesk.iLogic.UiBuilder
             Application = application;
         }
 
-        /// <summary>
-        /// The document, or null.
-        /// </summary>
         internal Document Document { get; }
 
         internal Inventor.Application Application { get; }

@@ -3,7 +3,6 @@
 // the names of the forms they open).
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -22,10 +21,12 @@ namespace Autodesk.iLogic.UiBuilder
     {
         private readonly UiStorage m_storage;
         private readonly bool m_isLauncher;
+        // The launcher's form buttons with their names before the edit.
         private readonly Dictionary<UiElement, string> m_originalNames = new Dictionary<UiElement, string>();
         private readonly List<string> m_ownNames;
         private bool m_modified;
-        private bool m_filling;
+        // Set while the controls are filled in code, so their events change nothing.
+        private bool m_filling = true;
 
         /// <summary>
         /// Asks whether to keep the changes when the dialog is closed without OK.
@@ -33,7 +34,7 @@ namespace Autodesk.iLogic.UiBuilder
         internal static Func<DialogResult> SaveChangesPrompter { get; set; }
 
         /// <summary>
-        /// With isGlobal the launcher is edited, otherwise a form. The dialog works on a copy.
+        /// With isGlobal the launcher is edited, otherwise a form; the dialog edits a copy.
         /// </summary>
         internal ModelUiEditorDialog(InventorConnector connector, FormImplementation formSpec, UiStorage storage, bool isGlobal)
         {
@@ -41,25 +42,16 @@ namespace Autodesk.iLogic.UiBuilder
             m_storage = storage;
             m_isLauncher = isGlobal;
             ModifiedFormSpec = new FormImplementation(new FormSpecification(formSpec.Name, formSpec.FormSpecification));
-            if (isGlobal)
-            {
-                foreach (FormButtonControl button in ModifiedFormSpec.Elements.OfType<FormButtonControl>())
-                    m_originalNames.Add(button, button.Name);
-                m_ownNames = m_originalNames.Values.ToList();
-                Text = UiStrings.EditFormsAndRules;
-                nameTextBox.Enabled = false;
-                parameterComboBox.Visible = addParameterButton.Visible = false;
-            }
-            else
-            {
-                m_ownNames = new List<string> { formSpec.Name };
-                Text = UiStrings.EditForm;
-                nameTextBox.Text = formSpec.Name;
-                if (connector.Parameters != null)
-                    parameterComboBox.Items.AddRange(connector.Parameters.Cast<Parameter>().Select(p => (object)p.Name).ToArray());
-            }
+            foreach (FormButtonControl button in ModifiedFormSpec.Elements.OfType<FormButtonControl>())
+                m_originalNames.Add(button, button.Name);
+            m_ownNames = isGlobal ? m_originalNames.Values.ToList() : new List<string> { formSpec.Name };
+            Text = isGlobal ? UiStrings.EditFormsAndRules : UiStrings.EditForm;
+            nameTextBox.Text = isGlobal ? null : formSpec.Name;
+            parameterComboBox.Visible = addParameterButton.Visible = !isGlobal;
+            if (!isGlobal && connector.Parameters != null)
+                parameterComboBox.Items.AddRange(connector.Parameters.Cast<Parameter>().Select(p => p.Name).ToArray());
             if (connector.Document != null)
-                ruleComboBox.Items.AddRange(RuleInDocument.GetRules(connector.Document).Select(r => (object)r.Name).ToArray());
+                ruleComboBox.Items.AddRange(RuleInDocument.GetRules(connector.Document).Select(r => r.Name).ToArray());
             FillItems(-1);
         }
 
@@ -88,11 +80,10 @@ namespace Autodesk.iLogic.UiBuilder
         {
             m_filling = true;
             itemsListBox.Items.Clear();
-            foreach (UiElement element in ModifiedFormSpec.Elements)
-                itemsListBox.Items.Add(ItemText(element));
+            itemsListBox.Items.AddRange(ModifiedFormSpec.Elements.Select(ItemText).ToArray());
             itemsListBox.SelectedIndex = selectedIndex;
             m_filling = false;
-            itemsListBox_SelectedIndexChanged(itemsListBox, EventArgs.Empty);
+            itemsListBox_SelectedIndexChanged(null, EventArgs.Empty);
         }
 
         private static string ItemText(UiElement element)
@@ -103,8 +94,7 @@ namespace Autodesk.iLogic.UiBuilder
 
         private void ChangeItems(int selectedIndex)
         {
-            m_modified = true;
-            CustomizationInvalidated = true;
+            m_modified = CustomizationInvalidated = true;
             FillItems(selectedIndex);
         }
 
@@ -112,22 +102,19 @@ namespace Autodesk.iLogic.UiBuilder
         {
             if (m_filling)
                 return;
-            UiElement element = SelectedElement;
-            upButton.Enabled = element != null && itemsListBox.SelectedIndex > 0;
-            downButton.Enabled = element != null && itemsListBox.SelectedIndex < itemsListBox.Items.Count - 1;
-            removeButton.Enabled = element != null;
-            if (m_isLauncher)
-            {
-                m_filling = true;
-                nameTextBox.Enabled = element is FormButtonControl;
-                nameTextBox.Text = element is FormButtonControl ? element.Name : string.Empty;
-                m_filling = false;
-            }
+            int index = itemsListBox.SelectedIndex;
+            upButton.Enabled = index > 0;
+            downButton.Enabled = index >= 0 && index < itemsListBox.Items.Count - 1;
+            removeButton.Enabled = index >= 0;
+            if (!m_isLauncher)
+                return;
+            // In the launcher the name box renames the selected form.
+            m_filling = true;
+            nameTextBox.Enabled = SelectedElement is FormButtonControl;
+            nameTextBox.Text = nameTextBox.Enabled ? SelectedElement.Name : null;
+            m_filling = false;
         }
 
-        /// <summary>
-        /// Renames the form, or in the launcher the selected form.
-        /// </summary>
         private void nameTextBox_TextChanged(object sender, EventArgs e)
         {
             if (m_filling)
@@ -138,26 +125,15 @@ namespace Autodesk.iLogic.UiBuilder
                 ModifiedFormSpec.Name = nameTextBox.Text;
                 return;
             }
-            int index = itemsListBox.SelectedIndex;
             SelectedElement.Name = nameTextBox.Text;
             m_filling = true;
-            itemsListBox.Items[index] = ItemText(SelectedElement);
+            itemsListBox.Items[itemsListBox.SelectedIndex] = ItemText(SelectedElement);
             m_filling = false;
         }
 
-        private void upButton_Click(object sender, EventArgs e)
+        private void moveButton_Click(object sender, EventArgs e)
         {
-            MoveSelected(-1);
-        }
-
-        private void downButton_Click(object sender, EventArgs e)
-        {
-            MoveSelected(1);
-        }
-
-        private void MoveSelected(int offset)
-        {
-            int index = itemsListBox.SelectedIndex + offset;
+            int index = itemsListBox.SelectedIndex + (sender == upButton ? -1 : 1);
             ModifiedFormSpec.Move(SelectedElement, index);
             ChangeItems(index);
         }
@@ -168,21 +144,13 @@ namespace Autodesk.iLogic.UiBuilder
             ChangeItems(-1);
         }
 
-        private void addParameterButton_Click(object sender, EventArgs e)
+        private void addButton_Click(object sender, EventArgs e)
         {
-            AddItem(parameterComboBox, new UiElement(new ParameterControlSpec { Name = parameterComboBox.Text }));
-        }
-
-        private void addRuleButton_Click(object sender, EventArgs e)
-        {
-            AddItem(ruleComboBox, new iLogicRuleControl(new iLogicRuleControlSpec { Name = ruleComboBox.Text }));
-        }
-
-        private void AddItem(ComboBox comboBox, UiElement element)
-        {
-            if (comboBox.SelectedIndex < 0)
+            bool isRule = sender == addRuleButton;
+            string name = (isRule ? ruleComboBox : parameterComboBox).Text;
+            if (name.Length == 0)
                 return;
-            ModifiedFormSpec.Add(element);
+            ModifiedFormSpec.Add(isRule ? new iLogicRuleControl(new iLogicRuleControlSpec { Name = name }) : new UiElement(new ParameterControlSpec { Name = name }));
             ChangeItems(ModifiedFormSpec.ItemCount - 1);
         }
 
@@ -194,9 +162,8 @@ namespace Autodesk.iLogic.UiBuilder
             if (DialogResult != DialogResult.OK && m_modified)
             {
                 DialogResult answer = SaveChangesPrompter();
-                if (answer == DialogResult.Cancel)
-                    e.Cancel = true;
-                else if (answer == DialogResult.Yes)
+                e.Cancel = answer == DialogResult.Cancel;
+                if (answer == DialogResult.Yes)
                     DialogResult = DialogResult.OK;
             }
             if (DialogResult == DialogResult.OK && !NamesAreValid())
@@ -211,22 +178,13 @@ namespace Autodesk.iLogic.UiBuilder
         {
             var taken = new HashSet<string>(m_storage.UsedNames(string.Empty), StringComparer.OrdinalIgnoreCase);
             taken.ExceptWith(m_ownNames);
-            IEnumerable<string> names = m_isLauncher ? ModifiedFormSpec.Elements.OfType<FormButtonControl>().Select(b => b.Name) : new[] { ModifiedFormSpec.Name };
-            foreach (string name in names)
-            {
-                string message = null;
-                if (name.Trim().Length == 0 || name.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
-                    message = FormDesignerMessages.FormNameInvalid;
-                else if (!taken.Add(name))
-                    message = FormDesignerMessages.FormNameTaken;
-                if (message != null)
-                {
-                    OurMessageBox.Show(string.Format(CultureInfo.CurrentCulture, message, name), Common.Resources.Strings.iLogic, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    DialogResult = DialogResult.None;
-                    return false;
-                }
-            }
-            return true;
+            var names = m_isLauncher ? m_originalNames.Keys.Where(ModifiedFormSpec.Elements.Contains).Select(b => b.Name) : new[] { ModifiedFormSpec.Name };
+            string invalid = names.FirstOrDefault(n => n.Trim().Length == 0 || n.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || !taken.Add(n));
+            if (invalid == null)
+                return true;
+            OurMessageBox.Show(string.Format(CultureInfo.CurrentCulture, FormDesignerMessages.FormNameInvalid, invalid), Common.Resources.Strings.iLogic, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            DialogResult = DialogResult.None;
+            return false;
         }
     }
 }

@@ -2,22 +2,21 @@
 // parameter) and a button per rule (runs the rule), in the order of the form's items.
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.iLogic.CommonUI.UI;
-using Autodesk.iLogic.UiBuilder.Resources;
 using Autodesk.iLogic.UiBuilderCore.Data;
 using Autodesk.iLogic.UiBuilderCore.Storage;
 using Inventor;
 
 namespace Autodesk.iLogic.UiBuilder
 {
-    internal partial class UiFormWindow : Form
+    internal class UiFormWindow : Form
     {
         private static readonly RectangleConverter s_boundsConverter = new RectangleConverter();
         private readonly InventorConnector m_connector;
         private readonly UiStorage m_storage;
+        private TableLayoutPanel itemsPanel;
 
         internal UiFormWindow(InventorConnector connector, FormSpecification formSpec, UiStorage storage)
         {
@@ -54,6 +53,26 @@ namespace Autodesk.iLogic.UiBuilder
             }
         }
 
+        private void InitializeComponent()
+        {
+            this.itemsPanel = new TableLayoutPanel();
+            this.SuspendLayout();
+            this.itemsPanel.AutoSize = true;
+            this.itemsPanel.ColumnCount = 2;
+            this.itemsPanel.ColumnStyles.Add(new ColumnStyle());
+            this.itemsPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+            this.itemsPanel.Dock = DockStyle.Top;
+            this.itemsPanel.Name = "itemsPanel";
+            this.itemsPanel.Padding = new Padding(8);
+            this.AutoScroll = true;
+            this.ClientSize = new Size(320, 240);
+            this.Controls.Add(this.itemsPanel);
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowInTaskbar = false;
+            this.ResumeLayout(false);
+        }
+
         internal FormSpecification FormSpecification { get; }
 
         private Parameter FindParameter(string name)
@@ -83,7 +102,7 @@ namespace Autodesk.iLogic.UiBuilder
             }
             catch (Exception ex)
             {
-                OurMessageBox.Show(string.Format(CultureInfo.CurrentCulture, FormDesignerMessages.ParameterValueInvalid, box.Tag, ex.Message), Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                OurMessageBox.Show(ex.Message, (string)box.Tag, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             ShowParameterValues();
         }

@@ -31,9 +31,6 @@ namespace Autodesk.iLogic.UiBuilder
             }
         }
 
-        /// <summary>
-        /// The host connection the buttons act through; it changes with the active document.
-        /// </summary>
         internal InventorConnector InventorConnector { get; set; }
 
         private void Button_Click(object sender, EventArgs e)
@@ -46,6 +43,14 @@ namespace Autodesk.iLogic.UiBuilder
             }
             else
                 InventorConnector.RunRule(element.Name);
+        }
+    }
+
+    internal static class LayoutControlFactory
+    {
+        internal static LayoutControl CreateLayoutControl()
+        {
+            return new LayoutControl { Name = "launcherLayoutControl" };
         }
     }
 }

@@ -7,9 +7,8 @@ using Autodesk.iLogic.UiBuilderCore.Utilities;
 namespace Autodesk.iLogic.UiBuilderCore.Storage
 {
     /// <summary>
-    /// Where form specs are kept, each under its name: the spec itself and the state and
-    /// customization of its window (bounds). A derived storage reads and writes one entry by
-    /// name and kind.
+    /// Where form specs are kept by name, each with the state and customization of its window (its
+    /// bounds). A derived storage reads and writes one entry by name and kind.
     /// </summary>
     internal abstract class UiStorage
     {
@@ -23,9 +22,6 @@ namespace Autodesk.iLogic.UiBuilderCore.Storage
             return false;
         }
 
-        /// <summary>
-        /// True once a launcher is stored.
-        /// </summary>
         internal bool ContainsForms
         {
             get { return Read(FormSpecification.LauncherUiName, SpecKind) != null; }
@@ -88,13 +84,10 @@ namespace Autodesk.iLogic.UiBuilderCore.Storage
 
         protected abstract IEnumerable<string> StoredNames();
 
-        /// <summary>
-        /// The entry, or null when there is none.
-        /// </summary>
         protected abstract string Read(string name, string kind);
 
         /// <summary>
-        /// Writes the entry; null deletes it.
+        /// Writes the entry, or with null deletes it.
         /// </summary>
         protected abstract void Write(string name, string kind, string value);
     }

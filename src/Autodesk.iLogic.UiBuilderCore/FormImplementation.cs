@@ -54,9 +54,6 @@ namespace Autodesk.iLogic.UiBuilderCore
             FormSpecification.Items.Remove(element.Spec);
         }
 
-        /// <summary>
-        /// Moves the element to the given position.
-        /// </summary>
         internal void Move(UiElement element, int index)
         {
             Remove(element);
@@ -64,9 +61,6 @@ namespace Autodesk.iLogic.UiBuilderCore
             FormSpecification.Items.Insert(index, element.Spec);
         }
 
-        /// <summary>
-        /// Points the buttons of the renamed form at its new name.
-        /// </summary>
         internal void RenameFormButtons(NameChange nameChange)
         {
             foreach (FormButtonControl button in m_elements.OfType<FormButtonControl>())

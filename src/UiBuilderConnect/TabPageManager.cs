@@ -29,9 +29,6 @@ namespace iLogic.UiBuilderConnect
 
         internal Inventor.Application Application { get; }
 
-        /// <summary>
-        /// The active document, or null.
-        /// </summary>
         internal Document Document
         {
             get { return Application.ActiveDocument; }
