@@ -50,11 +50,10 @@ namespace iLogicHost
             string ruleFolder = Path.Combine(folder, "ExternalRules");
             Directory.CreateDirectory(ruleFolder);
             File.WriteAllText(Path.Combine(ruleFolder, "Greeting.iLogicVb"), "MessageBox.Show(\"Hello from an external rule\", \"Rule\")");
-            ((PartDocument)part).ComponentDefinition.Parameters.UserParameters.AddByExpression("Length", "100 mm", "mm");
 
             // A form on the part and, unless the user has global forms, one in the settings folder.
             var partForms = new UiAttributeStorage(part);
-            AddForm(partForms, "Plate Size", new ParameterControlSpec { Name = "Length" }, new iLogicRuleControlSpec { Name = "Set Length" });
+            AddForm(partForms, "Plate Size", new ParameterControlSpec { Name = "Length" }, new ParameterControlSpec { Name = "Width" }, new iLogicRuleControlSpec { Name = "Set Length" });
             FormSpecification partLauncher = partForms.LoadFormSpecification(FormSpecification.LauncherUiName);
             partLauncher.Items.Add(new iLogicRuleControlSpec { Name = "Hello" });
             partForms.SaveFormSpecification(partLauncher);
