@@ -9,10 +9,11 @@ namespace Autodesk.iLogic.CommonUI.UI
     internal class CommonContextMenuStrip : ContextMenuStrip
     {
         /// <summary>
-        /// Takes on the control suite's current default font.
+        /// Takes on the current theme's colour and the control suite's default font.
         /// </summary>
         internal void UpdateTheme()
         {
+            BackColor = ThemeState.DialogBackgroundColor;
             Font = WindowsFormsSettings.DefaultFont;
         }
     }
