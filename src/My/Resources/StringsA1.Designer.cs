@@ -43,6 +43,24 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Captured.
+        /// </summary>
+        internal static string CapturedSnippets {
+            get {
+                return ResourceManager.GetString("CapturedSnippets", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Choose the assembly of the dialog.
+        /// </summary>
+        internal static string ChooseDialogAssembly {
+            get {
+                return ResourceManager.GetString("ChooseDialogAssembly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Copy Rule.
         /// </summary>
         internal static string CopyRule {
@@ -52,11 +70,29 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Dialog assemblies (*.dll)|*.dll.
+        /// </summary>
+        internal static string DialogAssemblyFilter {
+            get {
+                return ResourceManager.GetString("DialogAssemblyFilter", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to External Rules.
         /// </summary>
         internal static string ExternalRules {
             get {
                 return ResourceManager.GetString("ExternalRules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Images (*.png;*.bmp;*.ico;*.jpg;*.gif)|*.png;*.bmp;*.ico;*.jpg;*.gif.
+        /// </summary>
+        internal static string IconImageFilter {
+            get {
+                return ResourceManager.GetString("IconImageFilter", resourceCulture);
             }
         }
         
