@@ -43,11 +43,38 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to File not found: {0}.
+        /// </summary>
+        internal static string FileNotFound {
+            get {
+                return ResourceManager.GetString("FileNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to {0} holds no dialog: no public class derived from Form..
         /// </summary>
         internal static string NoDialogInAssembly {
             get {
                 return ResourceManager.GetString("NoDialogInAssembly", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The rule has no Sub Main..
+        /// </summary>
+        internal static string RuleHasNoSubMain {
+            get {
+                return ResourceManager.GetString("RuleHasNoSubMain", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The document has no rule named "{0}"..
+        /// </summary>
+        internal static string RuleNotFound {
+            get {
+                return ResourceManager.GetString("RuleNotFound", resourceCulture);
             }
         }
     }
