@@ -6,7 +6,8 @@ using Inventor;
 namespace iLogic
 {
     /// <summary>
-    /// The parameters a rule can use: those of its document, and the documents it references.
+    /// The parameters a rule can use: those of its document, its components and the documents it
+    /// references.
     /// </summary>
     internal class RuleParamContainer
     {
@@ -37,21 +38,50 @@ namespace iLogic
         }
 
         /// <summary>
-        /// The document and the documents it references.
+        /// The document and the documents it references, through occurrences and drawing views.
         /// </summary>
         internal IEnumerable<Document> DocsScanned
         {
-            get { return new[] { Document }; }
+            get
+            {
+                var docs = new List<Document> { Document };
+                for (int i = 0; i < docs.Count; i++)
+                    docs.AddRange(ReferencedDocs(docs[i]).Where(d => !docs.Contains(d)).Distinct().ToList());
+                return docs;
+            }
+        }
+
+        private static IEnumerable<Document> ReferencedDocs(Document doc)
+        {
+            IEnumerable<DocumentDescriptor> refs = doc is AssemblyDocument assembly
+                ? assembly.ComponentDefinition.Occurrences.Cast<ComponentOccurrence>().Select(o => o.ReferencedDocumentDescriptor)
+                : doc is DrawingDocument drawing
+                    ? drawing.Sheets.Cast<Sheet>().SelectMany(s => s.DrawingViews.Cast<DrawingView>()).Select(v => v.ReferencedDocumentDescriptor)
+                    : Enumerable.Empty<DocumentDescriptor>();
+            return refs.Where(r => !r.ReferenceMissing).Select(r => r.ReferencedDocument);
         }
 
         /// <summary>
-        /// The names of the parameters of a component (RootComponentName for the rule's document)
-        /// that start with the prefix.
+        /// The first occurrence of the document in the rule's assembly; null for another document type.
+        /// </summary>
+        internal ComponentOccurrence GetComponentForDoc(Document doc)
+        {
+            return Occurrences().FirstOrDefault(o => o.ReferencedDocumentDescriptor.ReferencedDocument == doc);
+        }
+
+        private IEnumerable<ComponentOccurrence> Occurrences()
+        {
+            return Document is AssemblyDocument assembly ? assembly.ComponentDefinition.Occurrences.Cast<ComponentOccurrence>() : Enumerable.Empty<ComponentOccurrence>();
+        }
+
+        /// <summary>
+        /// The names of the parameters of a component (RootComponentName for the rule's document,
+        /// else an occurrence name of the assembly) that start with the prefix.
         /// </summary>
         internal IEnumerable<string> GetParamNames(string componentName, string prefix)
         {
-            Document doc = componentName == RootComponentName ? Document : null;
-            return DocParameters(doc).Cast<Parameter>().Select(p => p.Name).Where(n => n.StartsWith(prefix, StringComparison.OrdinalIgnoreCase));
+            Parameters parameters = componentName == RootComponentName ? DocParameters(Document) : Occurrences().First(o => o.Name == componentName).Definition.Parameters;
+            return parameters.Cast<Parameter>().Select(p => p.Name).Where(n => n.StartsWith(prefix, StringComparison.OrdinalIgnoreCase));
         }
 
         protected void DetachDocument()
