@@ -1,5 +1,4 @@
 using DevExpress.XtraBars.Docking;
-using DevExpress.XtraTabbedMdi;
 using Inventor;
 using System;
 using System.Collections.Generic;
@@ -15,7 +14,6 @@ namespace iLogic
 {
     using DevExpress.Skins;
     using DevExpress.XtraEditors;
-    using DevExpress.XtraLayout;
     using Autodesk.iLogic.Common.Utility;
     using iLogic.RuleStorage;
     using Autodesk.iLogic.CommonUI.UI;

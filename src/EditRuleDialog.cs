@@ -1,7 +1,6 @@
 using iLogic.CustomButtonDefinition;
 using iLogic.MainDialogs;
 using iLogic.My;
-using iLogic.RuleEditor.RuleCompileActions;
 using iLogic.RuleStorage;
 using iLogic.Utility;
 using Autodesk.iLogic.Common;

@@ -131,7 +131,7 @@ namespace Autodesk.iLogic.RuleEditor
             }
         }
 
-        private int SelectionStartInText
+        internal int SelectionStartInText
         {
             get { return m_activeBox == m_headerBox ? m_headerBox.SelectionStart : HeaderText.Length + m_codeBox.SelectionStart; }
         }
@@ -225,7 +225,7 @@ namespace Autodesk.iLogic.RuleEditor
             return count;
         }
 
-        private static Regex FindRegex(string findText, bool matchCase, bool wholeWord)
+        internal static Regex FindRegex(string findText, bool matchCase, bool wholeWord)
         {
             string pattern = Regex.Escape(findText);
             if (wholeWord)

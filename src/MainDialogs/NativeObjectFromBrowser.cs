@@ -22,6 +22,57 @@ namespace iLogic.MainDialogs
         /// The object the node shows; null for a folder.
         /// </summary>
         internal object NativeObject { get; }
+
+        internal ObjectTypeEnum InventorType
+        {
+            get { return CadObjectUtil.GetObjectType(NativeObject); }
+        }
+
+        /// <summary>
+        /// True for a node the Edit Rule dialog's trees show: not a parameters node (the dialog adds
+        /// its own), and in the components tree only components, patterns, relationships and model
+        /// states with their folders.
+        /// </summary>
+        internal bool WantedInRuleEditor(bool componentsTree)
+        {
+            object obj = NativeObject;
+            if (obj is UserParameters || obj is ModelParameters || obj is ReferenceParameters)
+                return false;
+            return !componentsTree || obj == null || obj is ComponentDefinition || obj is ComponentOccurrence || obj is OccurrencePattern
+                || obj is AssemblyConstraint || obj is iMateResult || obj is AssemblyJoint || obj is ModelState;
+        }
+
+        /// <summary>
+        /// A folder is of interest when it holds a node the tree shows.
+        /// </summary>
+        internal BrowserNodeInterest IsInteresting(bool componentsTree)
+        {
+            if (NativeObject != null)
+                return BrowserNodeInterest.InterestingToUs;
+            foreach (BrowserNode child in Node.BrowserNodes)
+            {
+                var nofb = new NativeObjectFromBrowser(child);
+                if (nofb.WantedInRuleEditor(componentsTree) && nofb.IsInteresting(componentsTree) != BrowserNodeInterest.UninterestingToUs)
+                    return BrowserNodeInterest.NativeNullButChildrenNotNull;
+            }
+            return BrowserNodeInterest.UninterestingToUs;
+        }
+
+        /// <summary>
+        /// False for objects whose child nodes (a sketch's geometry, a feature's sketch) are not
+        /// shown in the rule editor.
+        /// </summary>
+        internal bool WantExpandInRuleEditor
+        {
+            get { return !(NativeObject is Sketch || NativeObject is PartFeature || NativeObject is WorkPlane); }
+        }
+    }
+
+    internal enum BrowserNodeInterest
+    {
+        UninterestingToUs,
+        InterestingToUs,
+        NativeNullButChildrenNotNull,
     }
 
     /// <summary>

@@ -53,6 +53,9 @@ namespace iLogic.Properties
 
         internal int EditRuleParameterTreeWidth { get { return Get(0); } set { Set(value); } }
 
+        /// <summary>The model tree the Edit Rule dialog opens at: 0 the components tree, 1 the parameters tree.</summary>
+        internal int EditRuleModelTree { get { return Get(1); } set { Set(value); } }
+
         /// <summary>0: the system snippets tab is selected, 1: the custom snippets tab.</summary>
         internal int EditRuleSnippetsCurrentTree { get { return Get(0); } set { Set(value); } }
 
