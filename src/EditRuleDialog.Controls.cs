@@ -114,6 +114,10 @@ namespace iLogic
             this.SplitContainerBase.Panel2.SuspendLayout();
             this.SplitContainerBase.SuspendLayout();
             this.TabControl1.SuspendLayout();
+            this.TabParameters.SuspendLayout();
+            this.SplitContainerFileTreeTab.SuspendLayout();
+            this.TabComponents.SuspendLayout();
+            this.SplitContainerModelTab.SuspendLayout();
             this.TableLayoutPanelSearchTab.SuspendLayout();
             this.tableLayoutPanelWizardsTab.SuspendLayout();
             this.m_optionsLayoutPanel.SuspendLayout();
@@ -141,26 +145,28 @@ namespace iLogic
             this.TabControl1.Controls.Add(this.TabErrors);
             this.TabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.TabControl1.Name = "TabControl1";
+            this.TabControl1.Size = new System.Drawing.Size(760, 250);
             this.TabControl1.Selected += new DevExpress.XtraTab.TabPageEventHandler(this.TabControl1_Selected);
             // 
             // TabParameters
             // 
             this.TabParameters.Controls.Add(this.SplitContainerFileTreeTab);
             this.TabParameters.Name = "TabParameters";
+            this.TabParameters.Size = new System.Drawing.Size(752, 224);
             this.TabParameters.Text = "Model";
             // 
             // SplitContainerFileTreeTab
             // 
             this.SplitContainerFileTreeTab.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.SplitContainerFileTreeTab.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.SplitContainerFileTreeTab.Name = "SplitContainerFileTreeTab";
             this.SplitContainerFileTreeTab.Panel1.Controls.Add(this.treeListDocuments);
             this.SplitContainerFileTreeTab.Panel2.Controls.Add(this.treeListFileParams);
-            this.SplitContainerFileTreeTab.Size = new System.Drawing.Size(750, 220);
+            this.SplitContainerFileTreeTab.Size = new System.Drawing.Size(752, 224);
             this.SplitContainerFileTreeTab.SplitterDistance = 300;
             // 
             // treeListDocuments
             // 
-            this.treeListDocuments.ContextMenuStrip = this.ParametersMenu;
             this.treeListDocuments.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treeListDocuments.Name = "treeListDocuments";
             this.treeListDocuments.BeforeExpand += new DevExpress.XtraTreeList.BeforeExpandEventHandler(this.TreeViewParameters_BeforeExpand);
@@ -187,20 +193,21 @@ namespace iLogic
             // 
             this.TabComponents.Controls.Add(this.SplitContainerModelTab);
             this.TabComponents.Name = "TabComponents";
+            this.TabComponents.Size = new System.Drawing.Size(752, 224);
             this.TabComponents.Text = "Components";
             // 
             // SplitContainerModelTab
             // 
             this.SplitContainerModelTab.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.SplitContainerModelTab.FixedPanel = System.Windows.Forms.FixedPanel.Panel1;
             this.SplitContainerModelTab.Name = "SplitContainerModelTab";
             this.SplitContainerModelTab.Panel1.Controls.Add(this.treeListComponents);
             this.SplitContainerModelTab.Panel2.Controls.Add(this.TabControlForCompos);
-            this.SplitContainerModelTab.Size = new System.Drawing.Size(750, 220);
+            this.SplitContainerModelTab.Size = new System.Drawing.Size(752, 224);
             this.SplitContainerModelTab.SplitterDistance = 300;
             // 
             // treeListComponents
             // 
-            this.treeListComponents.ContextMenuStrip = this.ParametersMenu;
             this.treeListComponents.Dock = System.Windows.Forms.DockStyle.Fill;
             this.treeListComponents.Name = "treeListComponents";
             this.treeListComponents.BeforeExpand += new DevExpress.XtraTreeList.BeforeExpandEventHandler(this.TreeViewComponents_BeforeExpand);
@@ -408,7 +415,7 @@ namespace iLogic
             this.tableLayoutPanelWizardsTab.Controls.Add(this.ButtonCaptureView, 1, 0);
             this.tableLayoutPanelWizardsTab.Controls.Add(this.ButtonMessageBox, 2, 0);
             this.tableLayoutPanelWizardsTab.Controls.Add(this.ButtonParamLimits, 3, 0);
-            this.tableLayoutPanelWizardsTab.Dock = System.Windows.Forms.DockStyle.Top;
+            this.tableLayoutPanelWizardsTab.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelWizardsTab.Name = "tableLayoutPanelWizardsTab";
             this.tableLayoutPanelWizardsTab.Padding = new System.Windows.Forms.Padding(6);
             this.tableLayoutPanelWizardsTab.RowCount = 1;
@@ -468,6 +475,7 @@ namespace iLogic
             // groupControl_Options_RuleBehavior
             // 
             this.groupControl_Options_RuleBehavior.AutoSize = true;
+            this.groupControl_Options_RuleBehavior.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.groupControl_Options_RuleBehavior.Controls.Add(this.tableLayoutPanel_Options_Sub1);
             this.groupControl_Options_RuleBehavior.Name = "groupControl_Options_RuleBehavior";
             this.groupControl_Options_RuleBehavior.Text = "Rule Behavior";
@@ -479,7 +487,7 @@ namespace iLogic
             this.tableLayoutPanel_Options_Sub1.Controls.Add(this.CheckBoxSuppressed, 0, 0);
             this.tableLayoutPanel_Options_Sub1.Controls.Add(this.CheckBoxSilentOperation, 0, 1);
             this.tableLayoutPanel_Options_Sub1.Controls.Add(this.CheckBoxStraightVB, 0, 2);
-            this.tableLayoutPanel_Options_Sub1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel_Options_Sub1.Location = new System.Drawing.Point(6, 18);
             this.tableLayoutPanel_Options_Sub1.Name = "tableLayoutPanel_Options_Sub1";
             this.tableLayoutPanel_Options_Sub1.RowCount = 3;
             // 
@@ -504,6 +512,7 @@ namespace iLogic
             // groupControl_Options_DocBehavior
             // 
             this.groupControl_Options_DocBehavior.AutoSize = true;
+            this.groupControl_Options_DocBehavior.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.groupControl_Options_DocBehavior.Controls.Add(this.tableLayoutPanel_Options_Sub2);
             this.groupControl_Options_DocBehavior.Name = "groupControl_Options_DocBehavior";
             this.groupControl_Options_DocBehavior.Text = "Document Behavior";
@@ -514,7 +523,7 @@ namespace iLogic
             this.tableLayoutPanel_Options_Sub2.ColumnCount = 1;
             this.tableLayoutPanel_Options_Sub2.Controls.Add(this.CheckBoxFireOthersImmed, 0, 0);
             this.tableLayoutPanel_Options_Sub2.Controls.Add(this.CheckBoxNotAutomatic, 0, 1);
-            this.tableLayoutPanel_Options_Sub2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel_Options_Sub2.Location = new System.Drawing.Point(6, 18);
             this.tableLayoutPanel_Options_Sub2.Name = "tableLayoutPanel_Options_Sub2";
             this.tableLayoutPanel_Options_Sub2.RowCount = 2;
             // 
@@ -533,6 +542,7 @@ namespace iLogic
             // groupControl_Options_ParamCaptureSyntax
             // 
             this.groupControl_Options_ParamCaptureSyntax.AutoSize = true;
+            this.groupControl_Options_ParamCaptureSyntax.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.groupControl_Options_ParamCaptureSyntax.Controls.Add(this.tableLayoutPanel_Options_Sub3);
             this.groupControl_Options_ParamCaptureSyntax.Name = "groupControl_Options_ParamCaptureSyntax";
             this.groupControl_Options_ParamCaptureSyntax.Text = "Component Parameters";
@@ -542,7 +552,7 @@ namespace iLogic
             this.tableLayoutPanel_Options_Sub3.AutoSize = true;
             this.tableLayoutPanel_Options_Sub3.ColumnCount = 1;
             this.tableLayoutPanel_Options_Sub3.Controls.Add(this.CheckBoxCaptureDynaCompo, 0, 0);
-            this.tableLayoutPanel_Options_Sub3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel_Options_Sub3.Location = new System.Drawing.Point(6, 18);
             this.tableLayoutPanel_Options_Sub3.Name = "tableLayoutPanel_Options_Sub3";
             this.tableLayoutPanel_Options_Sub3.RowCount = 1;
             // 
@@ -555,13 +565,14 @@ namespace iLogic
             // groupControl_Options_Icons
             // 
             this.groupControl_Options_Icons.AutoSize = true;
+            this.groupControl_Options_Icons.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.groupControl_Options_Icons.Controls.Add(this.fourIconControl1);
             this.groupControl_Options_Icons.Name = "groupControl_Options_Icons";
             this.groupControl_Options_Icons.Text = "Ribbon Icons";
             // 
             // fourIconControl1
             // 
-            this.fourIconControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.fourIconControl1.Location = new System.Drawing.Point(6, 18);
             this.fourIconControl1.Name = "fourIconControl1";
             // 
             // tableLayoutPanel_Options_Sub4
@@ -780,6 +791,10 @@ namespace iLogic
             this.SplitContainerBase.Panel2.ResumeLayout(false);
             this.SplitContainerBase.ResumeLayout(false);
             this.TabControl1.ResumeLayout(false);
+            this.TabParameters.ResumeLayout(false);
+            this.SplitContainerFileTreeTab.ResumeLayout(false);
+            this.TabComponents.ResumeLayout(false);
+            this.SplitContainerModelTab.ResumeLayout(false);
             this.TableLayoutPanelSearchTab.ResumeLayout(false);
             this.TableLayoutPanelSearchTab.PerformLayout();
             this.tableLayoutPanelWizardsTab.ResumeLayout(false);

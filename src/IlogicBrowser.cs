@@ -20,6 +20,7 @@ namespace iLogic
         private readonly TreeView m_externalRuleTree = new TreeView { Dock = DockStyle.Fill, Name = "externalRuleTree", HideSelection = false };
         private readonly XtraTabPage m_externalRulesPage;
         private readonly ContextMenuStrip m_ruleMenu = new ContextMenuStrip { Name = "ruleContextMenu" };
+        private readonly ContextMenuStrip m_externalRuleMenu = new ContextMenuStrip { Name = "externalRuleContextMenu" };
 
         internal IlogicBrowser(Inventor.Application app)
         {
@@ -30,16 +31,23 @@ namespace iLogic
             AddPage("rulesTabPage", StringsA1.Rules, m_ruleTree);
             m_externalRulesPage = AddPage("externalRulesTabPage", StringsA1.ExternalRules, m_externalRuleTree);
 
+            AddMenuItem("editRuleMenuItem", StringsA1.EditRule, () => EditRule(SelectedRule, SelectedRule.Document));
             AddMenuItem("copyRuleMenuItem", StringsA1.CopyRule, () => IlogicBrowserNodeOperations.CopyRule(SelectedRule));
             AddMenuItem("pasteRuleMenuItem", StringsA1.PasteRule, PasteRule);
             AddMenuItem("renameRuleMenuItem", StringsA1.RenameRule, BeginRename);
             m_ruleMenu.Opening += RuleMenu_Opening;
             m_ruleTree.ContextMenuStrip = m_ruleMenu;
-            m_ruleTree.MouseDown += (s, e) =>
+            m_externalRuleMenu.Items.Add(new ToolStripMenuItem(StringsA1.EditRule, null, (s, e) => EditRule((ILmiRule)m_externalRuleTree.SelectedNode.Tag, m_app.ActiveDocument)) { Name = "editExternalRuleMenuItem" });
+            m_externalRuleMenu.Opening += (s, e) => e.Cancel = m_externalRuleTree.SelectedNode == null || m_app.ActiveDocument == null;
+            m_externalRuleTree.ContextMenuStrip = m_externalRuleMenu;
+            foreach (TreeView tree in new[] { m_ruleTree, m_externalRuleTree })
             {
-                if (e.Button == MouseButtons.Right)
-                    m_ruleTree.SelectedNode = m_ruleTree.GetNodeAt(e.Location);
-            };
+                tree.MouseDown += (s, e) =>
+                {
+                    if (e.Button == MouseButtons.Right)
+                        tree.SelectedNode = tree.GetNodeAt(e.Location);
+                };
+            }
 
             TabControl.SelectedIndexChanged += (s, e) =>
             {
@@ -73,6 +81,7 @@ namespace iLogic
         private void RuleMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             bool onRule = SelectedRule != null;
+            m_ruleMenu.Items["editRuleMenuItem"].Enabled = onRule;
             m_ruleMenu.Items["copyRuleMenuItem"].Enabled = onRule;
             m_ruleMenu.Items["renameRuleMenuItem"].Enabled = onRule;
             m_ruleMenu.Items["pasteRuleMenuItem"].Enabled = m_app.ActiveDocument != null && Clipboard.ContainsData(RuleForClipboard.FormatName);
@@ -123,6 +132,14 @@ namespace iLogic
             m_externalRuleTree.EndUpdate();
         }
 
+        /// <summary>
+        /// Opens the rule in the Edit Rule dialog, for the document, and runs it after editing.
+        /// </summary>
+        private static void EditRule(ILmiRule rule, Inventor.Document doc)
+        {
+            new EditRuleRunner(doc).RuleModifyAndEval(rule, true, out bool cancelled);
+        }
+
         private void PasteRule()
         {
             RuleInDocument rule = IlogicBrowserNodeOperations.PasteRule(m_app.ActiveDocument);
@@ -153,6 +170,7 @@ namespace iLogic
             {
                 m_app.ActiveDocumentChanged -= App_ActiveDocumentChanged;
                 m_ruleMenu.Dispose();
+                m_externalRuleMenu.Dispose();
             }
             base.Dispose(disposing);
         }

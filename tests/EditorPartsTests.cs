@@ -8,7 +8,6 @@ using Autodesk.iLogic.Exec;
 using Autodesk.iLogic.RuleEditor;
 using DevExpress.XtraBars;
 using iLogic.MainDialogs;
-using iLogic.Utility;
 using Microsoft.CodeAnalysis;
 using Microsoft.CodeAnalysis.VisualBasic;
 using Xunit;

@@ -43,6 +43,24 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to One other rule was changed..
+        /// </summary>
+        internal static string ChangedOneOtherRule {
+            get {
+                return ResourceManager.GetString("ChangedOneOtherRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} other rules were changed..
+        /// </summary>
+        internal static string ChangedSeveralOtherRules {
+            get {
+                return ResourceManager.GetString("ChangedSeveralOtherRules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to File not found: {0}.
         /// </summary>
         internal static string FileNotFound {
@@ -61,6 +79,24 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Please delete the text or create a new rule..
+        /// </summary>
+        internal static string PleaseDeleteTextOrCreateANewRule {
+            get {
+                return ResourceManager.GetString("PleaseDeleteTextOrCreateANewRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Line {0}: {1}.
+        /// </summary>
+        internal static string RuleCompileErrorOnLine {
+            get {
+                return ResourceManager.GetString("RuleCompileErrorOnLine", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to The rule has no Sub Main..
         /// </summary>
         internal static string RuleHasNoSubMain {
@@ -75,6 +111,42 @@ namespace iLogic.My.Resources {
         internal static string RuleNotFound {
             get {
                 return ResourceManager.GetString("RuleNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The text was not found..
+        /// </summary>
+        internal static string TextNotFound {
+            get {
+                return ResourceManager.GetString("TextNotFound", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to There was a problem with your Edit Rule dialog settings..
+        /// </summary>
+        internal static string ThereWasAProblemUsingYourRuleEditorDialogSettings {
+            get {
+                return ResourceManager.GetString("ThereWasAProblemUsingYourRuleEditorDialogSettings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to The text was not found in any other rule..
+        /// </summary>
+        internal static string TheTextWasNotFoundInAnyOtherRules {
+            get {
+                return ResourceManager.GetString("TheTextWasNotFoundInAnyOtherRules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to This command only works in an empty rule..
+        /// </summary>
+        internal static string ThisCommandOnlyWorksInAnEmptyRule {
+            get {
+                return ResourceManager.GetString("ThisCommandOnlyWorksInAnEmptyRule", resourceCulture);
             }
         }
     }

@@ -88,6 +88,15 @@ namespace iLogic.My.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Edit Rule.
+        /// </summary>
+        internal static string EditRule {
+            get {
+                return ResourceManager.GetString("EditRule", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to External Rules.
         /// </summary>
         internal static string ExternalRules {
@@ -120,6 +129,33 @@ namespace iLogic.My.Resources {
         internal static string LogLevel {
             get {
                 return ResourceManager.GetString("LogLevel", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} is above its upper limit, {1}..
+        /// </summary>
+        internal static string ParameterAboveUpperLimit {
+            get {
+                return ResourceManager.GetString("ParameterAboveUpperLimit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to {0} is below its lower limit, {1}..
+        /// </summary>
+        internal static string ParameterBelowLowerLimit {
+            get {
+                return ResourceManager.GetString("ParameterBelowLowerLimit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Parameter Limits.
+        /// </summary>
+        internal static string ParameterLimits {
+            get {
+                return ResourceManager.GetString("ParameterLimits", resourceCulture);
             }
         }
         
@@ -192,6 +228,15 @@ namespace iLogic.My.Resources {
         internal static string Rules {
             get {
                 return ResourceManager.GetString("Rules", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Save the changes to the rule?.
+        /// </summary>
+        internal static string SaveChangesToTheRuleQuestion {
+            get {
+                return ResourceManager.GetString("SaveChangesToTheRuleQuestion", resourceCulture);
             }
         }
     }

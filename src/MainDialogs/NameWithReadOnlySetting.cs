@@ -1,4 +1,4 @@
-namespace iLogic.Utility
+namespace iLogic.MainDialogs
 {
     /// <summary>
     /// A name a rule can use, and whether the rule may assign it.

@@ -10,7 +10,7 @@ using Autodesk.iLogic.CommonUI.UI;
 using Autodesk.iLogic.Exec;
 using iLogic.My.Resources;
 
-namespace iLogic.Utility
+namespace iLogic.MainDialogs
 {
     /// <summary>
     /// Writes a rule that drives a dialog of the user's own assembly.

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 
-namespace iLogic.FileTree
+namespace iLogic
 {
     /// <summary>
     /// Adds the nodes of a long list to a tree list a page at a time: the first page at once, the
