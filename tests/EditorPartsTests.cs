@@ -11,16 +11,12 @@ using iLogic.MainDialogs;
 using Microsoft.CodeAnalysis;
 using Microsoft.CodeAnalysis.VisualBasic;
 using Xunit;
+using static iLogic.Tests.TestHost;
 
 namespace iLogic.Tests
 {
     public class EditorPartsTests
     {
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void FindNextAndPreviousHonourWholeWordAndCase()
         {

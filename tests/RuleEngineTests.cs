@@ -9,7 +9,7 @@ using iLogic.RuleStorage;
 using iLogic.Security;
 using Inventor;
 using Xunit;
-using Application = System.Windows.Forms.Application;
+using static iLogic.Tests.TestHost;
 
 namespace iLogic.Tests
 {
@@ -25,46 +25,6 @@ namespace iLogic.Tests
         private static RuleEvalStatus Run(TestHost host, ILmiRule rule)
         {
             return new RuleEditAndRun(host.Part).RuleEvaluate(new RuleEvalContainer(rule, host.Part, new RuleEvalErrorList()));
-        }
-
-        /// <summary>
-        /// Answers the modal dialogs shown while the action runs, in turn; returns the titles of those shown.
-        /// </summary>
-        private static List<string> Answering(Action action, params Action<Form>[] answers)
-        {
-            var shown = new List<string>();
-            EventHandler idle = (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.Tag == null);
-                if (form == null)
-                    return;
-                form.Tag = shown.Count;
-                shown.Add(form.Text);
-                if (shown.Count <= answers.Length)
-                    answers[shown.Count - 1](form);
-                else
-                    form.Close();
-            };
-            Application.Idle += idle;
-            try
-            {
-                action();
-            }
-            finally
-            {
-                Application.Idle -= idle;
-            }
-            return shown;
-        }
-
-        private static Action<Form> Click(string text)
-        {
-            return form => AllControls(form).OfType<Button>().First(b => b.Text.StartsWith(text) || b.Name == text).PerformClick();
-        }
-
-        private static IEnumerable<Control> AllControls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
         }
 
         [Fact]

@@ -7,16 +7,12 @@ using Autodesk.iLogic.Interfaces;
 using iLogic.RuleStorage;
 using iLogic.Security;
 using Xunit;
+using static iLogic.Tests.TestHost;
 
 namespace iLogic.Tests
 {
     public class SecurityOptionsTests
     {
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
         private static Form Shown(Control control)
         {
             var form = new Form();
