@@ -64,7 +64,7 @@ namespace iLogic
             this.ButtonMessageBox = new DevExpress.XtraEditors.SimpleButton();
             this.ButtonParamLimits = new DevExpress.XtraEditors.SimpleButton();
             this.TabOptions2 = new DevExpress.XtraTab.XtraTabPage();
-            this.m_optionsLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
+            this.m_optionsLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
             this.groupControl_Options_RuleBehavior = new DevExpress.XtraEditors.GroupControl();
             this.tableLayoutPanel_Options_Sub1 = new System.Windows.Forms.TableLayoutPanel();
             this.CheckBoxSuppressed = new System.Windows.Forms.CheckBox();
@@ -454,23 +454,21 @@ namespace iLogic
             // 
             // TabOptions2
             // 
-            this.TabOptions2.AutoScroll = true;
             this.TabOptions2.Controls.Add(this.m_optionsLayoutPanel);
             this.TabOptions2.Name = "TabOptions2";
             this.TabOptions2.Text = "Options";
             // 
             // m_optionsLayoutPanel
             // 
-            this.m_optionsLayoutPanel.AutoSize = true;
-            this.m_optionsLayoutPanel.ColumnCount = 3;
-            this.m_optionsLayoutPanel.Controls.Add(this.groupControl_Options_RuleBehavior, 0, 0);
-            this.m_optionsLayoutPanel.Controls.Add(this.groupControl_Options_DocBehavior, 1, 0);
-            this.m_optionsLayoutPanel.Controls.Add(this.groupControl_Options_ParamCaptureSyntax, 2, 0);
-            this.m_optionsLayoutPanel.Controls.Add(this.groupControl_Options_Icons, 0, 1);
-            this.m_optionsLayoutPanel.Controls.Add(this.tableLayoutPanel_Options_Sub4, 1, 1);
+            this.m_optionsLayoutPanel.AutoScroll = true;
+            this.m_optionsLayoutPanel.Controls.Add(this.groupControl_Options_RuleBehavior);
+            this.m_optionsLayoutPanel.Controls.Add(this.groupControl_Options_DocBehavior);
+            this.m_optionsLayoutPanel.Controls.Add(this.groupControl_Options_ParamCaptureSyntax);
+            this.m_optionsLayoutPanel.Controls.Add(this.groupControl_Options_Icons);
+            this.m_optionsLayoutPanel.Controls.Add(this.tableLayoutPanel_Options_Sub4);
+            this.m_optionsLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.m_optionsLayoutPanel.Name = "m_optionsLayoutPanel";
             this.m_optionsLayoutPanel.Padding = new System.Windows.Forms.Padding(6);
-            this.m_optionsLayoutPanel.RowCount = 2;
             // 
             // groupControl_Options_RuleBehavior
             // 
@@ -847,7 +845,7 @@ namespace iLogic
         private DevExpress.XtraEditors.SimpleButton ButtonMessageBox;
         private DevExpress.XtraEditors.SimpleButton ButtonParamLimits;
         private DevExpress.XtraTab.XtraTabPage TabOptions2;
-        private System.Windows.Forms.TableLayoutPanel m_optionsLayoutPanel;
+        private System.Windows.Forms.FlowLayoutPanel m_optionsLayoutPanel;
         private DevExpress.XtraEditors.GroupControl groupControl_Options_RuleBehavior;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel_Options_Sub1;
         private System.Windows.Forms.CheckBox CheckBoxSuppressed;

@@ -72,9 +72,9 @@ namespace iLogic
                 ReadOnlyTreeList_SetOptions(list);
 
             foreach (string[] function in MathFunctions)
-                AddInsertMenuItem(MathFunctionsToolStripMenuItem, function[0] + (function.Length > 1 ? function[1] : "()"), string.Empty);
+                AddInsertMenuItem(MathFunctionsToolStripMenuItem, function[0] + (function.Length > 1 ? function[1] : "()"), false);
             foreach (string statement in headerStatements)
-                AddInsertMenuItem(HeaderStatementsToolStripMenuItem, statement, System.Environment.NewLine);
+                AddInsertMenuItem(HeaderStatementsToolStripMenuItem, statement, true);
         }
 
         /// <summary>
@@ -149,9 +149,18 @@ namespace iLogic
             WinFormsTheme.SetDefaultValues(TabControlErrors, ThemeState.ControlBackgroundColor);
         }
 
-        private void AddInsertMenuItem(ToolStripMenuItem menu, string text, string textAfter)
+        /// <summary>
+        /// An item of the editor's context menu that inserts its text at the cursor; a header
+        /// statement goes on a line of its own at the top of the rule.
+        /// </summary>
+        private void AddInsertMenuItem(ToolStripMenuItem menu, string text, bool headerStatement)
         {
-            menu.DropDownItems.Add(new ToolStripMenuItem(text, null, (s, e) => SetSelectedText(text + textAfter)));
+            menu.DropDownItems.Add(new ToolStripMenuItem(text, null, (s, e) =>
+            {
+                if (headerStatement)
+                    RuleTextBox.HiliteInit(0);
+                SetSelectedText(headerStatement ? text + System.Environment.NewLine : text);
+            }));
         }
 
         private void ListViewParams_MouseDoubleClick(object sender, MouseEventArgs e)

@@ -323,6 +323,9 @@ namespace Autodesk.iLogic.RuleEditor
         {
             m_headerBox.ContextMenuStrip = ContextMenuStrip;
             m_codeBox.ContextMenuStrip = ContextMenuStrip;
+            // Mono's text box shows its own menu instead while it has one.
+            m_headerBox.ContextMenu = null;
+            m_codeBox.ContextMenu = null;
             base.OnContextMenuStripChanged(e);
         }
 
