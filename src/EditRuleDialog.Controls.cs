@@ -493,18 +493,21 @@ namespace iLogic
             // 
             this.CheckBoxSuppressed.AutoSize = true;
             this.CheckBoxSuppressed.Name = "CheckBoxSuppressed";
+            this.CheckBoxSuppressed.CheckedChanged += new System.EventHandler(this.RuleOption_CheckedChanged);
             this.CheckBoxSuppressed.Text = "Suppressed";
             // 
             // CheckBoxSilentOperation
             // 
             this.CheckBoxSilentOperation.AutoSize = true;
             this.CheckBoxSilentOperation.Name = "CheckBoxSilentOperation";
+            this.CheckBoxSilentOperation.CheckedChanged += new System.EventHandler(this.RuleOption_CheckedChanged);
             this.CheckBoxSilentOperation.Text = "Silent operation";
             // 
             // CheckBoxStraightVB
             // 
             this.CheckBoxStraightVB.AutoSize = true;
             this.CheckBoxStraightVB.Name = "CheckBoxStraightVB";
+            this.CheckBoxStraightVB.CheckedChanged += new System.EventHandler(this.RuleOption_CheckedChanged);
             this.CheckBoxStraightVB.Text = "Straight VB code";
             // 
             // groupControl_Options_DocBehavior
@@ -529,12 +532,14 @@ namespace iLogic
             // 
             this.CheckBoxFireOthersImmed.AutoSize = true;
             this.CheckBoxFireOthersImmed.Name = "CheckBoxFireOthersImmed";
+            this.CheckBoxFireOthersImmed.CheckedChanged += new System.EventHandler(this.RuleOption_CheckedChanged);
             this.CheckBoxFireOthersImmed.Text = "Fire dependent rules immediately";
             // 
             // CheckBoxNotAutomatic
             // 
             this.CheckBoxNotAutomatic.AutoSize = true;
             this.CheckBoxNotAutomatic.Name = "CheckBoxNotAutomatic";
+            this.CheckBoxNotAutomatic.CheckedChanged += new System.EventHandler(this.RuleOption_CheckedChanged);
             this.CheckBoxNotAutomatic.Text = "Don't run automatically";
             // 
             // groupControl_Options_ParamCaptureSyntax

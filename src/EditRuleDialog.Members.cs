@@ -9,7 +9,6 @@ using Autodesk.iLogic.CommonUI.UI;
 using Autodesk.iLogic.Core.ManagedAssembly;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using iLogic.FileTree;
 using iLogic.MainDialogs;
 using iLogic.My.Resources;
 using iLogic.Properties;
@@ -161,6 +160,16 @@ namespace iLogic
                     RuleTextBox.HiliteInit(0);
                 SetSelectedText(headerStatement ? text + System.Environment.NewLine : text);
             }));
+        }
+
+        /// <summary>
+        /// The options are saved with the rule: changing one marks the rule modified. SetRuleFlags
+        /// sets them before the dialog is shown, which does not count.
+        /// </summary>
+        private void RuleOption_CheckedChanged(object sender, EventArgs e)
+        {
+            if (Visible)
+                MarkRuleAsModified();
         }
 
         private void ListViewParams_MouseDoubleClick(object sender, MouseEventArgs e)

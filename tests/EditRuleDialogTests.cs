@@ -58,10 +58,13 @@ namespace iLogic.Tests
                 {
                     d.RuleTextBox.HiliteInit(0);
                     Type(d, "Length = 50" + Environment.NewLine + "' ");
+                    Find<CheckBox>(d, "CheckBoxNotAutomatic").Checked = true;
                     Press(d, "OK_Button");
                 }));
 
-                Assert.Equal("Length = 50" + Environment.NewLine + "' Length = 30", RuleInDocument.Find(host.Part, "R").RuleText);
+                RuleInDocument saved = RuleInDocument.Find(host.Part, "R");
+                Assert.Equal("Length = 50" + Environment.NewLine + "' Length = 30", saved.RuleText);
+                Assert.True(saved.RuleOptions.DoNotFireOnParamChange);
                 Assert.Equal(5.0, (double)length.Value, 6);
                 Assert.Single(host.AddIn.TransactionIds);
             }
