@@ -1,9 +1,7 @@
 using iLogic.CustomButtonDefinition;
 using iLogic.MainDialogs;
-using iLogic.My;
 using iLogic.RuleStorage;
 using iLogic.Utility;
-using Autodesk.iLogic.Common;
 using Autodesk.iLogic.Common.Utility;
 using Autodesk.iLogic.CommonUI.UI;
 using Autodesk.iLogic.Core;
