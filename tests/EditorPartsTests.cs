@@ -8,20 +8,15 @@ using Autodesk.iLogic.Exec;
 using Autodesk.iLogic.RuleEditor;
 using DevExpress.XtraBars;
 using iLogic.MainDialogs;
-using iLogic.Utility;
 using Microsoft.CodeAnalysis;
 using Microsoft.CodeAnalysis.VisualBasic;
 using Xunit;
+using static iLogic.Tests.TestHost;
 
 namespace iLogic.Tests
 {
     public class EditorPartsTests
     {
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void FindNextAndPreviousHonourWholeWordAndCase()
         {

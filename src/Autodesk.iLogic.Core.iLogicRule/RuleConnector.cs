@@ -35,7 +35,8 @@ namespace Autodesk.iLogic.Core.iLogicRule
             RuleInDocument rule = FindRule(m_doc, ruleName);
             if (rule == null)
                 return;
-            // WAITS FOR ISSUE 8: new EditRuleRunner(m_doc).RuleModifyAndEval(rule, m_allowRunAfterEdit, out cancelled);
+            bool cancelled;
+            new EditRuleRunner(m_doc).RuleModifyAndEval(rule, m_allowRunAfterEdit, out cancelled);
         }
 
         /// <summary>

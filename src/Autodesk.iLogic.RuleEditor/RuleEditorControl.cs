@@ -131,7 +131,7 @@ namespace Autodesk.iLogic.RuleEditor
             }
         }
 
-        private int SelectionStartInText
+        internal int SelectionStartInText
         {
             get { return m_activeBox == m_headerBox ? m_headerBox.SelectionStart : HeaderText.Length + m_codeBox.SelectionStart; }
         }
@@ -225,7 +225,7 @@ namespace Autodesk.iLogic.RuleEditor
             return count;
         }
 
-        private static Regex FindRegex(string findText, bool matchCase, bool wholeWord)
+        internal static Regex FindRegex(string findText, bool matchCase, bool wholeWord)
         {
             string pattern = Regex.Escape(findText);
             if (wholeWord)
@@ -323,6 +323,9 @@ namespace Autodesk.iLogic.RuleEditor
         {
             m_headerBox.ContextMenuStrip = ContextMenuStrip;
             m_codeBox.ContextMenuStrip = ContextMenuStrip;
+            // Mono's text box shows its own menu instead while it has one.
+            m_headerBox.ContextMenu = null;
+            m_codeBox.ContextMenu = null;
             base.OnContextMenuStripChanged(e);
         }
 
