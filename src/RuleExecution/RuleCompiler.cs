@@ -11,7 +11,9 @@ using System.Reflection.Metadata.Ecma335;
 using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Text.RegularExpressions;
+using Autodesk.iLogic.Common.Utility;
 using Autodesk.iLogic.Exec;
+using Autodesk.iLogic.RuleEditor;
 using iLogic.My.Resources;
 using iLogic.RuleStorage;
 using Inventor;
@@ -306,15 +308,16 @@ namespace iLogic.RuleExecution
             {
                 if (path == null)
                     return string.Format(ExceptionMsgs.FileNotFound, name);
-                extraTrees.Add(VisualBasicSyntaxTree.ParseText(File.ReadAllText(path), s_parseOptions, Path.GetFileName(path)), ruleLine);
+                extraTrees.Add(SyntaxEditorLanguage.ProjectSourceFile(path, text => VisualBasicSyntaxTree.ParseText(text, s_parseOptions, Path.GetFileName(path))), ruleLine);
                 return null;
             }
 #pragma warning disable CS0618 // an assembly of the GAC by its short name
-            Assembly assembly = path != null ? Assembly.LoadFrom(path) : Assembly.LoadWithPartialName(Path.GetFileNameWithoutExtension(name));
+            string copy = path != null ? TempFiles.Copy(path) : null;
+            Assembly assembly = copy != null ? Assembly.LoadFrom(copy) : Assembly.LoadWithPartialName(Path.GetFileNameWithoutExtension(name));
 #pragma warning restore CS0618
             if (assembly == null)
                 return string.Format(ExceptionMsgs.FileNotFound, name);
-            references.Add(MetadataReference.CreateFromFile(assembly.Location));
+            references.Add(MetadataReference.CreateFromFile(copy ?? assembly.Location));
             return null;
         }
 
