@@ -48,7 +48,7 @@ namespace iLogic.Tests
         }
 
         /// <summary>
-        /// Chooses the menu entry; the next modal dialog gets the edit and OK, or a message box its
+        /// Chooses the menu entry; the next modal dialog gets the edit and OK, a message box its
         /// first button.
         /// </summary>
         private static void Click(TabPage page, string button, string entry, Action<ModelUiEditorDialog> edit = null)
@@ -61,7 +61,7 @@ namespace iLogic.Tests
                     return;
                 timer.Dispose();
                 edit?.Invoke(form as ModelUiEditorDialog);
-                ((Button)form.AcceptButton).PerformClick();
+                ((Button)(form.AcceptButton as Control ?? form.Controls.Find("OK_Button", true)[0])).PerformClick();
             };
             timer.Start();
             Menu(page, button);
@@ -145,6 +145,9 @@ namespace iLogic.Tests
                 Assert.Equal("6 cm", length.Expression);
                 window.Close();
                 Assert.NotNull(storage.LoadStateAndCustomization("Sizes"));
+
+                Click(Page(host, false), "Rule0", "Edit");
+                Assert.Equal("120 mm", length.Expression);
             }
         }
 
