@@ -3,32 +3,32 @@ using iLogic.RuleStorage;
 
 namespace iLogic
 {
-    /// <summary>
-    /// An external rule: a .vb or .iLogicVb text file in the external rule folder.
-    /// </summary>
-    internal class LmiRuleInFile : ILmiRule
-    {
-        internal LmiRuleInFile(string fileName)
-        {
-            FileName = fileName;
-        }
+	/// <summary>
+	/// An external rule: a .vb or .iLogicVb text file in the external rule folder.
+	/// </summary>
+	internal class LmiRuleInFile : ILmiRule
+	{
+		internal LmiRuleInFile(string fileName)
+		{
+			FileName = fileName;
+		}
 
-        internal string FileName { get; }
+		internal string FileName { get; }
 
-        public string Name
-        {
-            get { return Path.GetFileNameWithoutExtension(FileName); }
-        }
+		public string Name
+		{
+			get { return Path.GetFileNameWithoutExtension(FileName); }
+		}
 
-        public string RuleText
-        {
-            get { return File.ReadAllText(FileName); }
-            set { File.WriteAllText(FileName, value); }
-        }
+		public string RuleText
+		{
+			get { return File.ReadAllText(FileName); }
+			set { File.WriteAllText(FileName, value); }
+		}
 
-        /// <summary>
-        /// External rules keep their options for the session only.
-        /// </summary>
-        public RuleOptions RuleOptions { get; } = new RuleOptions();
-    }
+		/// <summary>
+		/// External rules keep their options for the session only.
+		/// </summary>
+		public RuleOptions RuleOptions { get; } = new RuleOptions();
+	}
 }

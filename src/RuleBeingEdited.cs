@@ -2,50 +2,50 @@ using iLogic.RuleStorage;
 
 namespace iLogic
 {
-    /// <summary>
-    /// A rule open in the Edit Rule dialog, with the text the dialog holds for it.
-    /// </summary>
-    internal class RuleBeingEdited
-    {
-        internal RuleBeingEdited(ILmiRule rule)
-        {
-            Rule = rule;
-            RuleText = rule.RuleText;
-        }
+	/// <summary>
+	/// A rule open in the Edit Rule dialog, with the text the dialog holds for it.
+	/// </summary>
+	internal class RuleBeingEdited
+	{
+		internal RuleBeingEdited(ILmiRule rule)
+		{
+			Rule = rule;
+			RuleText = rule.RuleText;
+		}
 
-        internal ILmiRule Rule { get; }
+		internal ILmiRule Rule { get; }
 
-        /// <summary>
-        /// The text in the dialog; it differs from the rule's stored text until it is saved.
-        /// </summary>
-        internal string RuleText { get; set; }
+		/// <summary>
+		/// The text in the dialog; it differs from the rule's stored text until it is saved.
+		/// </summary>
+		internal string RuleText { get; set; }
 
-        internal RuleOptions RuleOptions
-        {
-            get { return Rule.RuleOptions; }
-        }
+		internal RuleOptions RuleOptions
+		{
+			get { return Rule.RuleOptions; }
+		}
 
-        internal bool IsChanged
-        {
-            get { return RuleText != Rule.RuleText; }
-        }
+		internal bool IsChanged
+		{
+			get { return RuleText != Rule.RuleText; }
+		}
 
-        internal bool IsExternal
-        {
-            get { return Rule is LmiRuleInFile; }
-        }
+		internal bool IsExternal
+		{
+			get { return Rule is LmiRuleInFile; }
+		}
 
-        /// <summary>
-        /// External rules can be run from ribbon buttons, which show their icons.
-        /// </summary>
-        internal bool CanHaveRibbonIcons
-        {
-            get { return IsExternal; }
-        }
+		/// <summary>
+		/// External rules can be run from ribbon buttons, which show their icons.
+		/// </summary>
+		internal bool CanHaveRibbonIcons
+		{
+			get { return IsExternal; }
+		}
 
-        internal string Filename
-        {
-            get { return (Rule as LmiRuleInFile)?.FileName; }
-        }
-    }
+		internal string Filename
+		{
+			get { return (Rule as LmiRuleInFile)?.FileName; }
+		}
+	}
 }

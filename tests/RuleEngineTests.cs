@@ -13,130 +13,130 @@ using static iLogic.Tests.TestHost;
 
 namespace iLogic.Tests
 {
-    public class RuleEngineTests
-    {
-        private const string UnsafeRule = "Length = 99\nSystem.IO.File.Delete(\"x.txt\")";
+	public class RuleEngineTests
+	{
+		private const string UnsafeRule = "Length = 99\nSystem.IO.File.Delete(\"x.txt\")";
 
-        private static Parameter AddLength(TestHost host)
-        {
-            return host.Part.ComponentDefinition.Parameters.UserParameters.AddByExpression("Length", "20 mm", "mm");
-        }
+		private static Parameter AddLength(TestHost host)
+		{
+			return host.Part.ComponentDefinition.Parameters.UserParameters.AddByExpression("Length", "20 mm", "mm");
+		}
 
-        private static RuleEvalStatus Run(TestHost host, ILmiRule rule)
-        {
-            return new RuleEditAndRun(host.Part).RuleEvaluate(new RuleEvalContainer(rule, host.Part, new RuleEvalErrorList()));
-        }
+		private static RuleEvalStatus Run(TestHost host, ILmiRule rule)
+		{
+			return new RuleEditAndRun(host.Part).RuleEvaluate(new RuleEvalContainer(rule, host.Part, new RuleEvalErrorList()));
+		}
 
-        [Fact]
-        public void RuleAssignsParametersInTheirUnits()
-        {
-            using (var host = new TestHost())
-            {
-                Parameter length = AddLength(host);
-                Parameter width = host.Part.ComponentDefinition.Parameters.UserParameters.AddByExpression("Width", "3 mm", "mm");
-                ILmiRule rule = RuleInDocument.Add(host.Part, "R", "Length = Length * 2 + 1 in\nParameter(\"Width\") = 7\nMultiValue.SetList(\"Width\", 5, 7)", new RuleOptions());
-                Assert.Equal(0, Run(host, rule).status);
-                Assert.Equal(6.54, (double)length.Value, 6);
-                Assert.Equal(0.7, (double)width.Value, 6);
-                Assert.Equal(new[] { "5 mm", "7 mm" }, width.ExpressionList.GetExpressionList());
-            }
-        }
+		[Fact]
+		public void RuleAssignsParametersInTheirUnits()
+		{
+			using (var host = new TestHost())
+			{
+				Parameter length = AddLength(host);
+				Parameter width = host.Part.ComponentDefinition.Parameters.UserParameters.AddByExpression("Width", "3 mm", "mm");
+				ILmiRule rule = RuleInDocument.Add(host.Part, "R", "Length = Length * 2 + 1 in\nParameter(\"Width\") = 7\nMultiValue.SetList(\"Width\", 5, 7)", new RuleOptions());
+				Assert.Equal(0, Run(host, rule).status);
+				Assert.Equal(6.54, (double)length.Value, 6);
+				Assert.Equal(0.7, (double)width.Value, 6);
+				Assert.Equal(new[] { "5 mm", "7 mm" }, width.ExpressionList.GetExpressionList());
+			}
+		}
 
-        [Fact]
-        public void ErrorsReportTheirLineInTheRuleText()
-        {
-            using (var host = new TestHost())
-            {
-                Parameter length = AddLength(host);
-                RuleEvalStatus st = Run(host, RuleInDocument.Add(host.Part, "Bad", "Imports System.IO\nLength = 1\nIf Then\n", new RuleOptions()));
-                Assert.NotEqual(0, st.status);
-                Assert.Equal(3, st.errLineNum);
-                Assert.Equal(2.0, (double)length.Value, 6);
+		[Fact]
+		public void ErrorsReportTheirLineInTheRuleText()
+		{
+			using (var host = new TestHost())
+			{
+				Parameter length = AddLength(host);
+				RuleEvalStatus st = Run(host, RuleInDocument.Add(host.Part, "Bad", "Imports System.IO\nLength = 1\nIf Then\n", new RuleOptions()));
+				Assert.NotEqual(0, st.status);
+				Assert.Equal(3, st.errLineNum);
+				Assert.Equal(2.0, (double)length.Value, 6);
 
-                st = Run(host, RuleInDocument.Add(host.Part, "Throws", "Length = 1\nThrow New InvalidOperationException(\"no\")", new RuleOptions()));
-                Assert.Equal(RuleEvalStatus.RunError, st.status);
-                Assert.Equal(2, st.errLineNum);
-            }
-        }
+				st = Run(host, RuleInDocument.Add(host.Part, "Throws", "Length = 1\nThrow New InvalidOperationException(\"no\")", new RuleOptions()));
+				Assert.Equal(RuleEvalStatus.RunError, st.status);
+				Assert.Equal(2, st.errLineNum);
+			}
+		}
 
-        [Fact]
-        public void UnsafeRuleAsksAndDoesNotRunWhenDeclined()
-        {
-            using (var host = new TestHost())
-            {
-                Parameter length = AddLength(host);
-                ILmiRule rule = RuleInDocument.Add(host.Part, "Unsafe", UnsafeRule, new RuleOptions());
-                RuleEvalStatus st = null;
-                List<string> shown = Answering(() => st = Run(host, rule), Click(SecurityResources.DoNotRunTheRule1));
-                Assert.Equal(new[] { SecurityResources.SecurityAlert }, shown);
-                Assert.Equal(0, st.status);
-                Assert.Equal(2.0, (double)length.Value, 6);
-                DoNotWarnAgainCache.Clear();
-            }
-        }
+		[Fact]
+		public void UnsafeRuleAsksAndDoesNotRunWhenDeclined()
+		{
+			using (var host = new TestHost())
+			{
+				Parameter length = AddLength(host);
+				ILmiRule rule = RuleInDocument.Add(host.Part, "Unsafe", UnsafeRule, new RuleOptions());
+				RuleEvalStatus st = null;
+				List<string> shown = Answering(() => st = Run(host, rule), Click(SecurityResources.DoNotRunTheRule1));
+				Assert.Equal(new[] { SecurityResources.SecurityAlert }, shown);
+				Assert.Equal(0, st.status);
+				Assert.Equal(2.0, (double)length.Value, 6);
+				DoNotWarnAgainCache.Clear();
+			}
+		}
 
-        [Fact]
-        public void ApprovalStoresTheScopeSoTheNextRunAsksNothing()
-        {
-            using (var host = new TestHost())
-            {
-                Parameter length = AddLength(host);
-                ILmiRule rule = RuleInDocument.Add(host.Part, "Unsafe", UnsafeRule, new RuleOptions());
-                List<string> shown = Answering(() => Run(host, rule), Click(SecurityResources.RunTheRule1), Click("okButton"));
-                Assert.Equal(2, shown.Count);
-                Assert.Equal(9.9, (double)length.Value, 6);
-                Assert.Equal(host.Part.FullFileName, AcceptedRules.Load(Autodesk.iLogic.Interfaces.iLogicRuleStorageScope.CurrentDocument).Single().Location);
+		[Fact]
+		public void ApprovalStoresTheScopeSoTheNextRunAsksNothing()
+		{
+			using (var host = new TestHost())
+			{
+				Parameter length = AddLength(host);
+				ILmiRule rule = RuleInDocument.Add(host.Part, "Unsafe", UnsafeRule, new RuleOptions());
+				List<string> shown = Answering(() => Run(host, rule), Click(SecurityResources.RunTheRule1), Click("okButton"));
+				Assert.Equal(2, shown.Count);
+				Assert.Equal(9.9, (double)length.Value, 6);
+				Assert.Equal(host.Part.FullFileName, AcceptedRules.Load(Autodesk.iLogic.Interfaces.iLogicRuleStorageScope.CurrentDocument).Single().Location);
 
-                length.Expression = "20 mm";
-                iLogicCentral.Instance.CodeTable.MarkForRemoveAll();
-                Assert.Empty(Answering(() => Run(host, rule)));
-                Assert.Equal(9.9, (double)length.Value, 6);
-            }
-        }
+				length.Expression = "20 mm";
+				iLogicCentral.Instance.CodeTable.MarkForRemoveAll();
+				Assert.Empty(Answering(() => Run(host, rule)));
+				Assert.Equal(9.9, (double)length.Value, 6);
+			}
+		}
 
-        [Fact]
-        public void DoNotShowAgainSilencesTheRuleUnlessRunByHand()
-        {
-            using (var host = new TestHost())
-            {
-                ILmiRule rule = RuleInDocument.Add(host.Part, "Unsafe", UnsafeRule, new RuleOptions());
-                var ruleWui = new RuleWithUnsafeItems(new RuleReference("Unsafe"), host.Part, UnsafeRule);
-                Assert.Equal(new[] { "2: File.Delete" }, ruleWui.UnsafeItems);
-                var controller = new ApprovalDialogController(ruleWui);
-                Assert.Single(Answering(() => Assert.False(controller.GetApproval()), Click(SecurityResources.DoNotRunTheRule1)));
-                Assert.Empty(Answering(() => Assert.False(controller.GetApproval())));
+		[Fact]
+		public void DoNotShowAgainSilencesTheRuleUnlessRunByHand()
+		{
+			using (var host = new TestHost())
+			{
+				ILmiRule rule = RuleInDocument.Add(host.Part, "Unsafe", UnsafeRule, new RuleOptions());
+				var ruleWui = new RuleWithUnsafeItems(new RuleReference("Unsafe"), host.Part, UnsafeRule);
+				Assert.Equal(new[] { "2: File.Delete" }, ruleWui.UnsafeItems);
+				var controller = new ApprovalDialogController(ruleWui);
+				Assert.Single(Answering(() => Assert.False(controller.GetApproval()), Click(SecurityResources.DoNotRunTheRule1)));
+				Assert.Empty(Answering(() => Assert.False(controller.GetApproval())));
 
-                ApprovalDialogController.RuleRunManually = rule;
-                Assert.Single(Answering(() => Assert.False(controller.GetApproval()), Click(SecurityResources.DoNotRunTheRule1)));
-                ApprovalDialogController.RuleRunManually = null;
-                DoNotWarnAgainCache.Clear();
-            }
-        }
+				ApprovalDialogController.RuleRunManually = rule;
+				Assert.Single(Answering(() => Assert.False(controller.GetApproval()), Click(SecurityResources.DoNotRunTheRule1)));
+				ApprovalDialogController.RuleRunManually = null;
+				DoNotWarnAgainCache.Clear();
+			}
+		}
 
-        [Fact]
-        public void ScopeDialogChoicesMapToTheFourScopes()
-        {
-            using (var host = new TestHost())
-            {
-                var docRule = new RuleWithUnsafeItems(new RuleReference("R"), host.Part, "Shell(\"x\")");
-                var extRule = new RuleWithUnsafeItems(new ExternalRuleReference("E", Path.Combine(host.Folder, "E.vb")), host.Part, "Shell(\"x\")");
-                Assert.Equal(AcceptedScope.Rule, Choose(docRule, false, "radioButton1"));
-                Assert.Equal(AcceptedScope.Document, Choose(docRule, true, "radioButton2"));
-                Assert.Equal(AcceptedScope.Unaccepted, Choose(docRule, false, "radioButton2"));
-                Assert.Equal(AcceptedScope.ExternalRule, Choose(extRule, false, "radioButton1"));
-                Assert.Equal(AcceptedScope.ExternalFolder, Choose(extRule, false, "radioButton2"));
-            }
-        }
+		[Fact]
+		public void ScopeDialogChoicesMapToTheFourScopes()
+		{
+			using (var host = new TestHost())
+			{
+				var docRule = new RuleWithUnsafeItems(new RuleReference("R"), host.Part, "Shell(\"x\")");
+				var extRule = new RuleWithUnsafeItems(new ExternalRuleReference("E", Path.Combine(host.Folder, "E.vb")), host.Part, "Shell(\"x\")");
+				Assert.Equal(AcceptedScope.Rule, Choose(docRule, false, "radioButton1"));
+				Assert.Equal(AcceptedScope.Document, Choose(docRule, true, "radioButton2"));
+				Assert.Equal(AcceptedScope.Unaccepted, Choose(docRule, false, "radioButton2"));
+				Assert.Equal(AcceptedScope.ExternalRule, Choose(extRule, false, "radioButton1"));
+				Assert.Equal(AcceptedScope.ExternalFolder, Choose(extRule, false, "radioButton2"));
+			}
+		}
 
-        private static AcceptedScope Choose(RuleWithUnsafeItems rule, bool projectEnabled, string radioButton)
-        {
-            using (var dialog = new ApprovalScopeDialog(rule, System.Drawing.Point.Empty, !projectEnabled, projectEnabled))
-            {
-                dialog.Show();
-                ((RadioButton)dialog.Controls.Find(radioButton, true)[0]).Checked = true;
-                ((Button)dialog.Controls.Find("okButton", true)[0]).PerformClick();
-                return dialog.AcceptedScope;
-            }
-        }
-    }
+		private static AcceptedScope Choose(RuleWithUnsafeItems rule, bool projectEnabled, string radioButton)
+		{
+			using (var dialog = new ApprovalScopeDialog(rule, System.Drawing.Point.Empty, !projectEnabled, projectEnabled))
+			{
+				dialog.Show();
+				((RadioButton)dialog.Controls.Find(radioButton, true)[0]).Checked = true;
+				((Button)dialog.Controls.Find("okButton", true)[0]).PerformClick();
+				return dialog.AcceptedScope;
+			}
+		}
+	}
 }

@@ -2,20 +2,20 @@ using System.Drawing;
 
 namespace Autodesk.iLogic.CommonUI.UI
 {
-    /// <summary>
-    /// The colours of the host's user interface theme. The host here has the light theme only.
-    /// </summary>
-    internal static class ThemeState
-    {
-        internal static bool IsDarkTheme => false;
+	/// <summary>
+	/// The colours of the host's user interface theme. The host here has the light theme only.
+	/// </summary>
+	internal static class ThemeState
+	{
+		internal static bool IsDarkTheme => false;
 
-        internal static Color DialogBackgroundColor => SystemColors.Control;
+		internal static Color DialogBackgroundColor => SystemColors.Control;
 
-        /// <summary>
-        /// Behind the controls of a page: tab pages, lists, trees.
-        /// </summary>
-        internal static Color ControlBackgroundColor => SystemColors.Window;
+		/// <summary>
+		/// Behind the controls of a page: tab pages, lists, trees.
+		/// </summary>
+		internal static Color ControlBackgroundColor => SystemColors.Window;
 
-        internal static Color BorderColor => SystemColors.ControlDark;
-    }
+		internal static Color BorderColor => SystemColors.ControlDark;
+	}
 }

@@ -4,53 +4,53 @@ using System.Xml.Serialization;
 
 namespace Autodesk.iLogic.Core
 {
-    /// <summary>
-    /// The settings shared by all users of this machine's configuration, kept in iLogic.config.
-    /// </summary>
-    [Serializable]
-    public class CommonSettings
-    {
-        internal const string FileName = "iLogic.config";
+	/// <summary>
+	/// The settings shared by all users of this machine's configuration, kept in iLogic.config.
+	/// </summary>
+	[Serializable]
+	public class CommonSettings
+	{
+		internal const string FileName = "iLogic.config";
 
-        /// <summary>
-        /// The folder whose .vb and .iLogicVb files the rule browser lists as external rules.
-        /// </summary>
-        public string ExternalRuleFolder { get; set; }
+		/// <summary>
+		/// The folder whose .vb and .iLogicVb files the rule browser lists as external rules.
+		/// </summary>
+		public string ExternalRuleFolder { get; set; }
 
-        /// <summary>
-        /// On: rules with potentially dangerous code that are not trusted ask for approval before they run.
-        /// </summary>
-        public bool RuleInspectionEnabled { get; set; } = true;
+		/// <summary>
+		/// On: rules with potentially dangerous code that are not trusted ask for approval before they run.
+		/// </summary>
+		public bool RuleInspectionEnabled { get; set; } = true;
 
-        /// <summary>
-        /// Which rules that events would start are kept from running.
-        /// </summary>
-        public RulesOnEventsFilter RulesOnEventsFilter { get; set; }
+		/// <summary>
+		/// Which rules that events would start are kept from running.
+		/// </summary>
+		public RulesOnEventsFilter RulesOnEventsFilter { get; set; }
 
-        internal static CommonSettings Load(string path)
-        {
-            if (!File.Exists(path))
-                return new CommonSettings();
-            using (var stream = File.OpenRead(path))
-            {
-                return (CommonSettings)new XmlSerializer(typeof(CommonSettings)).Deserialize(stream);
-            }
-        }
+		internal static CommonSettings Load(string path)
+		{
+			if (!File.Exists(path))
+				return new CommonSettings();
+			using (var stream = File.OpenRead(path))
+			{
+				return (CommonSettings)new XmlSerializer(typeof(CommonSettings)).Deserialize(stream);
+			}
+		}
 
-        internal void Save(string path)
-        {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            using (var stream = File.Create(path))
-            {
-                new XmlSerializer(typeof(CommonSettings)).Serialize(stream, this);
-            }
-        }
-    }
+		internal void Save(string path)
+		{
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			using (var stream = File.Create(path))
+			{
+				new XmlSerializer(typeof(CommonSettings)).Serialize(stream, this);
+			}
+		}
+	}
 
-    public enum RulesOnEventsFilter
-    {
-        AllRulesEnabled,
-        AfterOpenDisabled,
-        AllEventsDisabled,
-    }
+	public enum RulesOnEventsFilter
+	{
+		AllRulesEnabled,
+		AfterOpenDisabled,
+		AllEventsDisabled,
+	}
 }

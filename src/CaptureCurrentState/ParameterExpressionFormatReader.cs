@@ -5,36 +5,36 @@ using Inventor;
 
 namespace iLogic.CaptureCurrentState
 {
-    /// <summary>
-    /// The kinds of parameter expression as rule code can take them.
-    /// </summary>
-    internal enum ParameterExpressionType
-    {
-        /// <summary>A value or an equation that rule code can state itself.</summary>
-        kRuleExpression,
-        /// <summary>An equation with functions only the host works out; rule code passes it as a string.</summary>
-        kHostExpression,
-    }
+	/// <summary>
+	/// The kinds of parameter expression as rule code can take them.
+	/// </summary>
+	internal enum ParameterExpressionType
+	{
+		/// <summary>A value or an equation that rule code can state itself.</summary>
+		kRuleExpression,
+		/// <summary>An equation with functions only the host works out; rule code passes it as a string.</summary>
+		kHostExpression,
+	}
 
-    /// <summary>
-    /// Reads what kind of expression a number parameter has.
-    /// </summary>
-    internal class ParameterExpressionFormatReader
-    {
-        private static readonly string[] s_hostOnlyFunctions = { "asin", "acos", "atan", "exp" };
+	/// <summary>
+	/// Reads what kind of expression a number parameter has.
+	/// </summary>
+	internal class ParameterExpressionFormatReader
+	{
+		private static readonly string[] s_hostOnlyFunctions = { "asin", "acos", "atan", "exp" };
 
-        internal ParameterExpressionFormatReader(Parameter param)
-        {
-            bool hostFunction = Regex.Matches(param.Expression, @"([A-Za-z_]\w*)\s*\(").Cast<Match>()
-                .Any(m => s_hostOnlyFunctions.Contains(m.Groups[1].Value, StringComparer.OrdinalIgnoreCase));
-            ExpressionType = hostFunction ? ParameterExpressionType.kHostExpression : ParameterExpressionType.kRuleExpression;
-        }
+		internal ParameterExpressionFormatReader(Parameter param)
+		{
+			bool hostFunction = Regex.Matches(param.Expression, @"([A-Za-z_]\w*)\s*\(").Cast<Match>()
+				.Any(m => s_hostOnlyFunctions.Contains(m.Groups[1].Value, StringComparer.OrdinalIgnoreCase));
+			ExpressionType = hostFunction ? ParameterExpressionType.kHostExpression : ParameterExpressionType.kRuleExpression;
+		}
 
-        internal ParameterExpressionType ExpressionType { get; }
+		internal ParameterExpressionType ExpressionType { get; }
 
-        internal static bool NeedsParameterFunction(ParameterExpressionType expressionType)
-        {
-            return expressionType == ParameterExpressionType.kHostExpression;
-        }
-    }
+		internal static bool NeedsParameterFunction(ParameterExpressionType expressionType)
+		{
+			return expressionType == ParameterExpressionType.kHostExpression;
+		}
+	}
 }

@@ -5,132 +5,132 @@ using iLogic.Utility;
 
 namespace iLogic.MainDialogs
 {
-    /// <summary>
-    /// The model object behind a node of the host's browser.
-    /// </summary>
-    internal class NativeObjectFromBrowser
-    {
-        internal NativeObjectFromBrowser(BrowserNode node)
-        {
-            Node = node;
-            NativeObject = node.NativeObject;
-        }
+	/// <summary>
+	/// The model object behind a node of the host's browser.
+	/// </summary>
+	internal class NativeObjectFromBrowser
+	{
+		internal NativeObjectFromBrowser(BrowserNode node)
+		{
+			Node = node;
+			NativeObject = node.NativeObject;
+		}
 
-        internal BrowserNode Node { get; }
+		internal BrowserNode Node { get; }
 
-        /// <summary>
-        /// The object the node shows; null for a folder.
-        /// </summary>
-        internal object NativeObject { get; }
+		/// <summary>
+		/// The object the node shows; null for a folder.
+		/// </summary>
+		internal object NativeObject { get; }
 
-        internal ObjectTypeEnum InventorType
-        {
-            get { return CadObjectUtil.GetObjectType(NativeObject); }
-        }
+		internal ObjectTypeEnum InventorType
+		{
+			get { return CadObjectUtil.GetObjectType(NativeObject); }
+		}
 
-        /// <summary>
-        /// True for a node the Edit Rule dialog's trees show: not a parameters node (the dialog adds
-        /// its own), and in the components tree only components, patterns, relationships and model
-        /// states with their folders.
-        /// </summary>
-        internal bool WantedInRuleEditor(bool componentsTree)
-        {
-            object obj = NativeObject;
-            if (obj is UserParameters || obj is ModelParameters || obj is ReferenceParameters)
-                return false;
-            return !componentsTree || obj == null || obj is ComponentDefinition || obj is ComponentOccurrence || obj is OccurrencePattern
-                || obj is AssemblyConstraint || obj is iMateResult || obj is AssemblyJoint || obj is ModelState;
-        }
+		/// <summary>
+		/// True for a node the Edit Rule dialog's trees show: not a parameters node (the dialog adds
+		/// its own), and in the components tree only components, patterns, relationships and model
+		/// states with their folders.
+		/// </summary>
+		internal bool WantedInRuleEditor(bool componentsTree)
+		{
+			object obj = NativeObject;
+			if (obj is UserParameters || obj is ModelParameters || obj is ReferenceParameters)
+				return false;
+			return !componentsTree || obj == null || obj is ComponentDefinition || obj is ComponentOccurrence || obj is OccurrencePattern
+				|| obj is AssemblyConstraint || obj is iMateResult || obj is AssemblyJoint || obj is ModelState;
+		}
 
-        /// <summary>
-        /// A folder is of interest when it holds a node the tree shows.
-        /// </summary>
-        internal BrowserNodeInterest IsInteresting(bool componentsTree)
-        {
-            if (NativeObject != null)
-                return BrowserNodeInterest.InterestingToUs;
-            foreach (BrowserNode child in Node.BrowserNodes)
-            {
-                var nofb = new NativeObjectFromBrowser(child);
-                if (nofb.WantedInRuleEditor(componentsTree) && nofb.IsInteresting(componentsTree) != BrowserNodeInterest.UninterestingToUs)
-                    return BrowserNodeInterest.NativeNullButChildrenNotNull;
-            }
-            return BrowserNodeInterest.UninterestingToUs;
-        }
+		/// <summary>
+		/// A folder is of interest when it holds a node the tree shows.
+		/// </summary>
+		internal BrowserNodeInterest IsInteresting(bool componentsTree)
+		{
+			if (NativeObject != null)
+				return BrowserNodeInterest.InterestingToUs;
+			foreach (BrowserNode child in Node.BrowserNodes)
+			{
+				var nofb = new NativeObjectFromBrowser(child);
+				if (nofb.WantedInRuleEditor(componentsTree) && nofb.IsInteresting(componentsTree) != BrowserNodeInterest.UninterestingToUs)
+					return BrowserNodeInterest.NativeNullButChildrenNotNull;
+			}
+			return BrowserNodeInterest.UninterestingToUs;
+		}
 
-        /// <summary>
-        /// False for objects whose child nodes (a sketch's geometry, a feature's sketch) are not
-        /// shown in the rule editor.
-        /// </summary>
-        internal bool WantExpandInRuleEditor
-        {
-            get { return !(NativeObject is Sketch || NativeObject is PartFeature || NativeObject is WorkPlane); }
-        }
-    }
+		/// <summary>
+		/// False for objects whose child nodes (a sketch's geometry, a feature's sketch) are not
+		/// shown in the rule editor.
+		/// </summary>
+		internal bool WantExpandInRuleEditor
+		{
+			get { return !(NativeObject is Sketch || NativeObject is PartFeature || NativeObject is WorkPlane); }
+		}
+	}
 
-    internal enum BrowserNodeInterest
-    {
-        UninterestingToUs,
-        InterestingToUs,
-        NativeNullButChildrenNotNull,
-    }
+	internal enum BrowserNodeInterest
+	{
+		UninterestingToUs,
+		InterestingToUs,
+		NativeNullButChildrenNotNull,
+	}
 
-    /// <summary>
-    /// The model object behind a browser node with the occurrences it is shown under: an object of
-    /// a part shown under an occurrence belongs to that occurrence.
-    /// </summary>
-    internal class NativeObjectFromBrowserWithComponent : NativeObjectFromBrowser
-    {
-        internal NativeObjectFromBrowserWithComponent(BrowserNode node) : base(node)
-        {
-            for (BrowserNode parent = node.Parent; parent != null; parent = parent.Parent)
-            {
-                if (parent.NativeObject is ComponentOccurrence occ)
-                {
-                    ContainingOccurrencePath.Insert(0, occ);
-                }
-            }
-        }
+	/// <summary>
+	/// The model object behind a browser node with the occurrences it is shown under: an object of
+	/// a part shown under an occurrence belongs to that occurrence.
+	/// </summary>
+	internal class NativeObjectFromBrowserWithComponent : NativeObjectFromBrowser
+	{
+		internal NativeObjectFromBrowserWithComponent(BrowserNode node) : base(node)
+		{
+			for (BrowserNode parent = node.Parent; parent != null; parent = parent.Parent)
+			{
+				if (parent.NativeObject is ComponentOccurrence occ)
+				{
+					ContainingOccurrencePath.Insert(0, occ);
+				}
+			}
+		}
 
-        /// <summary>
-        /// The occurrences the node is shown under, the outermost first.
-        /// </summary>
-        internal List<ComponentOccurrence> ContainingOccurrencePath { get; } = new List<ComponentOccurrence>();
+		/// <summary>
+		/// The occurrences the node is shown under, the outermost first.
+		/// </summary>
+		internal List<ComponentOccurrence> ContainingOccurrencePath { get; } = new List<ComponentOccurrence>();
 
-        /// <summary>
-        /// The innermost occurrence the node is shown under; null for an object of the document.
-        /// </summary>
-        internal ComponentOccurrence ContainingOccurrence
-        {
-            get { return ContainingOccurrencePath.Count == 0 ? null : ContainingOccurrencePath[ContainingOccurrencePath.Count - 1]; }
-        }
+		/// <summary>
+		/// The innermost occurrence the node is shown under; null for an object of the document.
+		/// </summary>
+		internal ComponentOccurrence ContainingOccurrence
+		{
+			get { return ContainingOccurrencePath.Count == 0 ? null : ContainingOccurrencePath[ContainingOccurrencePath.Count - 1]; }
+		}
 
-        /// <summary>
-        /// True when the object itself is suppressed.
-        /// </summary>
-        internal bool IsSuppressed
-        {
-            get { return CadObjectUtil.GetPropertyValue(NativeObject, "Suppressed") is bool suppressed && suppressed; }
-        }
+		/// <summary>
+		/// True when the object itself is suppressed.
+		/// </summary>
+		internal bool IsSuppressed
+		{
+			get { return CadObjectUtil.GetPropertyValue(NativeObject, "Suppressed") is bool suppressed && suppressed; }
+		}
 
-        /// <summary>
-        /// Calls the action for each child node that shows an object; folders among the children are
-        /// looked into.
-        /// </summary>
-        internal void InvokeOnChildren(Action<NativeObjectFromBrowserWithComponent> action)
-        {
-            foreach (BrowserNode child in Node.BrowserNodes)
-            {
-                var nofb = new NativeObjectFromBrowserWithComponent(child);
-                if (nofb.NativeObject == null)
-                {
-                    nofb.InvokeOnChildren(action);
-                }
-                else
-                {
-                    action(nofb);
-                }
-            }
-        }
-    }
+		/// <summary>
+		/// Calls the action for each child node that shows an object; folders among the children are
+		/// looked into.
+		/// </summary>
+		internal void InvokeOnChildren(Action<NativeObjectFromBrowserWithComponent> action)
+		{
+			foreach (BrowserNode child in Node.BrowserNodes)
+			{
+				var nofb = new NativeObjectFromBrowserWithComponent(child);
+				if (nofb.NativeObject == null)
+				{
+					nofb.InvokeOnChildren(action);
+				}
+				else
+				{
+					action(nofb);
+				}
+			}
+		}
+	}
 }

@@ -5,12 +5,12 @@ using System.Windows.Forms.VisualStyles;
 
 namespace ActiproSoftware.Windows.Themes
 {
-    public static class ThemeManager
-    {
-        public static bool AreNativeThemesEnabled
-        {
-            get { return Application.VisualStyleState != VisualStyleState.NoneEnabled; }
-            set { Application.VisualStyleState = value ? VisualStyleState.ClientAndNonClientAreasEnabled : VisualStyleState.NoneEnabled; }
-        }
-    }
+	public static class ThemeManager
+	{
+		public static bool AreNativeThemesEnabled
+		{
+			get { return Application.VisualStyleState != VisualStyleState.NoneEnabled; }
+			set { Application.VisualStyleState = value ? VisualStyleState.ClientAndNonClientAreasEnabled : VisualStyleState.NoneEnabled; }
+		}
+	}
 }

@@ -5,39 +5,39 @@ using System.Windows.Forms;
 
 namespace Autodesk.AdUiaSupport
 {
-    public abstract class UiaAccessibleObjectBase : Control.ControlAccessibleObject
-    {
-        private readonly UiaAccessibleObjectBase m_parent;
+	public abstract class UiaAccessibleObjectBase : Control.ControlAccessibleObject
+	{
+		private readonly UiaAccessibleObjectBase m_parent;
 
-        protected UiaAccessibleObjectBase(Control owner, UiaAccessibleObjectBase parent) : base(owner)
-        {
-            m_parent = parent;
-        }
+		protected UiaAccessibleObjectBase(Control owner, UiaAccessibleObjectBase parent) : base(owner)
+		{
+			m_parent = parent;
+		}
 
-        /// <summary>The id automation clients find the window by.</summary>
-        public string AutomationId => GetAutomationIdCore();
+		/// <summary>The id automation clients find the window by.</summary>
+		public string AutomationId => GetAutomationIdCore();
 
-        public override AccessibleObject Parent => m_parent ?? base.Parent;
+		public override AccessibleObject Parent => m_parent ?? base.Parent;
 
-        /// <summary>By default the control's name.</summary>
-        protected virtual string GetAutomationIdCore() => Owner.Name;
-    }
+		/// <summary>By default the control's name.</summary>
+		protected virtual string GetAutomationIdCore() => Owner.Name;
+	}
 
-    public class FormAccessible : UiaAccessibleObjectBase
-    {
-        public FormAccessible(Form form, UiaAccessibleObjectBase parent) : base(form, parent)
-        {
-        }
-    }
+	public class FormAccessible : UiaAccessibleObjectBase
+	{
+		public FormAccessible(Form form, UiaAccessibleObjectBase parent) : base(form, parent)
+		{
+		}
+	}
 
-    public static class User32Api
-    {
-        /// <summary>The owner of a form, else the parent of the control; zero when it has neither.</summary>
-        public static IntPtr GetParent(IntPtr hWnd)
-        {
-            Control control = Control.FromHandle(hWnd);
-            Control parent = (control as Form)?.Owner ?? control?.Parent;
-            return parent?.Handle ?? IntPtr.Zero;
-        }
-    }
+	public static class User32Api
+	{
+		/// <summary>The owner of a form, else the parent of the control; zero when it has neither.</summary>
+		public static IntPtr GetParent(IntPtr hWnd)
+		{
+			Control control = Control.FromHandle(hWnd);
+			Control parent = (control as Form)?.Owner ?? control?.Parent;
+			return parent?.Handle ?? IntPtr.Zero;
+		}
+	}
 }

@@ -5,23 +5,23 @@ using System.Windows.Forms;
 
 namespace DevExpress.Skins.XtraForm
 {
-    public class FormPainter
-    {
-        private readonly Control m_owner;
+	public class FormPainter
+	{
+		private readonly Control m_owner;
 
-        public FormPainter(Control owner, ISkinProvider provider)
-        {
-            m_owner = owner;
-        }
+		public FormPainter(Control owner, ISkinProvider provider)
+		{
+			m_owner = owner;
+		}
 
-        /// <summary>
-        /// As the system does: only a form with neither minimize nor maximize button shows it.
-        /// </summary>
-        protected virtual bool ShouldAddHelpButton(Form form)
-        {
-            return form.HelpButton && !form.MinimizeBox && !form.MaximizeBox;
-        }
+		/// <summary>
+		/// As the system does: only a form with neither minimize nor maximize button shows it.
+		/// </summary>
+		protected virtual bool ShouldAddHelpButton(Form form)
+		{
+			return form.HelpButton && !form.MinimizeBox && !form.MaximizeBox;
+		}
 
-        internal bool HelpButtonShown => ShouldAddHelpButton((Form)m_owner);
-    }
+		internal bool HelpButtonShown => ShouldAddHelpButton((Form)m_owner);
+	}
 }

@@ -2,11 +2,11 @@
 // feel, handed to the painter of its border. Forms here have the system's look only.
 namespace DevExpress.Skins
 {
-    public interface ISkinProvider
-    {
-    }
+	public interface ISkinProvider
+	{
+	}
 
-    public class UserLookAndFeel : ISkinProvider
-    {
-    }
+	public class UserLookAndFeel : ISkinProvider
+	{
+	}
 }

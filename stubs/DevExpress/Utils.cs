@@ -8,105 +8,105 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public class AppearanceObject
-    {
-        private Font m_font;
-        private Color m_borderColor;
+	public class AppearanceObject
+	{
+		private Font m_font;
+		private Color m_borderColor;
 
-        public Font Font
-        {
-            get { return m_font; }
-            set { m_font = value; Changed?.Invoke(this, EventArgs.Empty); }
-        }
+		public Font Font
+		{
+			get { return m_font; }
+			set { m_font = value; Changed?.Invoke(this, EventArgs.Empty); }
+		}
 
-        public Color BorderColor
-        {
-            get { return m_borderColor; }
-            set { m_borderColor = value; Changed?.Invoke(this, EventArgs.Empty); }
-        }
+		public Color BorderColor
+		{
+			get { return m_borderColor; }
+			set { m_borderColor = value; Changed?.Invoke(this, EventArgs.Empty); }
+		}
 
-        internal event EventHandler Changed;
-    }
+		internal event EventHandler Changed;
+	}
 
-    public class ToolTipControlInfo
-    {
-        public ToolTipControlInfo(object obj, string text)
-        {
-            Object = obj;
-            Text = text;
-        }
+	public class ToolTipControlInfo
+	{
+		public ToolTipControlInfo(object obj, string text)
+		{
+			Object = obj;
+			Text = text;
+		}
 
-        public object Object { get; }
+		public object Object { get; }
 
-        public string Text { get; }
-    }
+		public string Text { get; }
+	}
 
-    public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
-    {
-        internal ToolTipControllerGetActiveObjectInfoEventArgs(Control control, Point position)
-        {
-            SelectedControl = control;
-            ControlMousePosition = position;
-        }
+	public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
+	{
+		internal ToolTipControllerGetActiveObjectInfoEventArgs(Control control, Point position)
+		{
+			SelectedControl = control;
+			ControlMousePosition = position;
+		}
 
-        public Control SelectedControl { get; }
+		public Control SelectedControl { get; }
 
-        public Point ControlMousePosition { get; }
+		public Point ControlMousePosition { get; }
 
-        public ToolTipControlInfo Info { get; set; }
-    }
+		public ToolTipControlInfo Info { get; set; }
+	}
 
-    public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
+	public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
 
-    /// <summary>
-    /// Shows a tooltip over the controls attached to it; which text, and for which object under the
-    /// mouse, the GetActiveObjectInfo handler says. The tooltip stays while the mouse is over the
-    /// same object.
-    /// </summary>
-    public class ToolTipController : Component
-    {
-        private readonly ToolTip m_toolTip = new ToolTip();
-        private object m_shownObject;
+	/// <summary>
+	/// Shows a tooltip over the controls attached to it; which text, and for which object under the
+	/// mouse, the GetActiveObjectInfo handler says. The tooltip stays while the mouse is over the
+	/// same object.
+	/// </summary>
+	public class ToolTipController : Component
+	{
+		private readonly ToolTip m_toolTip = new ToolTip();
+		private object m_shownObject;
 
-        public ToolTipController(IContainer container)
-        {
-            container.Add(this);
-        }
+		public ToolTipController(IContainer container)
+		{
+			container.Add(this);
+		}
 
-        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+		public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 
-        internal void Attach(Control control)
-        {
-            control.MouseMove += (s, e) => ShowFor(control, e.Location);
-            control.MouseLeave += (s, e) => Hide(control);
-        }
+		internal void Attach(Control control)
+		{
+			control.MouseMove += (s, e) => ShowFor(control, e.Location);
+			control.MouseLeave += (s, e) => Hide(control);
+		}
 
-        private void ShowFor(Control control, Point position)
-        {
-            var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, position);
-            GetActiveObjectInfo?.Invoke(this, args);
-            if (args.Info == null || string.IsNullOrEmpty(args.Info.Text))
-            {
-                Hide(control);
-            }
-            else if (!Equals(args.Info.Object, m_shownObject))
-            {
-                m_shownObject = args.Info.Object;
-                m_toolTip.Show(args.Info.Text, control, position.X + 12, position.Y + 18);
-            }
-        }
+		private void ShowFor(Control control, Point position)
+		{
+			var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, position);
+			GetActiveObjectInfo?.Invoke(this, args);
+			if (args.Info == null || string.IsNullOrEmpty(args.Info.Text))
+			{
+				Hide(control);
+			}
+			else if (!Equals(args.Info.Object, m_shownObject))
+			{
+				m_shownObject = args.Info.Object;
+				m_toolTip.Show(args.Info.Text, control, position.X + 12, position.Y + 18);
+			}
+		}
 
-        private void Hide(Control control)
-        {
-            m_shownObject = null;
-            m_toolTip.Hide(control);
-        }
+		private void Hide(Control control)
+		{
+			m_shownObject = null;
+			m_toolTip.Hide(control);
+		}
 
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-                m_toolTip.Dispose();
-            base.Dispose(disposing);
-        }
-    }
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				m_toolTip.Dispose();
+			base.Dispose(disposing);
+		}
+	}
 }

@@ -6,29 +6,29 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraBars
 {
-    public class DockingAppearances
-    {
-        internal DockingAppearances()
-        {
-        }
+	public class DockingAppearances
+	{
+		internal DockingAppearances()
+		{
+		}
 
-        public AppearanceObject PanelCaption { get; } = new AppearanceObject();
+		public AppearanceObject PanelCaption { get; } = new AppearanceObject();
 
-        /// <summary>The caption of the panel that holds the focus.</summary>
-        public AppearanceObject PanelCaptionActive { get; } = new AppearanceObject();
-    }
+		/// <summary>The caption of the panel that holds the focus.</summary>
+		public AppearanceObject PanelCaptionActive { get; } = new AppearanceObject();
+	}
 
-    public class BarAndDockingController : Component
-    {
-        public BarAndDockingController(IContainer container)
-        {
-            container.Add(this);
-            AppearancesDocking.PanelCaption.Changed += (s, e) => Changed?.Invoke(this, e);
-            AppearancesDocking.PanelCaptionActive.Changed += (s, e) => Changed?.Invoke(this, e);
-        }
+	public class BarAndDockingController : Component
+	{
+		public BarAndDockingController(IContainer container)
+		{
+			container.Add(this);
+			AppearancesDocking.PanelCaption.Changed += (s, e) => Changed?.Invoke(this, e);
+			AppearancesDocking.PanelCaptionActive.Changed += (s, e) => Changed?.Invoke(this, e);
+		}
 
-        public DockingAppearances AppearancesDocking { get; } = new DockingAppearances();
+		public DockingAppearances AppearancesDocking { get; } = new DockingAppearances();
 
-        internal event EventHandler Changed;
-    }
+		internal event EventHandler Changed;
+	}
 }

@@ -10,78 +10,78 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public class SimpleButton : Button
-    {
-    }
+	public class SimpleButton : Button
+	{
+	}
 
-    /// <summary>Settings shared by all controls of the suite.</summary>
-    public static class WindowsFormsSettings
-    {
-        /// <summary>The font the suite's controls start with.</summary>
-        public static Font DefaultFont { get; set; } = Control.DefaultFont;
-    }
+	/// <summary>Settings shared by all controls of the suite.</summary>
+	public static class WindowsFormsSettings
+	{
+		/// <summary>The font the suite's controls start with.</summary>
+		public static Font DefaultFont { get; set; } = Control.DefaultFont;
+	}
 
-    public class GroupControl : GroupBox
-    {
-    }
+	public class GroupControl : GroupBox
+	{
+	}
 
-    /// <summary>
-    /// A panel framed by a line in Appearance.BorderColor (the system's dark control colour if none).
-    /// </summary>
-    public class PanelControl : Panel
-    {
-        public PanelControl()
-        {
-            Padding = new Padding(1);
-            SetStyle(ControlStyles.ResizeRedraw, true);
-            Appearance.Changed += (s, e) => Invalidate();
-        }
+	/// <summary>
+	/// A panel framed by a line in Appearance.BorderColor (the system's dark control colour if none).
+	/// </summary>
+	public class PanelControl : Panel
+	{
+		public PanelControl()
+		{
+			Padding = new Padding(1);
+			SetStyle(ControlStyles.ResizeRedraw, true);
+			Appearance.Changed += (s, e) => Invalidate();
+		}
 
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
 
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            base.OnPaint(e);
-            using (var pen = new Pen(Appearance.BorderColor.IsEmpty ? SystemColors.ControlDark : Appearance.BorderColor))
-                e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
-        }
-    }
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			using (var pen = new Pen(Appearance.BorderColor.IsEmpty ? SystemColors.ControlDark : Appearance.BorderColor))
+				e.Graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
+		}
+	}
 
-    /// <summary>
-    /// Radio buttons one below the other, one per item; the first item starts selected.
-    /// </summary>
-    public class RadioGroup : FlowLayoutPanel
-    {
-        public RadioGroup()
-        {
-            FlowDirection = FlowDirection.TopDown;
-            WrapContents = false;
-        }
+	/// <summary>
+	/// Radio buttons one below the other, one per item; the first item starts selected.
+	/// </summary>
+	public class RadioGroup : FlowLayoutPanel
+	{
+		public RadioGroup()
+		{
+			FlowDirection = FlowDirection.TopDown;
+			WrapContents = false;
+		}
 
-        public void AddItem(string text)
-        {
-            Controls.Add(new RadioButton { Text = text, AutoSize = true, Checked = Controls.Count == 0 });
-        }
+		public void AddItem(string text)
+		{
+			Controls.Add(new RadioButton { Text = text, AutoSize = true, Checked = Controls.Count == 0 });
+		}
 
-        public int SelectedIndex => Controls.OfType<RadioButton>().ToList().FindIndex(b => b.Checked);
-    }
+		public int SelectedIndex => Controls.OfType<RadioButton>().ToList().FindIndex(b => b.Checked);
+	}
 
-    /// <summary>
-    /// A form whose border painter decides whether the caption's help button is shown.
-    /// </summary>
-    public class XtraForm : Form
-    {
-        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+	/// <summary>
+	/// A form whose border painter decides whether the caption's help button is shown.
+	/// </summary>
+	public class XtraForm : Form
+	{
+		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
-        protected virtual FormPainter CreateFormBorderPainter()
-        {
-            return new FormPainter(this, LookAndFeel);
-        }
+		protected virtual FormPainter CreateFormBorderPainter()
+		{
+			return new FormPainter(this, LookAndFeel);
+		}
 
-        protected override void OnLoad(EventArgs e)
-        {
-            HelpButton = CreateFormBorderPainter().HelpButtonShown;
-            base.OnLoad(e);
-        }
-    }
+		protected override void OnLoad(EventArgs e)
+		{
+			HelpButton = CreateFormBorderPainter().HelpButtonShown;
+			base.OnLoad(e);
+		}
+	}
 }

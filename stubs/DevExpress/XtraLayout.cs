@@ -6,36 +6,36 @@ using DevExpress.XtraEditors;
 
 namespace DevExpress.XtraLayout
 {
-    public class LayoutControl : TableLayoutPanel
-    {
-        public LayoutControl()
-        {
-            ColumnCount = 1;
-            ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
-            AutoScroll = true;
-            Font = WindowsFormsSettings.DefaultFont;
-        }
+	public class LayoutControl : TableLayoutPanel
+	{
+		public LayoutControl()
+		{
+			ColumnCount = 1;
+			ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+			AutoScroll = true;
+			Font = WindowsFormsSettings.DefaultFont;
+		}
 
-        /// <summary>Whether the user may rearrange the items; this replacement has no customization mode.</summary>
-        public bool AllowCustomization { get; set; }
+		/// <summary>Whether the user may rearrange the items; this replacement has no customization mode.</summary>
+		public bool AllowCustomization { get; set; }
 
-        protected override void OnControlAdded(ControlEventArgs e)
-        {
-            e.Control.Dock = DockStyle.Top;
-            base.OnControlAdded(e);
-        }
+		protected override void OnControlAdded(ControlEventArgs e)
+		{
+			e.Control.Dock = DockStyle.Top;
+			base.OnControlAdded(e);
+		}
 
-        /// <summary>Removes every item; the controls are disposed when asked. There are no hidden items here.</summary>
-        public void Clear(bool clearHiddenItems, bool disposeItemAndControls)
-        {
-            var controls = new Control[Controls.Count];
-            Controls.CopyTo(controls, 0);
-            Controls.Clear();
-            if (disposeItemAndControls)
-            {
-                foreach (Control control in controls)
-                    control.Dispose();
-            }
-        }
-    }
+		/// <summary>Removes every item; the controls are disposed when asked. There are no hidden items here.</summary>
+		public void Clear(bool clearHiddenItems, bool disposeItemAndControls)
+		{
+			var controls = new Control[Controls.Count];
+			Controls.CopyTo(controls, 0);
+			Controls.Clear();
+			if (disposeItemAndControls)
+			{
+				foreach (Control control in controls)
+					control.Dispose();
+			}
+		}
+	}
 }

@@ -5,37 +5,37 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraTab
 {
-    public class TabPageEventArgs : EventArgs
-    {
-        internal TabPageEventArgs(XtraTabPage page)
-        {
-            Page = page;
-        }
+	public class TabPageEventArgs : EventArgs
+	{
+		internal TabPageEventArgs(XtraTabPage page)
+		{
+			Page = page;
+		}
 
-        public XtraTabPage Page { get; }
-    }
+		public XtraTabPage Page { get; }
+	}
 
-    public delegate void TabPageEventHandler(object sender, TabPageEventArgs e);
+	public delegate void TabPageEventHandler(object sender, TabPageEventArgs e);
 
-    public class XtraTabControl : TabControl
-    {
-        public XtraTabPage SelectedTabPage
-        {
-            get { return SelectedTab as XtraTabPage; }
-            set { SelectedTab = value; }
-        }
+	public class XtraTabControl : TabControl
+	{
+		public XtraTabPage SelectedTabPage
+		{
+			get { return SelectedTab as XtraTabPage; }
+			set { SelectedTab = value; }
+		}
 
-        /// <summary>Raised when a page has become the selected one.</summary>
-        public new event TabPageEventHandler Selected;
+		/// <summary>Raised when a page has become the selected one.</summary>
+		public new event TabPageEventHandler Selected;
 
-        protected override void OnSelected(TabControlEventArgs e)
-        {
-            base.OnSelected(e);
-            Selected?.Invoke(this, new TabPageEventArgs(e.TabPage as XtraTabPage));
-        }
-    }
+		protected override void OnSelected(TabControlEventArgs e)
+		{
+			base.OnSelected(e);
+			Selected?.Invoke(this, new TabPageEventArgs(e.TabPage as XtraTabPage));
+		}
+	}
 
-    public class XtraTabPage : TabPage
-    {
-    }
+	public class XtraTabPage : TabPage
+	{
+	}
 }

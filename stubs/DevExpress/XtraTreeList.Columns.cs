@@ -2,17 +2,17 @@
 // DevExpress.XtraTreeList.Columns): a column of the bound list shows the rows' property FieldName.
 namespace DevExpress.XtraTreeList.Columns
 {
-    public class TreeListColumn
-    {
-        public string FieldName { get; set; }
+	public class TreeListColumn
+	{
+		public string FieldName { get; set; }
 
-        public string Caption { get; set; }
+		public string Caption { get; set; }
 
-        /// <summary>
-        /// The column's share of the list's width.
-        /// </summary>
-        public int Width { get; set; } = 100;
+		/// <summary>
+		/// The column's share of the list's width.
+		/// </summary>
+		public int Width { get; set; } = 100;
 
-        public bool Visible { get; set; } = true;
-    }
+		public bool Visible { get; set; } = true;
+	}
 }

@@ -5,28 +5,28 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList.ViewInfo
 {
-    /// <summary>
-    /// Equal for the same node and column, so the tooltip controller keeps one tooltip per cell.
-    /// </summary>
-    public class TreeListCellToolTipInfo
-    {
-        private readonly TreeListNode m_node;
-        private readonly TreeListColumn m_column;
+	/// <summary>
+	/// Equal for the same node and column, so the tooltip controller keeps one tooltip per cell.
+	/// </summary>
+	public class TreeListCellToolTipInfo
+	{
+		private readonly TreeListNode m_node;
+		private readonly TreeListColumn m_column;
 
-        public TreeListCellToolTipInfo(TreeListNode node, TreeListColumn column, object cellInfo)
-        {
-            m_node = node;
-            m_column = column;
-        }
+		public TreeListCellToolTipInfo(TreeListNode node, TreeListColumn column, object cellInfo)
+		{
+			m_node = node;
+			m_column = column;
+		}
 
-        public override bool Equals(object obj)
-        {
-            return obj is TreeListCellToolTipInfo other && other.m_node == m_node && other.m_column == m_column;
-        }
+		public override bool Equals(object obj)
+		{
+			return obj is TreeListCellToolTipInfo other && other.m_node == m_node && other.m_column == m_column;
+		}
 
-        public override int GetHashCode()
-        {
-            return m_node.GetHashCode();
-        }
-    }
+		public override int GetHashCode()
+		{
+			return m_node.GetHashCode();
+		}
+	}
 }

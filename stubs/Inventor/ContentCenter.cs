@@ -2,66 +2,66 @@
 // rows each stand for a member part file. A plain list, nothing is fetched or made.
 namespace Inventor
 {
-    public partial class Application
-    {
-        public ContentCenter ContentCenter { get; } = new ContentCenter();
-    }
+	public partial class Application
+	{
+		public ContentCenter ContentCenter { get; } = new ContentCenter();
+	}
 
-    public class ContentCenter
-    {
-        public HostCollection<ContentFamily> Families { get; } = new HostCollection<ContentFamily>();
+	public class ContentCenter
+	{
+		public HostCollection<ContentFamily> Families { get; } = new HostCollection<ContentFamily>();
 
-        /// <summary>A family whose rows are told apart by the key columns; a custom one is the user's own.</summary>
-        public ContentFamily AddFamily(string displayName, bool isCustom, params string[] keyColumns)
-        {
-            var family = new ContentFamily(displayName, isCustom, keyColumns);
-            Families.Items.Add(family);
-            return family;
-        }
-    }
+		/// <summary>A family whose rows are told apart by the key columns; a custom one is the user's own.</summary>
+		public ContentFamily AddFamily(string displayName, bool isCustom, params string[] keyColumns)
+		{
+			var family = new ContentFamily(displayName, isCustom, keyColumns);
+			Families.Items.Add(family);
+			return family;
+		}
+	}
 
-    public class ContentFamily
-    {
-        internal ContentFamily(string displayName, bool isCustom, string[] keyColumns)
-        {
-            DisplayName = displayName;
-            IsCustom = isCustom;
-            KeyColumns = keyColumns;
-        }
+	public class ContentFamily
+	{
+		internal ContentFamily(string displayName, bool isCustom, string[] keyColumns)
+		{
+			DisplayName = displayName;
+			IsCustom = isCustom;
+			KeyColumns = keyColumns;
+		}
 
-        public string DisplayName { get; }
+		public string DisplayName { get; }
 
-        public bool IsCustom { get; }
+		public bool IsCustom { get; }
 
-        public string[] KeyColumns { get; }
+		public string[] KeyColumns { get; }
 
-        public HostCollection<ContentTableRow> TableRows { get; } = new HostCollection<ContentTableRow>();
+		public HostCollection<ContentTableRow> TableRows { get; } = new HostCollection<ContentTableRow>();
 
-        /// <summary>A row: the member part file, its designation and its values in the key columns.</summary>
-        public ContentTableRow AddRow(string memberFileName, string designation, params string[] keyValues)
-        {
-            var row = new ContentTableRow(this, memberFileName, designation, keyValues);
-            TableRows.Items.Add(row);
-            return row;
-        }
-    }
+		/// <summary>A row: the member part file, its designation and its values in the key columns.</summary>
+		public ContentTableRow AddRow(string memberFileName, string designation, params string[] keyValues)
+		{
+			var row = new ContentTableRow(this, memberFileName, designation, keyValues);
+			TableRows.Items.Add(row);
+			return row;
+		}
+	}
 
-    public class ContentTableRow
-    {
-        internal ContentTableRow(ContentFamily parent, string memberFileName, string designation, string[] keyValues)
-        {
-            Parent = parent;
-            MemberFileName = memberFileName;
-            Designation = designation;
-            KeyValues = keyValues;
-        }
+	public class ContentTableRow
+	{
+		internal ContentTableRow(ContentFamily parent, string memberFileName, string designation, string[] keyValues)
+		{
+			Parent = parent;
+			MemberFileName = memberFileName;
+			Designation = designation;
+			KeyValues = keyValues;
+		}
 
-        public ContentFamily Parent { get; }
+		public ContentFamily Parent { get; }
 
-        public string MemberFileName { get; }
+		public string MemberFileName { get; }
 
-        public string Designation { get; }
+		public string Designation { get; }
 
-        public string[] KeyValues { get; }
-    }
+		public string[] KeyValues { get; }
+	}
 }

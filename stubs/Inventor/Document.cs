@@ -2,77 +2,77 @@
 // documents. Not a CAD model; later parts of the plug-in add what they call.
 namespace Inventor
 {
-    public enum DocumentTypeEnum
-    {
-        kUnknownDocumentObject,
-        kPartDocumentObject,
-        kAssemblyDocumentObject,
-        kDrawingDocumentObject,
-    }
+	public enum DocumentTypeEnum
+	{
+		kUnknownDocumentObject,
+		kPartDocumentObject,
+		kAssemblyDocumentObject,
+		kDrawingDocumentObject,
+	}
 
-    public interface _Document
-    {
-        string FullFileName { get; }
-        string DisplayName { get; }
-        string InternalName { get; }
-        DocumentTypeEnum DocumentType { get; }
-    }
+	public interface _Document
+	{
+		string FullFileName { get; }
+		string DisplayName { get; }
+		string InternalName { get; }
+		DocumentTypeEnum DocumentType { get; }
+	}
 
-    public partial class Document : _Document
-    {
-        private static int s_lastInternal;
+	public partial class Document : _Document
+	{
+		private static int s_lastInternal;
 
-        internal Document(Application app, DocumentTypeEnum documentType, string fullFileName)
-        {
-            Application = app;
-            DocumentType = documentType;
-            FullFileName = fullFileName ?? string.Empty;
-            InternalName = "{" + System.Guid.NewGuid().ToString().ToUpperInvariant() + "}" + (++s_lastInternal);
-        }
+		internal Document(Application app, DocumentTypeEnum documentType, string fullFileName)
+		{
+			Application = app;
+			DocumentType = documentType;
+			FullFileName = fullFileName ?? string.Empty;
+			InternalName = "{" + System.Guid.NewGuid().ToString().ToUpperInvariant() + "}" + (++s_lastInternal);
+		}
 
-        public Application Application { get; }
+		public Application Application { get; }
 
-        public string FullFileName { get; set; }
+		public string FullFileName { get; set; }
 
-        /// <summary>The file name without folder, or a "Part1"-style name while unsaved.</summary>
-        public string DisplayName
-        {
-            get
-            {
-                if (!string.IsNullOrEmpty(FullFileName))
-                    return System.IO.Path.GetFileName(FullFileName);
-                return DocumentType.ToString().Substring(1).Replace("DocumentObject", "") + InternalName.Substring(InternalName.IndexOf('}') + 1);
-            }
-        }
+		/// <summary>The file name without folder, or a "Part1"-style name while unsaved.</summary>
+		public string DisplayName
+		{
+			get
+			{
+				if (!string.IsNullOrEmpty(FullFileName))
+					return System.IO.Path.GetFileName(FullFileName);
+				return DocumentType.ToString().Substring(1).Replace("DocumentObject", "") + InternalName.Substring(InternalName.IndexOf('}') + 1);
+			}
+		}
 
-        public string InternalName { get; }
+		public string InternalName { get; }
 
-        public DocumentTypeEnum DocumentType { get; }
+		public DocumentTypeEnum DocumentType { get; }
 
-        public void Activate()
-        {
-            Application.Activate(this);
-        }
-    }
+		public void Activate()
+		{
+			Application.Activate(this);
+		}
+	}
 
-    public partial class PartDocument : Document
-    {
-        internal PartDocument(Application app, string fullFileName) : base(app, DocumentTypeEnum.kPartDocumentObject, fullFileName)
-        {
-        }
-    }
+	public partial class PartDocument : Document
+	{
+		internal PartDocument(Application app, string fullFileName) : base(app, DocumentTypeEnum.kPartDocumentObject, fullFileName)
+		{
+		}
+	}
 
-    public partial class AssemblyDocument : Document
-    {
-        internal AssemblyDocument(Application app, string fullFileName) : base(app, DocumentTypeEnum.kAssemblyDocumentObject, fullFileName)
-        {
-        }
-    }
+	public partial class AssemblyDocument : Document
+	{
+		internal AssemblyDocument(Application app, string fullFileName) : base(app, DocumentTypeEnum.kAssemblyDocumentObject, fullFileName)
+		{
+		}
+	}
 
-    public partial class DrawingDocument : Document
-    {
-        internal DrawingDocument(Application app, string fullFileName) : base(app, DocumentTypeEnum.kDrawingDocumentObject, fullFileName)
-        {
-        }
-    }
+	public partial class DrawingDocument : Document
+	{
+		internal DrawingDocument(Application app, string fullFileName) : base(app, DocumentTypeEnum.kDrawingDocumentObject, fullFileName)
+		{
+		}
+	}
 }

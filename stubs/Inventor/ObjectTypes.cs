@@ -5,58 +5,58 @@ using System.Collections.Generic;
 
 namespace Inventor
 {
-    public enum ObjectTypeEnum
-    {
-        kGenericObject,
-        kPartComponentDefinitionObject,
-        kSheetMetalComponentDefinitionObject,
-        kAssemblyComponentDefinitionObject,
-        kAssemblyDocumentObject,
-        kExtrudeFeatureObject,
-        kThreadFeatureObject,
-        kFaceThreadFeatureObject,
-        kPunchFeatureObject,
-        kWorkFeatureObject,
-        kWorkPlaneObject,
-        kWorkPointObject,
-        kPointObject,
-        kPlaneObject,
-        kVertexObject,
-        kPlanarSketchObject,
-        kDrawingSketchObject,
-        kModelStateObject,
-        kComponentOccurrenceObject,
-        kMateConstraintObject,
-        kFlushConstraintObject,
-        kAngleConstraintObject,
-        kTangentConstraintObject,
-        kInsertConstraintObject,
-        kiMateResultObject,
-        kAssemblyJointObject,
-        kOccurrencePatternRectangularObject,
-        kOccurrencePatternCircularObject,
-        kOccurrencePatternMirrorObject,
-        kOccurrencePatternIndividualObject,
-        kSheetObject,
-        kDrawingViewObject,
-    }
+	public enum ObjectTypeEnum
+	{
+		kGenericObject,
+		kPartComponentDefinitionObject,
+		kSheetMetalComponentDefinitionObject,
+		kAssemblyComponentDefinitionObject,
+		kAssemblyDocumentObject,
+		kExtrudeFeatureObject,
+		kThreadFeatureObject,
+		kFaceThreadFeatureObject,
+		kPunchFeatureObject,
+		kWorkFeatureObject,
+		kWorkPlaneObject,
+		kWorkPointObject,
+		kPointObject,
+		kPlaneObject,
+		kVertexObject,
+		kPlanarSketchObject,
+		kDrawingSketchObject,
+		kModelStateObject,
+		kComponentOccurrenceObject,
+		kMateConstraintObject,
+		kFlushConstraintObject,
+		kAngleConstraintObject,
+		kTangentConstraintObject,
+		kInsertConstraintObject,
+		kiMateResultObject,
+		kAssemblyJointObject,
+		kOccurrencePatternRectangularObject,
+		kOccurrencePatternCircularObject,
+		kOccurrencePatternMirrorObject,
+		kOccurrencePatternIndividualObject,
+		kSheetObject,
+		kDrawingViewObject,
+	}
 
-    public enum HealthStatusEnum
-    {
-        kUpToDateHealth,
-        kSuppressedHealth,
-        kDriverLostHealth,
-    }
+	public enum HealthStatusEnum
+	{
+		kUpToDateHealth,
+		kSuppressedHealth,
+		kDriverLostHealth,
+	}
 
-    /// <summary>A list of model objects; the indexer is one-based.</summary>
-    public class HostCollection<T> : IEnumerable
-    {
-        internal readonly List<T> Items = new List<T>();
+	/// <summary>A list of model objects; the indexer is one-based.</summary>
+	public class HostCollection<T> : IEnumerable
+	{
+		internal readonly List<T> Items = new List<T>();
 
-        public int Count => Items.Count;
+		public int Count => Items.Count;
 
-        public T this[int index] => Items[index - 1];
+		public T this[int index] => Items[index - 1];
 
-        public IEnumerator GetEnumerator() => Items.ToArray().GetEnumerator();
-    }
+		public IEnumerator GetEnumerator() => Items.ToArray().GetEnumerator();
+	}
 }

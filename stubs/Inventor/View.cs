@@ -3,44 +3,44 @@
 // draws no model: the camera has fixed values.
 namespace Inventor
 {
-    public partial class Application
-    {
-        public View ActiveView { get; } = new View();
-    }
+	public partial class Application
+	{
+		public View ActiveView { get; } = new View();
+	}
 
-    public class View
-    {
-        public Camera Camera { get; } = new Camera();
-    }
+	public class View
+	{
+		public Camera Camera { get; } = new Camera();
+	}
 
-    public class Camera
-    {
-        public Point Eye { get; } = new Point(0, 0, 1);
+	public class Camera
+	{
+		public Point Eye { get; } = new Point(0, 0, 1);
 
-        public Point Target { get; } = new Point(0, 0, 0);
+		public Point Target { get; } = new Point(0, 0, 0);
 
-        public Point UpVector { get; } = new Point(0, 1, 0);
+		public Point UpVector { get; } = new Point(0, 1, 0);
 
-        public void GetExtents(out double width, out double height)
-        {
-            width = 0.2;
-            height = 0.15;
-        }
-    }
+		public void GetExtents(out double width, out double height)
+		{
+			width = 0.2;
+			height = 0.15;
+		}
+	}
 
-    public class Point
-    {
-        public Point(double x, double y, double z)
-        {
-            X = x;
-            Y = y;
-            Z = z;
-        }
+	public class Point
+	{
+		public Point(double x, double y, double z)
+		{
+			X = x;
+			Y = y;
+			Z = z;
+		}
 
-        public double X { get; }
+		public double X { get; }
 
-        public double Y { get; }
+		public double Y { get; }
 
-        public double Z { get; }
-    }
+		public double Z { get; }
+	}
 }

@@ -5,37 +5,37 @@ using System.Windows.Forms;
 
 namespace UIAutomationClient
 {
-    public interface IUIAutomationElement
-    {
-        string CurrentAutomationId { get; }
-    }
+	public interface IUIAutomationElement
+	{
+		string CurrentAutomationId { get; }
+	}
 
-    public class CUIAutomation
-    {
-        public IUIAutomationElement ElementFromHandle(IntPtr hwnd)
-        {
-            return new ControlElement(hwnd);
-        }
+	public class CUIAutomation
+	{
+		public IUIAutomationElement ElementFromHandle(IntPtr hwnd)
+		{
+			return new ControlElement(hwnd);
+		}
 
-        private class ControlElement : IUIAutomationElement
-        {
-            private readonly IntPtr m_handle;
+		private class ControlElement : IUIAutomationElement
+		{
+			private readonly IntPtr m_handle;
 
-            internal ControlElement(IntPtr handle)
-            {
-                m_handle = handle;
-            }
+			internal ControlElement(IntPtr handle)
+			{
+				m_handle = handle;
+			}
 
-            public string CurrentAutomationId
-            {
-                get
-                {
-                    Control control = Control.FromHandle(m_handle);
-                    if (control == null)
-                        throw new InvalidOperationException("No window has the handle " + m_handle + ".");
-                    return control.Name;
-                }
-            }
-        }
-    }
+			public string CurrentAutomationId
+			{
+				get
+				{
+					Control control = Control.FromHandle(m_handle);
+					if (control == null)
+						throw new InvalidOperationException("No window has the handle " + m_handle + ".");
+					return control.Name;
+				}
+			}
+		}
+	}
 }

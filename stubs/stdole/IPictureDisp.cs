@@ -2,8 +2,8 @@
 // its browser icons. The handle is an icon handle (HICON) as System.Drawing.Icon.FromHandle takes it.
 namespace stdole
 {
-    public interface IPictureDisp
-    {
-        long Handle { get; }
-    }
+	public interface IPictureDisp
+	{
+		long Handle { get; }
+	}
 }

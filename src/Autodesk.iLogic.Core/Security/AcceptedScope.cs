@@ -1,15 +1,15 @@
 namespace Autodesk.iLogic.Core.Security
 {
-    /// <summary>
-    /// How far the user's trust reaches: Rule trusts the rule's document, Document the active
-    /// project, ExternalRule the rule file, ExternalFolder the rule file's folder.
-    /// </summary>
-    internal enum AcceptedScope
-    {
-        Unaccepted,
-        Rule,
-        Document,
-        ExternalRule,
-        ExternalFolder,
-    }
+	/// <summary>
+	/// How far the user's trust reaches: Rule trusts the rule's document, Document the active
+	/// project, ExternalRule the rule file, ExternalFolder the rule file's folder.
+	/// </summary>
+	internal enum AcceptedScope
+	{
+		Unaccepted,
+		Rule,
+		Document,
+		ExternalRule,
+		ExternalFolder,
+	}
 }
