@@ -14,9 +14,6 @@ namespace Autodesk.iLogic.Common.Resources {
 		internal Strings() {
 		}
 		
-		/// <summary>
-		///   Returns the cached ResourceManager instance used by this class.
-		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
@@ -28,10 +25,6 @@ namespace Autodesk.iLogic.Common.Resources {
 			}
 		}
 		
-		/// <summary>
-		///   Overrides the current thread's CurrentUICulture property for all
-		///   resource lookups using this strongly typed resource class.
-		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Globalization.CultureInfo Culture {
 			get {
@@ -42,18 +35,12 @@ namespace Autodesk.iLogic.Common.Resources {
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Form.
-		/// </summary>
 		internal static string Form {
 			get {
 				return ResourceManager.GetString("Form", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to iLogic.
-		/// </summary>
 		internal static string iLogic {
 			get {
 				return ResourceManager.GetString("iLogic", resourceCulture);

@@ -14,9 +14,6 @@ namespace Autodesk.iLogic.UiBuilder.Resources {
 		internal UiStrings() {
 		}
 		
-		/// <summary>
-		///   Returns the cached ResourceManager instance used by this class.
-		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
@@ -28,10 +25,6 @@ namespace Autodesk.iLogic.UiBuilder.Resources {
 			}
 		}
 		
-		/// <summary>
-		///   Overrides the current thread's CurrentUICulture property for all
-		///   resource lookups using this strongly typed resource class.
-		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Globalization.CultureInfo Culture {
 			get {
@@ -42,54 +35,36 @@ namespace Autodesk.iLogic.UiBuilder.Resources {
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Edit Form.
-		/// </summary>
 		internal static string EditForm {
 			get {
 				return ResourceManager.GetString("EditForm", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Edit Forms and Rules.
-		/// </summary>
 		internal static string EditFormsAndRules {
 			get {
 				return ResourceManager.GetString("EditFormsAndRules", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Form: {0}.
-		/// </summary>
 		internal static string FormItem {
 			get {
 				return ResourceManager.GetString("FormItem", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Parameter: {0}.
-		/// </summary>
 		internal static string ParameterItem {
 			get {
 				return ResourceManager.GetString("ParameterItem", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Paste Form.
-		/// </summary>
 		internal static string PasteForm {
 			get {
 				return ResourceManager.GetString("PasteForm", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Rule: {0}.
-		/// </summary>
 		internal static string RuleItem {
 			get {
 				return ResourceManager.GetString("RuleItem", resourceCulture);

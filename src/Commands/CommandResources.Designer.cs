@@ -14,9 +14,6 @@ namespace iLogic.Commands {
 		internal CommandResources() {
 		}
 		
-		/// <summary>
-		///   Returns the cached ResourceManager instance used by this class.
-		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
@@ -28,10 +25,6 @@ namespace iLogic.Commands {
 			}
 		}
 		
-		/// <summary>
-		///   Overrides the current thread's CurrentUICulture property for all
-		///   resource lookups using this strongly typed resource class.
-		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Globalization.CultureInfo Culture {
 			get {
@@ -42,36 +35,24 @@ namespace iLogic.Commands {
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Add Form.
-		/// </summary>
 		internal static string AddForm_DisplayName {
 			get {
 				return ResourceManager.GetString("AddForm_DisplayName", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to iLogic.
-		/// </summary>
 		internal static string BrowserTitle {
 			get {
 				return ResourceManager.GetString("BrowserTitle", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Rule Browser.
-		/// </summary>
 		internal static string RuleBrowser_DisplayName {
 			get {
 				return ResourceManager.GetString("RuleBrowser_DisplayName", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Rule Security.
-		/// </summary>
 		internal static string RuleSecurity_DisplayName {
 			get {
 				return ResourceManager.GetString("RuleSecurity_DisplayName", resourceCulture);

@@ -14,9 +14,6 @@ namespace iLogic.Resources {
 		internal UiBuilderConnectStrings() {
 		}
 		
-		/// <summary>
-		///   Returns the cached ResourceManager instance used by this class.
-		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
@@ -28,10 +25,6 @@ namespace iLogic.Resources {
 			}
 		}
 		
-		/// <summary>
-		///   Overrides the current thread's CurrentUICulture property for all
-		///   resource lookups using this strongly typed resource class.
-		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Globalization.CultureInfo Culture {
 			get {
@@ -42,45 +35,30 @@ namespace iLogic.Resources {
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Copy Form.
-		/// </summary>
 		internal static string CopyForm {
 			get {
 				return ResourceManager.GetString("CopyForm", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Delete Button.
-		/// </summary>
 		internal static string DeleteButton {
 			get {
 				return ResourceManager.GetString("DeleteButton", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Delete Form.
-		/// </summary>
 		internal static string DeleteForm {
 			get {
 				return ResourceManager.GetString("DeleteForm", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Edit.
-		/// </summary>
 		internal static string Edit {
 			get {
 				return ResourceManager.GetString("Edit", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Paste Form.
-		/// </summary>
 		internal static string PasteForm {
 			get {
 				return ResourceManager.GetString("PasteForm", resourceCulture);

@@ -14,9 +14,6 @@ namespace iLogic.My.Resources {
 		internal RuleSyntaxTips() {
 		}
 		
-		/// <summary>
-		///   Returns the cached ResourceManager instance used by this class.
-		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
@@ -28,10 +25,6 @@ namespace iLogic.My.Resources {
 			}
 		}
 		
-		/// <summary>
-		///   Overrides the current thread's CurrentUICulture property for all
-		///   resource lookups using this strongly typed resource class.
-		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Globalization.CultureInfo Culture {
 			get {
@@ -42,27 +35,18 @@ namespace iLogic.My.Resources {
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to by Designation.
-		/// </summary>
 		internal static string AddCCPartByDesignation {
 			get {
 				return ResourceManager.GetString("AddCCPartByDesignation", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to by Key Columns.
-		/// </summary>
 		internal static string AddCCPartByKeyColumns {
 			get {
 				return ResourceManager.GetString("AddCCPartByKeyColumns", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Capture Current State.
-		/// </summary>
 		internal static string CaptureCurrentState {
 			get {
 				return ResourceManager.GetString("CaptureCurrentState", resourceCulture);

@@ -14,9 +14,6 @@ namespace iLogic.My.Resources {
 		internal Titles() {
 		}
 		
-		/// <summary>
-		///   Returns the cached ResourceManager instance used by this class.
-		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
@@ -28,10 +25,6 @@ namespace iLogic.My.Resources {
 			}
 		}
 		
-		/// <summary>
-		///   Overrides the current thread's CurrentUICulture property for all
-		///   resource lookups using this strongly typed resource class.
-		/// </summary>
 		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Globalization.CultureInfo Culture {
 			get {
@@ -42,63 +35,42 @@ namespace iLogic.My.Resources {
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Cancel.
-		/// </summary>
 		internal static string Cancel {
 			get {
 				return ResourceManager.GetString("Cancel", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Close.
-		/// </summary>
 		internal static string Close {
 			get {
 				return ResourceManager.GetString("Close", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Edit Rule: {0}.
-		/// </summary>
 		internal static string EditRuleDialogTitle {
 			get {
 				return ResourceManager.GetString("EditRuleDialogTitle", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Help.
-		/// </summary>
 		internal static string Help {
 			get {
 				return ResourceManager.GetString("Help", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to iLogic.
-		/// </summary>
 		internal static string iLogic {
 			get {
 				return ResourceManager.GetString("iLogic", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to OK.
-		/// </summary>
 		internal static string OK {
 			get {
 				return ResourceManager.GetString("OK", resourceCulture);
 			}
 		}
 		
-		/// <summary>
-		///   Looks up a localized string similar to Refresh.
-		/// </summary>
 		internal static string Refresh {
 			get {
 				return ResourceManager.GetString("Refresh", resourceCulture);
