@@ -76,9 +76,7 @@ namespace iLogic
 				AddInsertMenuItem(HeaderStatementsToolStripMenuItem, statement, true);
 		}
 
-		/// <summary>
-		/// False while the dialog itself replaces the editor's text.
-		/// </summary>
+		/// <summary>False while the dialog itself replaces the editor's text.</summary>
 		private bool RespondToDocumentIsModifiedChanged { get; set; } = true;
 
 		/// <summary>
@@ -177,9 +175,7 @@ namespace iLogic
 			AnyListViewParams_MouseDoubleClick((TreeList)sender);
 		}
 
-		/// <summary>
-		/// Inserts the name (a component's or a file's) in quotes.
-		/// </summary>
+		/// <summary>Inserts the name (a component's or a file's) in quotes.</summary>
 		private void ListViewNames_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			if (((TreeList)sender).FocusedNode?.Tag is string name)
@@ -250,9 +246,7 @@ namespace iLogic
 			treeListFilesList.EndUnboundLoad();
 		}
 
-		/// <summary>
-		/// The nodes under the components tree's root are added a page at a time.
-		/// </summary>
+		/// <summary>The nodes under the components tree's root are added a page at a time.</summary>
 		private void InitializeComponentsTreeLoadOnScroll()
 		{
 			if (_componentsTreeLoader == null)
@@ -266,9 +260,7 @@ namespace iLogic
 			}
 		}
 
-		/// <summary>
-		/// Lets go of the host's objects the trees and lists hold.
-		/// </summary>
+		/// <summary>Lets go of the host's objects the trees and lists hold.</summary>
 		private void ReleaseTrees()
 		{
 			_fileTreeLoader?.Dispose();
@@ -281,9 +273,7 @@ namespace iLogic
 			_componentsTreeSecondLevelNodes = null;
 		}
 
-		/// <summary>
-		/// The context menu of the model trees offers the capture of the selected nodes.
-		/// </summary>
+		/// <summary>The context menu of the model trees offers the capture of the selected nodes.</summary>
 		private void ParametersMenuInit()
 		{
 			m_parametersMenu = new ContextMenuStrip();

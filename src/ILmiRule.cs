@@ -2,9 +2,7 @@ using iLogic.RuleStorage;
 
 namespace iLogic
 {
-	/// <summary>
-	/// A rule: its name, its VB text and its options, wherever it is stored.
-	/// </summary>
+	/// <summary>A rule: its name, its VB text and its options, wherever it is stored.</summary>
 	internal interface ILmiRule
 	{
 		string Name { get; }

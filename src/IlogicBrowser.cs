@@ -100,9 +100,7 @@ namespace iLogic
 			RefreshRules();
 		}
 
-		/// <summary>
-		/// Lists the rules of the active document and selects the one with the given name.
-		/// </summary>
+		/// <summary>Lists the rules of the active document and selects the one with the given name.</summary>
 		private void RefreshRules(string selectedName = null)
 		{
 			m_ruleTree.BeginUpdate();
@@ -120,9 +118,7 @@ namespace iLogic
 			m_ruleTree.EndUpdate();
 		}
 
-		/// <summary>
-		/// Lists the .vb and .iLogicVb files of the external rule folder.
-		/// </summary>
+		/// <summary>Lists the .vb and .iLogicVb files of the external rule folder.</summary>
 		private void RefreshExternalRules()
 		{
 			m_externalRuleTree.BeginUpdate();
@@ -155,9 +151,7 @@ namespace iLogic
 				RefreshRules(rule.Name);
 		}
 
-		/// <summary>
-		/// Shows the edit box over the selected rule's node, in the browser's dock panel.
-		/// </summary>
+		/// <summary>Shows the edit box over the selected rule's node, in the browser's dock panel.</summary>
 		private void BeginRename()
 		{
 			TreeNode node = m_ruleTree.SelectedNode;

@@ -5,9 +5,7 @@ using Inventor;
 
 namespace iLogic
 {
-	/// <summary>
-	/// What the rule browser's context menu does to document rules: copy, paste and rename.
-	/// </summary>
+	/// <summary>What the rule browser's context menu does to document rules: copy, paste and rename.</summary>
 	internal static class IlogicBrowserNodeOperations
 	{
 		/// <summary>

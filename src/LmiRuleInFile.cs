@@ -3,9 +3,7 @@ using iLogic.RuleStorage;
 
 namespace iLogic
 {
-	/// <summary>
-	/// An external rule: a .vb or .iLogicVb text file in the external rule folder.
-	/// </summary>
+	/// <summary>An external rule: a .vb or .iLogicVb text file in the external rule folder.</summary>
 	internal class LmiRuleInFile : ILmiRule
 	{
 		internal LmiRuleInFile(string fileName)
@@ -26,9 +24,7 @@ namespace iLogic
 			set { File.WriteAllText(FileName, value); }
 		}
 
-		/// <summary>
-		/// External rules keep their options for the session only.
-		/// </summary>
+		/// <summary>External rules keep their options for the session only.</summary>
 		public RuleOptions RuleOptions { get; } = new RuleOptions();
 	}
 }

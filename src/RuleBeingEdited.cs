@@ -2,9 +2,7 @@ using iLogic.RuleStorage;
 
 namespace iLogic
 {
-	/// <summary>
-	/// A rule open in the Edit Rule dialog, with the text the dialog holds for it.
-	/// </summary>
+	/// <summary>A rule open in the Edit Rule dialog, with the text the dialog holds for it.</summary>
 	internal class RuleBeingEdited
 	{
 		internal RuleBeingEdited(ILmiRule rule)
@@ -35,9 +33,7 @@ namespace iLogic
 			get { return Rule is LmiRuleInFile; }
 		}
 
-		/// <summary>
-		/// External rules can be run from ribbon buttons, which show their icons.
-		/// </summary>
+		/// <summary>External rules can be run from ribbon buttons, which show their icons.</summary>
 		internal bool CanHaveRibbonIcons
 		{
 			get { return IsExternal; }

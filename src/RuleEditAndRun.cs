@@ -127,9 +127,7 @@ namespace iLogic
 			return ruleWui.UnsafeItems.Count == 0 || AcceptedRules.IsAccepted(m_doc, reference) || new ApprovalDialogController(ruleWui).GetApproval();
 		}
 
-		/// <summary>
-		/// Forgets that the rule failed; with clearCode its compiled code too.
-		/// </summary>
+		/// <summary>Forgets that the rule failed; with clearCode its compiled code too.</summary>
 		internal static void RuleClearRuntimeData(ILmiRule rule, iLogicCentral central, bool clearCode)
 		{
 			central.ErrorDisabledRules.Remove(RuleKey(rule));

@@ -11,9 +11,7 @@ namespace iLogic
 	/// </summary>
 	internal class RuleParamContainer
 	{
-		/// <summary>
-		/// The component name that stands for the rule's own document.
-		/// </summary>
+		/// <summary>The component name that stands for the rule's own document.</summary>
 		internal const string RootComponentName = "Root Assembly";
 
 		protected RuleParamContainer(Document doc)
@@ -23,9 +21,7 @@ namespace iLogic
 
 		internal Document Document { get; private set; }
 
-		/// <summary>
-		/// The parameters of a part, an assembly or a drawing.
-		/// </summary>
+		/// <summary>The parameters of a part, an assembly or a drawing.</summary>
 		internal static Parameters DocParameters(Document doc)
 		{
 			switch (doc)
@@ -101,9 +97,7 @@ namespace iLogic
 			ErrorList = errorList;
 		}
 
-		/// <summary>
-		/// The rule; Save As in the editor puts the new rule here.
-		/// </summary>
+		/// <summary>The rule; Save As in the editor puts the new rule here.</summary>
 		internal ILmiRule Rule { get; set; }
 
 		internal RuleEvalErrorList ErrorList { get; }

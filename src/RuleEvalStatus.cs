@@ -2,9 +2,7 @@ using System.Collections.Generic;
 
 namespace iLogic
 {
-	/// <summary>
-	/// How a rule run or compile ended: status 0 is no error.
-	/// </summary>
+	/// <summary>How a rule run or compile ended: status 0 is no error.</summary>
 	internal class RuleEvalStatus
 	{
 		internal const int CompileError = 1;
@@ -12,15 +10,11 @@ namespace iLogic
 
 		internal int status;
 
-		/// <summary>
-		/// The one-based line of the error in the rule text.
-		/// </summary>
+		/// <summary>The one-based line of the error in the rule text.</summary>
 		internal int errLineNum;
 	}
 
-	/// <summary>
-	/// An error or warning of a rule, at a one-based line of the rule text.
-	/// </summary>
+	/// <summary>An error or warning of a rule, at a one-based line of the rule text.</summary>
 	internal class RuleCompileError
 	{
 		internal RuleCompileError(int lineNum, string message)
@@ -34,9 +28,7 @@ namespace iLogic
 		internal string message;
 	}
 
-	/// <summary>
-	/// The errors and warnings of the last compile or run of a rule.
-	/// </summary>
+	/// <summary>The errors and warnings of the last compile or run of a rule.</summary>
 	internal class RuleEvalErrorList
 	{
 		internal List<RuleCompileError> Errors { get; } = new List<RuleCompileError>();

@@ -3,9 +3,7 @@ using Inventor;
 
 namespace iLogic
 {
-	/// <summary>
-	/// Tells which rule of which document was renamed.
-	/// </summary>
+	/// <summary>Tells which rule of which document was renamed.</summary>
 	internal class RuleRenamedEventArgs : EventArgs
 	{
 		internal RuleRenamedEventArgs(Document document, string oldName, string newName)

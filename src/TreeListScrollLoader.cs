@@ -37,9 +37,7 @@ namespace iLogic
 				Dispose();
 		}
 
-		/// <summary>
-		/// Returns false once the list is at its end.
-		/// </summary>
+		/// <summary>Returns false once the list is at its end.</summary>
 		private bool AddPage()
 		{
 			m_tree.BeginUnboundLoad();
@@ -59,9 +57,7 @@ namespace iLogic
 			}
 		}
 
-		/// <summary>
-		/// Stops loading.
-		/// </summary>
+		/// <summary>Stops loading.</summary>
 		public void Dispose()
 		{
 			Application.Idle -= Application_Idle;

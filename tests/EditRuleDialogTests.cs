@@ -12,9 +12,7 @@ using static iLogic.Tests.TestHost;
 
 namespace iLogic.Tests
 {
-	/// <summary>
-	/// The Edit Rule dialog as the browser's Edit Rule opens it, driven by its controls.
-	/// </summary>
+	/// <summary>The Edit Rule dialog as the browser's Edit Rule opens it, driven by its controls.</summary>
 	public class EditRuleDialogTests
 	{
 		private static Parameter AddLength(TestHost host)

@@ -3,9 +3,7 @@ using System.Windows.Forms;
 
 namespace Autodesk.iLogic.Common.Utility
 {
-	/// <summary>
-	/// Window helpers, done through WinForms.
-	/// </summary>
+	/// <summary>Window helpers, done through WinForms.</summary>
 	internal static class WinAPI
 	{
 		/// <summary>

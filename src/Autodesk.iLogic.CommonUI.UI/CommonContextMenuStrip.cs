@@ -3,14 +3,10 @@ using DevExpress.XtraEditors;
 
 namespace Autodesk.iLogic.CommonUI.UI
 {
-	/// <summary>
-	/// A context menu that looks like the plug-in's other controls.
-	/// </summary>
+	/// <summary>A context menu that looks like the plug-in's other controls.</summary>
 	internal class CommonContextMenuStrip : ContextMenuStrip
 	{
-		/// <summary>
-		/// Takes on the current theme's colour and the control suite's default font.
-		/// </summary>
+		/// <summary>Takes on the current theme's colour and the control suite's default font.</summary>
 		internal void UpdateTheme()
 		{
 			BackColor = ThemeState.DialogBackgroundColor;

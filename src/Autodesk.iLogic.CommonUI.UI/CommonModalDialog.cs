@@ -51,9 +51,7 @@ namespace Autodesk.iLogic.CommonUI.UI
 			set { TheHelpButton.Visible = value; }
 		}
 
-		/// <summary>
-		/// True gives the buttons the standard system look; false the flat look.
-		/// </summary>
+		/// <summary>True gives the buttons the standard system look; false the flat look.</summary>
 		public bool SupportOldTheme
 		{
 			get { return m_okButton.FlatStyle == FlatStyle.Standard; }
@@ -64,9 +62,7 @@ namespace Autodesk.iLogic.CommonUI.UI
 			}
 		}
 
-		/// <summary>
-		/// Called when OK is clicked, before the dialog closes.
-		/// </summary>
+		/// <summary>Called when OK is clicked, before the dialog closes.</summary>
 		protected virtual void OnOkButton()
 		{
 		}

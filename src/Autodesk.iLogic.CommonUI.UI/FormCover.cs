@@ -3,14 +3,10 @@ using System.Windows.Forms;
 
 namespace Autodesk.iLogic.CommonUI.UI
 {
-	/// <summary>
-	/// Covers a form's slow loading steps with the busy cursor.
-	/// </summary>
+	/// <summary>Covers a form's slow loading steps with the busy cursor.</summary>
 	internal static class FormCover
 	{
-		/// <summary>
-		/// Shows the busy cursor until the message loop is idle again.
-		/// </summary>
+		/// <summary>Shows the busy cursor until the message loop is idle again.</summary>
 		internal static void AdvanceProgress()
 		{
 			Cursor.Current = Cursors.WaitCursor;

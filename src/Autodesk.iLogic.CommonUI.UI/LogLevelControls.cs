@@ -3,9 +3,7 @@ using System.Windows.Forms;
 
 namespace Autodesk.iLogic.CommonUI.UI
 {
-	/// <summary>
-	/// The level of the rules' log messages: a label and a list of the levels.
-	/// </summary>
+	/// <summary>The level of the rules' log messages: a label and a list of the levels.</summary>
 	internal partial class LogLevelControls : UserControl
 	{
 		internal LogLevelControls()

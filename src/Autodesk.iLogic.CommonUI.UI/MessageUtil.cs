@@ -3,9 +3,7 @@ using iLogic.My.Resources;
 
 namespace Autodesk.iLogic.CommonUI.UI
 {
-	/// <summary>
-	/// Information and warning messages under the plug-in's title.
-	/// </summary>
+	/// <summary>Information and warning messages under the plug-in's title.</summary>
 	internal static class MessageUtil
 	{
 		internal static void ShowInfoMessage(string message)

@@ -4,9 +4,7 @@ using iLogic.My.Resources;
 
 namespace Autodesk.iLogic.CommonUI.UI
 {
-	/// <summary>
-	/// A message box with a "do not ask again in this session" check box.
-	/// </summary>
+	/// <summary>A message box with a "do not ask again in this session" check box.</summary>
 	internal partial class PromptDialog : Form
 	{
 		internal PromptDialog(string message, MessageBoxButtons buttons, MessageBoxIcon icon)

@@ -4,9 +4,7 @@ using DevExpress.XtraTreeList;
 
 namespace Autodesk.iLogic.CommonUI.UI
 {
-	/// <summary>
-	/// Gives controls the colours of the current theme (ThemeState).
-	/// </summary>
+	/// <summary>Gives controls the colours of the current theme (ThemeState).</summary>
 	internal static class WinFormsTheme
 	{
 		internal static void SetDefaultValues(TabControl tabControl)
@@ -22,9 +20,7 @@ namespace Autodesk.iLogic.CommonUI.UI
 			}
 		}
 
-		/// <summary>
-		/// A tree or a list of one column (hideColumnHeaders) shows no column header.
-		/// </summary>
+		/// <summary>A tree or a list of one column (hideColumnHeaders) shows no column header.</summary>
 		internal static void SetDefaultValues(TreeList treeList, bool hideColumnHeaders)
 		{
 			treeList.BackColor = ThemeState.ControlBackgroundColor;

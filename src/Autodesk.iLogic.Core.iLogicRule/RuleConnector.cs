@@ -8,17 +8,13 @@ using Inventor;
 
 namespace Autodesk.iLogic.Core.iLogicRule
 {
-	/// <summary>
-	/// What a form's rule button reaches its rule through.
-	/// </summary>
+	/// <summary>What a form's rule button reaches its rule through.</summary>
 	internal abstract class RuleConnector
 	{
 		internal abstract void EditRule(string ruleName);
 	}
 
-	/// <summary>
-	/// Reaches the rules of a document.
-	/// </summary>
+	/// <summary>Reaches the rules of a document.</summary>
 	internal class RuleDocumentConnector : RuleConnector
 	{
 		private readonly Document m_doc;
@@ -39,9 +35,7 @@ namespace Autodesk.iLogic.Core.iLogicRule
 			new EditRuleRunner(m_doc).RuleModifyAndEval(rule, m_allowRunAfterEdit, out cancelled);
 		}
 
-		/// <summary>
-		/// The document's rule of that name; when there is none, says so and returns null.
-		/// </summary>
+		/// <summary>The document's rule of that name; when there is none, says so and returns null.</summary>
 		internal static RuleInDocument FindRule(Document doc, string ruleName)
 		{
 			RuleInDocument rule = doc == null ? null : RuleInDocument.Find(doc, ruleName);

@@ -2,9 +2,7 @@ using Inventor;
 
 namespace Autodesk.iLogic.Core
 {
-	/// <summary>
-	/// Helpers on host documents.
-	/// </summary>
+	/// <summary>Helpers on host documents.</summary>
 	internal static class CadDocUtil
 	{
 		/// <summary>
@@ -15,9 +13,7 @@ namespace Autodesk.iLogic.Core
 			return string.IsNullOrEmpty(doc.FullFileName) ? doc.DisplayName : System.IO.Path.GetFileName(doc.FullFileName);
 		}
 
-		/// <summary>
-		/// The document that holds the parameter.
-		/// </summary>
+		/// <summary>The document that holds the parameter.</summary>
 		internal static Document ParamGetDoc(Parameter param)
 		{
 			return param.Parent is ComponentDefinition definition ? (Document)definition.Document : (Document)param.Parent;

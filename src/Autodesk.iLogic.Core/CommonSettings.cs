@@ -22,9 +22,7 @@ namespace Autodesk.iLogic.Core
 		/// </summary>
 		public bool RuleInspectionEnabled { get; set; } = true;
 
-		/// <summary>
-		/// Which rules that events would start are kept from running.
-		/// </summary>
+		/// <summary>Which rules that events would start are kept from running.</summary>
 		public RulesOnEventsFilter RulesOnEventsFilter { get; set; }
 
 		internal static CommonSettings Load(string path)

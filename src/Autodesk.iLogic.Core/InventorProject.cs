@@ -4,14 +4,10 @@ using Inventor;
 
 namespace Autodesk.iLogic.Core
 {
-	/// <summary>
-	/// The host's active design project, as far as rule security needs it.
-	/// </summary>
+	/// <summary>The host's active design project, as far as rule security needs it.</summary>
 	internal static class InventorProject
 	{
-		/// <summary>
-		/// The default project has no workspace folder and cannot be trusted as a whole.
-		/// </summary>
+		/// <summary>The default project has no workspace folder and cannot be trusted as a whole.</summary>
 		internal static bool CurrentProjectIsDefault(InventorServer server)
 		{
 			return string.IsNullOrEmpty(server.DesignProjectManager.ActiveDesignProject.WorkspacePath);

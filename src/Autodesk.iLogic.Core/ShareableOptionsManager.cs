@@ -2,9 +2,7 @@ using System.IO;
 
 namespace Autodesk.iLogic.Core
 {
-	/// <summary>
-	/// Reads and writes the common settings in iLogic.config of the settings folder.
-	/// </summary>
+	/// <summary>Reads and writes the common settings in iLogic.config of the settings folder.</summary>
 	internal class ShareableOptionsManager
 	{
 		private readonly iLogicCentral m_central;

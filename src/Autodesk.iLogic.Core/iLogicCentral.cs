@@ -4,9 +4,7 @@ using System.IO;
 
 namespace Autodesk.iLogic.Core
 {
-	/// <summary>
-	/// The add-in's shared state: the host application and the settings.
-	/// </summary>
+	/// <summary>The add-in's shared state: the host application and the settings.</summary>
 	internal class iLogicCentral
 	{
 		internal static iLogicCentral Instance { get; private set; }
@@ -34,14 +32,10 @@ namespace Autodesk.iLogic.Core
 
 		internal EventsConnector EventsConnector { get; } = new EventsConnector();
 
-		/// <summary>
-		/// Compiled code of document rules, by document and rule name.
-		/// </summary>
+		/// <summary>Compiled code of document rules, by document and rule name.</summary>
 		internal CompiledCodeTable CodeTable { get; } = new CompiledCodeTable();
 
-		/// <summary>
-		/// Compiled code of external rules, by file name.
-		/// </summary>
+		/// <summary>Compiled code of external rules, by file name.</summary>
 		internal CompiledCodeTable ExternalRules { get; } = new CompiledCodeTable();
 
 		/// <summary>

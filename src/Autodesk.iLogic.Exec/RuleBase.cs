@@ -34,17 +34,13 @@ namespace Autodesk.iLogic.Exec
 			return RuleParamContainer.DocParameters(Document)[name];
 		}
 
-		/// <summary>
-		/// The size of one of the parameter's units in database units.
-		/// </summary>
+		/// <summary>The size of one of the parameter's units in database units.</summary>
 		private static double UnitSize(Parameter param, UnitsOfMeasure units)
 		{
 			return units.GetValueFromExpression("1", param.Units);
 		}
 
-		/// <summary>
-		/// A text, a Boolean, or a number in the parameter's units.
-		/// </summary>
+		/// <summary>A text, a Boolean, or a number in the parameter's units.</summary>
 		internal static object GetValue(Parameter param, UnitsOfMeasure units)
 		{
 			if (param.IsText || param.IsBoolean)
@@ -69,9 +65,7 @@ namespace Autodesk.iLogic.Exec
 		}
 	}
 
-	/// <summary>
-	/// MultiValue in rule code: the values a parameter offers.
-	/// </summary>
+	/// <summary>MultiValue in rule code: the values a parameter offers.</summary>
 	public class MultiValueFunctions
 	{
 		private readonly RuleBase m_rule;

@@ -1,8 +1,6 @@
 namespace Autodesk.iLogic.Interfaces
 {
-	/// <summary>
-	/// What a trusted location of the safe lists stands for.
-	/// </summary>
+	/// <summary>What a trusted location of the safe lists stands for.</summary>
 	public enum iLogicRuleStorageScope
 	{
 		CurrentDocument,

@@ -1,8 +1,6 @@
 namespace Autodesk.iLogic.RuleEditor
 {
-	/// <summary>
-	/// How the rule editor handles its find keys.
-	/// </summary>
+	/// <summary>How the rule editor handles its find keys.</summary>
 	internal static class ControlKeyHandler
 	{
 		/// <summary>

@@ -52,9 +52,7 @@ namespace Autodesk.iLogic.RuleEditor
 			AddCustomSnippet(new CodeSnippet(category, name, code));
 		}
 
-		/// <summary>
-		/// Adds the snippet and starts the editing of its name.
-		/// </summary>
+		/// <summary>Adds the snippet and starts the editing of its name.</summary>
 		internal void AddCustomSnippet(CodeSnippet snippet)
 		{
 			TreeNode node = AddSnippetNode(snippet);

@@ -34,19 +34,13 @@ namespace Autodesk.iLogic.RuleEditor
 		/// </summary>
 		internal event EventHandler DocumentIsModifiedChanged;
 
-		/// <summary>
-		/// Ctrl+F, and F3 before a search was made.
-		/// </summary>
+		/// <summary>Ctrl+F, and F3 before a search was made.</summary>
 		internal event EventHandler FindCommand;
 
-		/// <summary>
-		/// F3 after a search was made, to repeat it.
-		/// </summary>
+		/// <summary>F3 after a search was made, to repeat it.</summary>
 		internal event EventHandler FindNextCommand;
 
-		/// <summary>
-		/// The rule text. Setting it loads a document: the text counts as unmodified.
-		/// </summary>
+		/// <summary>The rule text. Setting it loads a document: the text counts as unmodified.</summary>
 		public override string Text
 		{
 			get { return HeaderText + m_codeBox.Text; }
@@ -80,9 +74,7 @@ namespace Autodesk.iLogic.RuleEditor
 			get { return !string.IsNullOrWhiteSpace(Text); }
 		}
 
-		/// <summary>
-		/// The name shown above the text, with a star while the text is modified.
-		/// </summary>
+		/// <summary>The name shown above the text, with a star while the text is modified.</summary>
 		internal string DocumentTitle
 		{
 			get { return m_documentTitle; }
@@ -119,9 +111,7 @@ namespace Autodesk.iLogic.RuleEditor
 			}
 		}
 
-		/// <summary>
-		/// The header editor's text as it is in Text: ending with a line break.
-		/// </summary>
+		/// <summary>The header editor's text as it is in Text: ending with a line break.</summary>
 		private string HeaderText
 		{
 			get
@@ -136,17 +126,13 @@ namespace Autodesk.iLogic.RuleEditor
 			get { return m_activeBox == m_headerBox ? m_headerBox.SelectionStart : HeaderText.Length + m_codeBox.SelectionStart; }
 		}
 
-		/// <summary>
-		/// Marks the text as saved.
-		/// </summary>
+		/// <summary>Marks the text as saved.</summary>
 		internal void SaveDocument()
 		{
 			IsModified = false;
 		}
 
-		/// <summary>
-		/// Puts the caret at the start of the zero-based line of Text.
-		/// </summary>
+		/// <summary>Puts the caret at the start of the zero-based line of Text.</summary>
 		internal void HiliteInit(int line)
 		{
 			string text = Text;
@@ -188,9 +174,7 @@ namespace Autodesk.iLogic.RuleEditor
 				notFound();
 		}
 
-		/// <summary>
-		/// Replaces the selection if it is a match, then selects the next match.
-		/// </summary>
+		/// <summary>Replaces the selection if it is a match, then selects the next match.</summary>
 		internal void Replace(string findText, string replaceText, bool matchCase, bool wholeWord, bool reverse)
 		{
 			Regex regex = FindRegex(findText, matchCase, wholeWord);
@@ -205,9 +189,7 @@ namespace Autodesk.iLogic.RuleEditor
 			SelectNext(regex, reverse);
 		}
 
-		/// <summary>
-		/// Replaces every match and returns their count; calls notFound when there is none.
-		/// </summary>
+		/// <summary>Replaces every match and returns their count; calls notFound when there is none.</summary>
 		internal int ReplaceAll(string findText, string replaceText, bool matchCase, bool wholeWord, Action notFound)
 		{
 			Regex regex = FindRegex(findText, matchCase, wholeWord);
@@ -316,9 +298,7 @@ namespace Autodesk.iLogic.RuleEditor
 			m_activeBox.Focus();
 		}
 
-		/// <summary>
-		/// The dialog's context menu is shown over both editors.
-		/// </summary>
+		/// <summary>The dialog's context menu is shown over both editors.</summary>
 		protected override void OnContextMenuStripChanged(EventArgs e)
 		{
 			m_headerBox.ContextMenuStrip = ContextMenuStrip;

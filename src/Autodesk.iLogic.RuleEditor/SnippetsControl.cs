@@ -17,9 +17,7 @@ namespace Autodesk.iLogic.RuleEditor
 			InitializeComponent();
 		}
 
-		/// <summary>
-		/// The rule editor of the dialog, which the snippets go into.
-		/// </summary>
+		/// <summary>The rule editor of the dialog, which the snippets go into.</summary>
 		protected RuleEditorControl Editor { get; private set; }
 
 		protected IEnumerable<CodeSnippet> Snippets
@@ -27,16 +25,12 @@ namespace Autodesk.iLogic.RuleEditor
 			get { return m_tree.Nodes.Cast<TreeNode>().SelectMany(c => c.Nodes.Cast<TreeNode>()).Select(n => (CodeSnippet)n.Tag); }
 		}
 
-		/// <summary>
-		/// The layout of the code panel, kept in the settings.
-		/// </summary>
+		/// <summary>The layout of the code panel, kept in the settings.</summary>
 		protected abstract string LayoutSetting { get; set; }
 
 		protected abstract IEnumerable<CodeSnippet> LoadSnippets();
 
-		/// <summary>
-		/// Fills the tree and docks the code panel with the dialog's caption fonts.
-		/// </summary>
+		/// <summary>Fills the tree and docks the code panel with the dialog's caption fonts.</summary>
 		internal void Initialize(Form dialog, BarAndDockingController controller)
 		{
 			Editor = FindEditor(dialog);

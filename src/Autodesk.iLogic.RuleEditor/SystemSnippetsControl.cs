@@ -5,9 +5,7 @@ using iLogic.Properties;
 
 namespace Autodesk.iLogic.RuleEditor
 {
-	/// <summary>
-	/// The snippets shipped with the plug-in (SystemSnippets.xml).
-	/// </summary>
+	/// <summary>The snippets shipped with the plug-in (SystemSnippets.xml).</summary>
 	internal class SystemSnippetsControl : SnippetsControl
 	{
 		protected override string LayoutSetting

@@ -23,9 +23,7 @@ namespace Autodesk.iLogic.UiBuilder
 
 		internal FormButtonControlSpec FormButtonSpec { get; }
 
-		/// <summary>
-		/// Stores the copied state and customization for the pasted form.
-		/// </summary>
+		/// <summary>Stores the copied state and customization for the pasted form.</summary>
 		internal void SaveStateAndCustomization(UiStorage storage, FormSpecification formSpec)
 		{
 			if (m_stateAndCustomization != null)

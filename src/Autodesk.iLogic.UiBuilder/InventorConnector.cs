@@ -31,17 +31,13 @@ namespace Autodesk.iLogic.UiBuilder
 
 		internal Inventor.Application Application { get; }
 
-		/// <summary>
-		/// The document's parameters, or null without a document.
-		/// </summary>
+		/// <summary>The document's parameters, or null without a document.</summary>
 		internal Parameters Parameters
 		{
 			get { return Document == null ? null : RuleParamContainer.DocParameters(Document); }
 		}
 
-		/// <summary>
-		/// Shows the form's window, or brings it to the front when it is open.
-		/// </summary>
+		/// <summary>Shows the form's window, or brings it to the front when it is open.</summary>
 		internal void ShowForm(FormSpecification formSpec, UiStorage storage)
 		{
 			UiFormWindow window = s_openForms.Find(w => w.FormSpecification.Guid == formSpec.Guid);
@@ -67,9 +63,7 @@ namespace Autodesk.iLogic.UiBuilder
 				window.Close();
 		}
 
-		/// <summary>
-		/// Runs the document's rule of that name, as one undo step; an error is shown.
-		/// </summary>
+		/// <summary>Runs the document's rule of that name, as one undo step; an error is shown.</summary>
 		internal void RunRule(string ruleName)
 		{
 			RuleInDocument rule = RuleDocumentConnector.FindRule(Document, ruleName);

@@ -28,14 +28,10 @@ namespace Autodesk.iLogic.UiBuilder
 		// Set while the controls are filled in code, so their events change nothing.
 		private bool m_filling = true;
 
-		/// <summary>
-		/// Asks whether to keep the changes when the dialog is closed without OK.
-		/// </summary>
+		/// <summary>Asks whether to keep the changes when the dialog is closed without OK.</summary>
 		internal static Func<DialogResult> SaveChangesPrompter { get; set; }
 
-		/// <summary>
-		/// With isGlobal the launcher is edited, otherwise a form; the dialog edits a copy.
-		/// </summary>
+		/// <summary>With isGlobal the launcher is edited, otherwise a form; the dialog edits a copy.</summary>
 		internal ModelUiEditorDialog(InventorConnector connector, FormImplementation formSpec, UiStorage storage, bool isGlobal)
 		{
 			InitializeComponent();

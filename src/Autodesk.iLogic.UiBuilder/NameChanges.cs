@@ -4,9 +4,7 @@ using Autodesk.iLogic.UiBuilderCore.Storage;
 
 namespace Autodesk.iLogic.UiBuilder
 {
-	/// <summary>
-	/// The forms renamed in the launcher's editor.
-	/// </summary>
+	/// <summary>The forms renamed in the launcher's editor.</summary>
 	internal class NameChanges
 	{
 		private readonly List<NameChange> m_changes;
@@ -16,9 +14,7 @@ namespace Autodesk.iLogic.UiBuilder
 			m_changes = new List<NameChange>(changes);
 		}
 
-		/// <summary>
-		/// Stores each renamed form under its new name and deletes it under the old one.
-		/// </summary>
+		/// <summary>Stores each renamed form under its new name and deletes it under the old one.</summary>
 		internal void ChangeFormNames(UiStorage storage)
 		{
 			foreach (NameChange change in m_changes)

@@ -17,18 +17,14 @@ namespace Autodesk.iLogic.UiBuilderCore.Data
 		{
 		}
 
-		/// <summary>
-		/// A new, empty spec with a new Guid.
-		/// </summary>
+		/// <summary>A new, empty spec with a new Guid.</summary>
 		internal FormSpecification(string name)
 		{
 			Name = name;
 			Guid = Guid.NewGuid();
 		}
 
-		/// <summary>
-		/// A copy of another spec under the given name: same Guid, copies of its items.
-		/// </summary>
+		/// <summary>A copy of another spec under the given name: same Guid, copies of its items.</summary>
 		internal FormSpecification(string name, FormSpecification other)
 		{
 			Name = name;

@@ -1,8 +1,6 @@
 namespace Autodesk.iLogic.UiBuilderCore.Data
 {
-	/// <summary>
-	/// A form's name before and after an edit.
-	/// </summary>
+	/// <summary>A form's name before and after an edit.</summary>
 	internal class NameChange
 	{
 		internal NameChange(string oldName, string newName)

@@ -27,17 +27,13 @@ namespace Autodesk.iLogic.UiBuilderCore.Storage
 			get { return Read(FormSpecification.LauncherUiName, SpecKind) != null; }
 		}
 
-		/// <summary>
-		/// The names of the stored specs, the launcher's too, that start with the prefix.
-		/// </summary>
+		/// <summary>The names of the stored specs, the launcher's too, that start with the prefix.</summary>
 		internal List<string> UsedNames(string prefix)
 		{
 			return StoredNames().Where(name => name.StartsWith(prefix, StringComparison.OrdinalIgnoreCase)).ToList();
 		}
 
-		/// <summary>
-		/// The stored spec, or a new empty one when none is stored under the name.
-		/// </summary>
+		/// <summary>The stored spec, or a new empty one when none is stored under the name.</summary>
 		internal FormSpecification LoadFormSpecification(string name)
 		{
 			string xml = Read(name, SpecKind);
@@ -55,9 +51,7 @@ namespace Autodesk.iLogic.UiBuilderCore.Storage
 			Write(name, StateKind, null);
 		}
 
-		/// <summary>
-		/// Deletes the spec under the old name; its state moves to the new name.
-		/// </summary>
+		/// <summary>Deletes the spec under the old name; its state moves to the new name.</summary>
 		internal void DeleteOldFormSpecification(NameChange nameChange)
 		{
 			string state = Read(nameChange.OldName, StateKind);
@@ -86,9 +80,7 @@ namespace Autodesk.iLogic.UiBuilderCore.Storage
 
 		protected abstract string Read(string name, string kind);
 
-		/// <summary>
-		/// Writes the entry, or with null deletes it.
-		/// </summary>
+		/// <summary>Writes the entry, or with null deletes it.</summary>
 		protected abstract void Write(string name, string kind, string value);
 	}
 }

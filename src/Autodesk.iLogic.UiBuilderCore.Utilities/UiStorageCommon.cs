@@ -7,9 +7,7 @@ using Autodesk.iLogic.UiBuilderCore.Data;
 
 namespace Autodesk.iLogic.UiBuilderCore.Utilities
 {
-	/// <summary>
-	/// What the document and file storages share: form names and the spec's XML form.
-	/// </summary>
+	/// <summary>What the document and file storages share: form names and the spec's XML form.</summary>
 	internal static class UiStorageCommon
 	{
 		private static readonly XmlSerializer s_serializer = new XmlSerializer(typeof(FormSpecification));

@@ -7,9 +7,7 @@ using Autodesk.iLogic.UiBuilderCore.Data;
 
 namespace Autodesk.iLogic.UiBuilderCore
 {
-	/// <summary>
-	/// An item of a form in use, over its spec.
-	/// </summary>
+	/// <summary>An item of a form in use, over its spec.</summary>
 	internal class UiElement
 	{
 		internal UiElement(UiElementSpec spec)
@@ -26,9 +24,7 @@ namespace Autodesk.iLogic.UiBuilderCore
 		}
 	}
 
-	/// <summary>
-	/// A launcher button that opens a form.
-	/// </summary>
+	/// <summary>A launcher button that opens a form.</summary>
 	internal class FormButtonControl : UiElement
 	{
 		internal FormButtonControl(FormButtonControlSpec spec) : base(spec)
@@ -47,18 +43,14 @@ namespace Autodesk.iLogic.UiBuilderCore
 		}
 	}
 
-	/// <summary>
-	/// A button that runs the rule of its name.
-	/// </summary>
+	/// <summary>A button that runs the rule of its name.</summary>
 	internal class iLogicRuleControl : UiElement
 	{
 		internal iLogicRuleControl(iLogicRuleControlSpec spec) : base(spec)
 		{
 		}
 
-		/// <summary>
-		/// Opens the rule editor on this button's rule.
-		/// </summary>
+		/// <summary>Opens the rule editor on this button's rule.</summary>
 		internal void EditRule(RuleConnector connector)
 		{
 			connector.EditRule(Name);

@@ -5,9 +5,7 @@ using Inventor;
 
 namespace iLogic.CaptureCurrentState
 {
-	/// <summary>
-	/// The kinds of parameter expression as rule code can take them.
-	/// </summary>
+	/// <summary>The kinds of parameter expression as rule code can take them.</summary>
 	internal enum ParameterExpressionType
 	{
 		/// <summary>A value or an equation that rule code can state itself.</summary>
@@ -16,9 +14,7 @@ namespace iLogic.CaptureCurrentState
 		kHostExpression,
 	}
 
-	/// <summary>
-	/// Reads what kind of expression a number parameter has.
-	/// </summary>
+	/// <summary>Reads what kind of expression a number parameter has.</summary>
 	internal class ParameterExpressionFormatReader
 	{
 		private static readonly string[] s_hostOnlyFunctions = { "asin", "acos", "atan", "exp" };

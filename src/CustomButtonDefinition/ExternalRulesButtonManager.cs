@@ -16,9 +16,7 @@ namespace iLogic.CustomButtonDefinition
 
 		internal static ExternalRulesButtonManager Instance { get; } = new ExternalRulesButtonManager();
 
-		/// <summary>
-		/// Raised with the rule file's path when its icons changed.
-		/// </summary>
+		/// <summary>Raised with the rule file's path when its icons changed.</summary>
 		internal event Action<string> IconsChanged;
 
 		/// <summary>

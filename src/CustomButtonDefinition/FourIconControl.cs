@@ -20,9 +20,7 @@ namespace iLogic.CustomButtonDefinition
 			InitializeComponent();
 		}
 
-		/// <summary>
-		/// The rule file whose icons are shown and edited.
-		/// </summary>
+		/// <summary>The rule file whose icons are shown and edited.</summary>
 		internal string TargetItemFilename
 		{
 			get { return m_targetItemFilename; }
@@ -34,9 +32,7 @@ namespace iLogic.CustomButtonDefinition
 			}
 		}
 
-		/// <summary>
-		/// Called after an icon was changed.
-		/// </summary>
+		/// <summary>Called after an icon was changed.</summary>
 		internal Action IconChangeNotify { get; set; }
 
 		private Button[] IconButtons
@@ -44,9 +40,7 @@ namespace iLogic.CustomButtonDefinition
 			get { return new[] { m_smallLightButton, m_largeLightButton, m_smallDarkButton, m_largeDarkButton }; }
 		}
 
-		/// <summary>
-		/// Gives the four buttons the width of the widest.
-		/// </summary>
+		/// <summary>Gives the four buttons the width of the widest.</summary>
 		internal void EnsureSameWidth()
 		{
 			int width = IconButtons.Max(b => b.Width);
@@ -83,9 +77,7 @@ namespace iLogic.CustomButtonDefinition
 			button.Image = File.Exists(fileName) ? LoadImage(fileName, IconSize(button)) : null;
 		}
 
-		/// <summary>
-		/// The image at the icon's size; the file is not kept open.
-		/// </summary>
+		/// <summary>The image at the icon's size; the file is not kept open.</summary>
 		private static Bitmap LoadImage(string fileName, int size)
 		{
 			using (var stream = new MemoryStream(File.ReadAllBytes(fileName)))

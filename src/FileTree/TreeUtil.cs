@@ -5,14 +5,10 @@ using iLogic.Utility;
 
 namespace iLogic.FileTree
 {
-	/// <summary>
-	/// Helpers for the Edit Rule dialog's copies of the host's browser trees.
-	/// </summary>
+	/// <summary>Helpers for the Edit Rule dialog's copies of the host's browser trees.</summary>
 	internal static class TreeUtil
 	{
-		/// <summary>
-		/// Adds the image to the list and returns its index.
-		/// </summary>
+		/// <summary>Adds the image to the list and returns its index.</summary>
 		internal static int AddTreeImage(Bitmap image, ImageList imageList)
 		{
 			imageList.Images.Add(image);

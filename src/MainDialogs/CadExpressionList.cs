@@ -3,9 +3,7 @@ using Inventor;
 
 namespace iLogic.MainDialogs
 {
-	/// <summary>
-	/// The values a multi-value parameter offers.
-	/// </summary>
+	/// <summary>The values a multi-value parameter offers.</summary>
 	internal static class CadExpressionList
 	{
 		/// <summary>
@@ -22,9 +20,7 @@ namespace iLogic.MainDialogs
 		}
 	}
 
-	/// <summary>
-	/// A parameter as the editor's parameter list shows it.
-	/// </summary>
+	/// <summary>A parameter as the editor's parameter list shows it.</summary>
 	internal class CadParamWithExpression
 	{
 		private readonly Parameter m_param;
@@ -34,9 +30,7 @@ namespace iLogic.MainDialogs
 			m_param = param;
 		}
 
-		/// <summary>
-		/// The expression with its units, a quoted text or True/False.
-		/// </summary>
+		/// <summary>The expression with its units, a quoted text or True/False.</summary>
 		internal string ExpressionForDisplay => m_param.Expression;
 	}
 }

@@ -2,9 +2,7 @@ using System.Windows.Forms;
 
 namespace iLogic.MainDialogs
 {
-	/// <summary>
-	/// Asks how the captured view is to be sized when the rule restores it.
-	/// </summary>
+	/// <summary>Asks how the captured view is to be sized when the rule restores it.</summary>
 	internal partial class CaptureViewDialog : Form
 	{
 		internal enum SizeOption

@@ -12,9 +12,7 @@ using iLogic.My.Resources;
 
 namespace iLogic.MainDialogs
 {
-	/// <summary>
-	/// Writes a rule that drives a dialog of the user's own assembly.
-	/// </summary>
+	/// <summary>Writes a rule that drives a dialog of the user's own assembly.</summary>
 	internal static class ExternDllReader
 	{
 		/// <summary>

@@ -1,8 +1,6 @@
 namespace iLogic.MainDialogs
 {
-	/// <summary>
-	/// A name a rule can use, and whether the rule may assign it.
-	/// </summary>
+	/// <summary>A name a rule can use, and whether the rule may assign it.</summary>
 	internal class NameWithReadOnlySetting
 	{
 		internal NameWithReadOnlySetting(string name, bool isReadOnly)

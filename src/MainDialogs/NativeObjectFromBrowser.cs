@@ -5,9 +5,7 @@ using iLogic.Utility;
 
 namespace iLogic.MainDialogs
 {
-	/// <summary>
-	/// The model object behind a node of the host's browser.
-	/// </summary>
+	/// <summary>The model object behind a node of the host's browser.</summary>
 	internal class NativeObjectFromBrowser
 	{
 		internal NativeObjectFromBrowser(BrowserNode node)
@@ -18,9 +16,7 @@ namespace iLogic.MainDialogs
 
 		internal BrowserNode Node { get; }
 
-		/// <summary>
-		/// The object the node shows; null for a folder.
-		/// </summary>
+		/// <summary>The object the node shows; null for a folder.</summary>
 		internal object NativeObject { get; }
 
 		internal ObjectTypeEnum InventorType
@@ -42,9 +38,7 @@ namespace iLogic.MainDialogs
 				|| obj is AssemblyConstraint || obj is iMateResult || obj is AssemblyJoint || obj is ModelState;
 		}
 
-		/// <summary>
-		/// A folder is of interest when it holds a node the tree shows.
-		/// </summary>
+		/// <summary>A folder is of interest when it holds a node the tree shows.</summary>
 		internal BrowserNodeInterest IsInteresting(bool componentsTree)
 		{
 			if (NativeObject != null)
@@ -92,9 +86,7 @@ namespace iLogic.MainDialogs
 			}
 		}
 
-		/// <summary>
-		/// The occurrences the node is shown under, the outermost first.
-		/// </summary>
+		/// <summary>The occurrences the node is shown under, the outermost first.</summary>
 		internal List<ComponentOccurrence> ContainingOccurrencePath { get; } = new List<ComponentOccurrence>();
 
 		/// <summary>
@@ -105,9 +97,7 @@ namespace iLogic.MainDialogs
 			get { return ContainingOccurrencePath.Count == 0 ? null : ContainingOccurrencePath[ContainingOccurrencePath.Count - 1]; }
 		}
 
-		/// <summary>
-		/// True when the object itself is suppressed.
-		/// </summary>
+		/// <summary>True when the object itself is suppressed.</summary>
 		internal bool IsSuppressed
 		{
 			get { return CadObjectUtil.GetPropertyValue(NativeObject, "Suppressed") is bool suppressed && suppressed; }

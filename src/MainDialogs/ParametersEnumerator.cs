@@ -5,9 +5,7 @@ using Inventor;
 
 namespace iLogic.MainDialogs
 {
-	/// <summary>
-	/// Parameters gathered from model objects for the editor's lists and for capture.
-	/// </summary>
+	/// <summary>Parameters gathered from model objects for the editor's lists and for capture.</summary>
 	internal class ParametersEnumerator : IEnumerable<Parameter>
 	{
 		private readonly List<Parameter> m_params = new List<Parameter>();
@@ -27,9 +25,7 @@ namespace iLogic.MainDialogs
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
-	/// <summary>
-	/// The parameters of work features.
-	/// </summary>
+	/// <summary>The parameters of work features.</summary>
 	internal static class CadWorkFeatureUtil
 	{
 		/// <summary>
@@ -41,9 +37,7 @@ namespace iLogic.MainDialogs
 		}
 	}
 
-	/// <summary>
-	/// The parameters of the tables a document takes parameters from.
-	/// </summary>
+	/// <summary>The parameters of the tables a document takes parameters from.</summary>
 	internal static class ParamListUtil
 	{
 		internal static ParametersEnumerator GetDerivedParameters(DerivedParameterTables tables)
@@ -57,9 +51,7 @@ namespace iLogic.MainDialogs
 		}
 	}
 
-	/// <summary>
-	/// The parameters of an assembly constraint or joint: its offset, angle or distance.
-	/// </summary>
+	/// <summary>The parameters of an assembly constraint or joint: its offset, angle or distance.</summary>
 	internal class AssemblyRelationshipParameters
 	{
 		private readonly object m_relationship;

@@ -31,9 +31,7 @@ namespace iLogic.Properties
 			}
 		}
 
-		/// <summary>
-		/// The settings of the current settings folder.
-		/// </summary>
+		/// <summary>The settings of the current settings folder.</summary>
 		internal static Settings Default
 		{
 			get

@@ -2,9 +2,7 @@ using System.Drawing;
 
 namespace iLogic.Resources
 {
-	/// <summary>
-	/// The rule editor's tree images for the light theme (blank placeholders).
-	/// </summary>
+	/// <summary>The rule editor's tree images for the light theme (blank placeholders).</summary>
 	internal static class RuleEditorLightImages
 	{
 		internal static Bitmap ParamNodeInv => new Bitmap(16, 16);
@@ -12,9 +10,7 @@ namespace iLogic.Resources
 		internal static Bitmap PartDoc => new Bitmap(16, 16);
 	}
 
-	/// <summary>
-	/// The rule editor's tree images for the dark theme (blank placeholders).
-	/// </summary>
+	/// <summary>The rule editor's tree images for the dark theme (blank placeholders).</summary>
 	internal static class RuleEditorDarkImages
 	{
 		internal static Bitmap ParamNodeInv => new Bitmap(16, 16);

@@ -35,16 +35,12 @@ namespace iLogic.RuleExecution
 
 		internal MethodInfo Main { get; set; }
 
-		/// <summary>
-		/// The portable PDB of the compiled code, which maps a run-time error to its line.
-		/// </summary>
+		/// <summary>The portable PDB of the compiled code, which maps a run-time error to its line.</summary>
 		internal byte[] Pdb { get; set; }
 
 		internal List<string> ParamFields { get; } = new List<string>();
 
-		/// <summary>
-		/// The one-based rule line of each generated line; 0 for lines the compiler added.
-		/// </summary>
+		/// <summary>The one-based rule line of each generated line; 0 for lines the compiler added.</summary>
 		internal List<int> LineMap { get; } = new List<int>();
 
 		/// <summary>
@@ -144,9 +140,7 @@ namespace iLogic.RuleExecution
 			AppDomain.CurrentDomain.AssemblyResolve += (s, e) => AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.FullName == e.Name);
 		}
 
-		/// <summary>
-		/// The line with string contents and the comment blanked out, of the same length.
-		/// </summary>
+		/// <summary>The line with string contents and the comment blanked out, of the same length.</summary>
 		internal static string CodeOnly(string line)
 		{
 			var code = new StringBuilder(line);
@@ -290,9 +284,7 @@ namespace iLogic.RuleExecution
 			return new RuleCompileError(compiled.RuleLine(line), message);
 		}
 
-		/// <summary>
-		/// Handles one header directive; returns an error message or null.
-		/// </summary>
+		/// <summary>Handles one header directive; returns an error message or null.</summary>
 		private static string AddDirective(string kind, string name, Document doc, string ruleFolder, List<MetadataReference> references, Dictionary<SyntaxTree, int> extraTrees, int ruleLine)
 		{
 			if (kind == "addvbrule")

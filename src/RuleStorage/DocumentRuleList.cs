@@ -7,9 +7,7 @@ using Inventor;
 
 namespace iLogic.RuleStorage
 {
-	/// <summary>
-	/// Goes through the rules stored in a document.
-	/// </summary>
+	/// <summary>Goes through the rules stored in a document.</summary>
 	internal static class DocumentRuleListTraverse
 	{
 		/// <summary>
@@ -46,9 +44,7 @@ namespace iLogic.RuleStorage
 
 		internal int RulesChangedCount { get; private set; }
 
-		/// <summary>
-		/// A changed rule is compiled again when it runs next.
-		/// </summary>
+		/// <summary>A changed rule is compiled again when it runs next.</summary>
 		internal void Visit(ILmiRule rule)
 		{
 			if (rule.Name == m_editedRuleName)

@@ -40,17 +40,13 @@ namespace iLogic.RuleStorage
 
 		public RuleOptions RuleOptions { get; }
 
-		/// <summary>
-		/// Writes the options of this object to the document.
-		/// </summary>
+		/// <summary>Writes the options of this object to the document.</summary>
 		internal void SaveOptions()
 		{
 			m_set[OptionsAttribute].Value = RuleOptions.Clone();
 		}
 
-		/// <summary>
-		/// The rules of the document, in the order they were added.
-		/// </summary>
+		/// <summary>The rules of the document, in the order they were added.</summary>
 		internal static List<RuleInDocument> GetRules(Document doc)
 		{
 			var rules = new List<RuleInDocument>();

@@ -2,9 +2,7 @@ using System;
 
 namespace iLogic.RuleStorage
 {
-	/// <summary>
-	/// The flags stored with a rule.
-	/// </summary>
+	/// <summary>The flags stored with a rule.</summary>
 	[Serializable]
 	public class RuleOptions
 	{
@@ -14,9 +12,7 @@ namespace iLogic.RuleStorage
 
 		public bool DoNotFireOnParamChange { get; set; }
 
-		/// <summary>
-		/// False means the rule runs with the host's silent operation on.
-		/// </summary>
+		/// <summary>False means the rule runs with the host's silent operation on.</summary>
 		public bool NoisyOperation { get; set; } = true;
 
 		public bool IsStraightVb { get; set; }

@@ -88,9 +88,7 @@ namespace iLogic.Security
 				AddItem(item);
 		}
 
-		/// <summary>
-		/// Writes the list back to its safe list file, if it was loaded.
-		/// </summary>
+		/// <summary>Writes the list back to its safe list file, if it was loaded.</summary>
 		internal void SaveChanges()
 		{
 			if (m_loaded)
@@ -107,9 +105,7 @@ namespace iLogic.Security
 			itemListView.Items.Add(new ListViewItem(new[] { item.Name, item.Location }) { Tag = item });
 		}
 
-		/// <summary>
-		/// The reason the location cannot be added, or null.
-		/// </summary>
+		/// <summary>The reason the location cannot be added, or null.</summary>
 		private static string Validate(string location)
 		{
 			if (location.Length == 0)

@@ -46,9 +46,7 @@ namespace iLogic.UiBuilderConnect
 			page.ClearLauncherIfLoaded();
 		}
 
-		/// <summary>
-		/// Completes a restore of the document page that a rule rename deferred.
-		/// </summary>
+		/// <summary>Completes a restore of the document page that a rule rename deferred.</summary>
 		internal void RestoreLauncherIfRequired()
 		{
 			m_documentPage.RestoreLauncherIfRequired();

@@ -2,9 +2,7 @@ using Inventor;
 
 namespace iLogic.Utility
 {
-	/// <summary>
-	/// Helpers on assembly objects.
-	/// </summary>
+	/// <summary>Helpers on assembly objects.</summary>
 	internal static class CadAssemblyUtil
 	{
 		/// <summary>

@@ -2,9 +2,7 @@ using Inventor;
 
 namespace iLogic.Utility
 {
-	/// <summary>
-	/// Helpers on thread features.
-	/// </summary>
+	/// <summary>Helpers on thread features.</summary>
 	internal static class CadThreadUtil
 	{
 		/// <summary>

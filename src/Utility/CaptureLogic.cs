@@ -3,9 +3,7 @@ using iLogic.MainDialogs;
 
 namespace iLogic.Utility
 {
-	/// <summary>
-	/// Decisions on what a browser node may be captured as.
-	/// </summary>
+	/// <summary>Decisions on what a browser node may be captured as.</summary>
 	internal static class CaptureLogic
 	{
 		/// <summary>

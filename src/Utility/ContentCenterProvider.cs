@@ -3,9 +3,7 @@ using Inventor;
 
 namespace iLogic.Utility
 {
-	/// <summary>
-	/// Finds the library family and table row that a standard part was made from.
-	/// </summary>
+	/// <summary>Finds the library family and table row that a standard part was made from.</summary>
 	internal class ContentCenterProvider
 	{
 		private readonly InventorServerObject m_server;

@@ -2,9 +2,7 @@ using Inventor;
 
 namespace iLogic.Utility
 {
-	/// <summary>
-	/// Finds the document a model object stands for.
-	/// </summary>
+	/// <summary>Finds the document a model object stands for.</summary>
 	internal static class GetDocument
 	{
 		/// <summary>

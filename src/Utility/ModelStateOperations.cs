@@ -2,9 +2,7 @@ using Inventor;
 
 namespace iLogic.Utility
 {
-	/// <summary>
-	/// Helpers on the model states of documents.
-	/// </summary>
+	/// <summary>Helpers on the model states of documents.</summary>
 	internal static class ModelStateOperations
 	{
 		/// <summary>

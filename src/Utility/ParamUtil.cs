@@ -2,9 +2,7 @@ using Inventor;
 
 namespace iLogic.Utility
 {
-	/// <summary>
-	/// The kinds of value a parameter holds.
-	/// </summary>
+	/// <summary>The kinds of value a parameter holds.</summary>
 	internal enum ParameterDataType
 	{
 		kNumberDataType,
@@ -12,9 +10,7 @@ namespace iLogic.Utility
 		kBooleanDataType,
 	}
 
-	/// <summary>
-	/// Helpers on host parameters.
-	/// </summary>
+	/// <summary>Helpers on host parameters.</summary>
 	internal static class ParamUtil
 	{
 		internal static ParameterDataType GetDataType(Parameter param)
@@ -26,9 +22,7 @@ namespace iLogic.Utility
 			return param.IsBoolean ? ParameterDataType.kBooleanDataType : ParameterDataType.kNumberDataType;
 		}
 
-		/// <summary>
-		/// False for reference parameters: the model drives them, a rule cannot set them.
-		/// </summary>
+		/// <summary>False for reference parameters: the model drives them, a rule cannot set them.</summary>
 		internal static bool ValueIsModifiable(Parameter param)
 		{
 			return param.Type != ParameterObjectTypeEnum.kReferenceParameterObject;

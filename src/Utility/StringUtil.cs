@@ -1,21 +1,15 @@
 namespace iLogic.Utility
 {
-	/// <summary>
-	/// Text helpers for writing rule code.
-	/// </summary>
+	/// <summary>Text helpers for writing rule code.</summary>
 	internal static class StringUtil
 	{
-		/// <summary>
-		/// Doubles the quotes, as a rule string literal needs them.
-		/// </summary>
+		/// <summary>Doubles the quotes, as a rule string literal needs them.</summary>
 		internal static string EscapeQuotes(string text)
 		{
 			return text.Replace("\"", "\"\"");
 		}
 
-		/// <summary>
-		/// The text as a rule string literal.
-		/// </summary>
+		/// <summary>The text as a rule string literal.</summary>
 		internal static string QuotedString(string text)
 		{
 			return "\"" + EscapeQuotes(text) + "\"";

@@ -5,9 +5,7 @@ namespace iLogic.Utility
 {
 	internal static class TreeListUtils
 	{
-		/// <summary>
-		/// Adds a node for the text, kept in its Tag, unless the list has one already.
-		/// </summary>
+		/// <summary>Adds a node for the text, kept in its Tag, unless the list has one already.</summary>
 		internal static void AddUniqueStringItem(TreeList list, string text)
 		{
 			if (list.Nodes.Any(n => (string)n.Tag == text))

@@ -14,12 +14,10 @@ namespace Autodesk.AdUiaSupport
 			m_parent = parent;
 		}
 
-		/// <summary>The id automation clients find the window by.</summary>
 		public string AutomationId => GetAutomationIdCore();
 
 		public override AccessibleObject Parent => m_parent ?? base.Parent;
 
-		/// <summary>By default the control's name.</summary>
 		protected virtual string GetAutomationIdCore() => Owner.Name;
 	}
 
@@ -32,7 +30,6 @@ namespace Autodesk.AdUiaSupport
 
 	public static class User32Api
 	{
-		/// <summary>The owner of a form, else the parent of the control; zero when it has neither.</summary>
 		public static IntPtr GetParent(IntPtr hWnd)
 		{
 			Control control = Control.FromHandle(hWnd);

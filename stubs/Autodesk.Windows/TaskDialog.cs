@@ -24,10 +24,8 @@ namespace Autodesk.Windows
 
 	public class TaskDialog
 	{
-		/// <summary>What Show returns when the dialog is cancelled by Escape or by closing it.</summary>
 		public const int CancelButtonId = 2;
 
-		/// <summary>Makes an empty dialog; its layout comes from the properties set on it, not from the file.</summary>
 		public static TaskDialog CreateFromFile(Uri layout, object dataContext, IDictionary<string, string> fields)
 		{
 			return new TaskDialog();
@@ -45,14 +43,12 @@ namespace Autodesk.Windows
 
 		public string ExpandedText { get; set; }
 
-		/// <summary>True puts the details below the command links, false below the content.</summary>
 		public bool ExpandFooterArea { get; set; }
 
 		public string ExpandedControlText { get; set; }
 
 		public string CollapsedControlText { get; set; }
 
-		/// <summary>Common buttons (OK, Cancel...) beside the command links; none (0) is offered here.</summary>
 		public int CommonButtons { get; set; }
 
 		public bool VerificationFlagChecked { get; set; }
@@ -63,7 +59,6 @@ namespace Autodesk.Windows
 
 		public List<TaskDialogButton> Buttons { get; } = new List<TaskDialogButton>();
 
-		/// <summary>Shows the dialog modally; returns the id of the button chosen, or CancelButtonId.</summary>
 		public int Show(IntPtr owner, out bool verificationFlagChecked, out bool expanded)
 		{
 			using (var form = new TaskDialogForm(this))

@@ -14,9 +14,6 @@ namespace DevExpress.Skins.XtraForm
 			m_owner = owner;
 		}
 
-		/// <summary>
-		/// As the system does: only a form with neither minimize nor maximize button shows it.
-		/// </summary>
 		protected virtual bool ShouldAddHelpButton(Form form)
 		{
 			return form.HelpButton && !form.MinimizeBox && !form.MaximizeBox;

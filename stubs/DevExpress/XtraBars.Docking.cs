@@ -35,15 +35,12 @@ namespace DevExpress.XtraBars.Docking
 
 		public Size NewSize { get; }
 
-		/// <summary>Keeps the panel at its size before the user's resizing.</summary>
 		public bool Cancel { get; set; }
 	}
 
 	public delegate void SizingEventHandler(object sender, SizingEventArgs e);
 
-	/// <summary>
-	/// Docks its panels in Form and saves and restores their layout.
-	/// </summary>
+	/// <summary>Docks its panels in Form and saves and restores their layout.</summary>
 	public class DockManager : Component
 	{
 		private readonly List<DockPanel> m_panels = new List<DockPanel>();
@@ -54,10 +51,8 @@ namespace DevExpress.XtraBars.Docking
 			container.Add(this);
 		}
 
-		/// <summary>The form or user control the panels dock in.</summary>
 		public ContainerControl Form { get; set; }
 
-		/// <summary>Gives the panels' caption fonts.</summary>
 		public BarAndDockingController Controller
 		{
 			get { return m_controller; }
@@ -71,12 +66,8 @@ namespace DevExpress.XtraBars.Docking
 			}
 		}
 
-		/// <summary>Raised when the user resizes a panel, docked or floating.</summary>
 		public event SizingEventHandler Sizing;
 
-		/// <summary>
-		/// Docks the panel in Form at the side its Dock names, or floats it.
-		/// </summary>
 		public void AddPanel(DockPanel panel)
 		{
 			m_panels.Add(panel);
@@ -122,9 +113,7 @@ namespace DevExpress.XtraBars.Docking
 		}
 	}
 
-	/// <summary>
-	/// A panel with a caption (its Text) above the controls added to it.
-	/// </summary>
+	/// <summary>A panel with a caption (its Text) above the controls added to it.</summary>
 	public class DockPanel : Panel
 	{
 		private readonly Label m_caption = new Label { Dock = DockStyle.Top, TextAlign = ContentAlignment.MiddleLeft };
@@ -157,10 +146,6 @@ namespace DevExpress.XtraBars.Docking
 			}
 		}
 
-		/// <summary>
-		/// Moves the panel into a floating tool window, or docks it in the manager's Form before
-		/// (outside of) the controls already docked there.
-		/// </summary>
 		internal void Place()
 		{
 			m_placing = true;
@@ -282,10 +267,6 @@ namespace DevExpress.XtraBars.Docking
 			UpdateCaption();
 		}
 
-		/// <summary>
-		/// Asks the manager whether the user's new size stands; if not, the sized control (the
-		/// panel or its floating window) gets its earlier size back.
-		/// </summary>
 		private void OnUserSized(Control sized, Size newSize)
 		{
 			if (m_placing || Manager == null)

@@ -14,7 +14,6 @@ namespace DevExpress.XtraBars
 
 		public AppearanceObject PanelCaption { get; } = new AppearanceObject();
 
-		/// <summary>The caption of the panel that holds the focus.</summary>
 		public AppearanceObject PanelCaptionActive { get; } = new AppearanceObject();
 	}
 

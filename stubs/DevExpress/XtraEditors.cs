@@ -17,7 +17,6 @@ namespace DevExpress.XtraEditors
 	/// <summary>Settings shared by all controls of the suite.</summary>
 	public static class WindowsFormsSettings
 	{
-		/// <summary>The font the suite's controls start with.</summary>
 		public static Font DefaultFont { get; set; } = Control.DefaultFont;
 	}
 
@@ -47,9 +46,7 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	/// <summary>
-	/// Radio buttons one below the other, one per item; the first item starts selected.
-	/// </summary>
+	/// <summary>Radio buttons one below the other, one per item; the first item starts selected.</summary>
 	public class RadioGroup : FlowLayoutPanel
 	{
 		public RadioGroup()
@@ -66,9 +63,7 @@ namespace DevExpress.XtraEditors
 		public int SelectedIndex => Controls.OfType<RadioButton>().ToList().FindIndex(b => b.Checked);
 	}
 
-	/// <summary>
-	/// A form whose border painter decides whether the caption's help button is shown.
-	/// </summary>
+	/// <summary>A form whose border painter decides whether the caption's help button is shown.</summary>
 	public class XtraForm : Form
 	{
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();

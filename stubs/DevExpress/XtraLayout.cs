@@ -16,7 +16,6 @@ namespace DevExpress.XtraLayout
 			Font = WindowsFormsSettings.DefaultFont;
 		}
 
-		/// <summary>Whether the user may rearrange the items; this replacement has no customization mode.</summary>
 		public bool AllowCustomization { get; set; }
 
 		protected override void OnControlAdded(ControlEventArgs e)
@@ -25,7 +24,6 @@ namespace DevExpress.XtraLayout
 			base.OnControlAdded(e);
 		}
 
-		/// <summary>Removes every item; the controls are disposed when asked. There are no hidden items here.</summary>
 		public void Clear(bool clearHiddenItems, bool disposeItemAndControls)
 		{
 			var controls = new Control[Controls.Count];

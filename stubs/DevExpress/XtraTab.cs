@@ -25,7 +25,6 @@ namespace DevExpress.XtraTab
 			set { SelectedTab = value; }
 		}
 
-		/// <summary>Raised when a page has become the selected one.</summary>
 		public new event TabPageEventHandler Selected;
 
 		protected override void OnSelected(TabControlEventArgs e)

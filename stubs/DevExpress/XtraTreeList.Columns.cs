@@ -8,9 +8,6 @@ namespace DevExpress.XtraTreeList.Columns
 
 		public string Caption { get; set; }
 
-		/// <summary>
-		/// The column's share of the list's width.
-		/// </summary>
 		public int Width { get; set; } = 100;
 
 		public bool Visible { get; set; } = true;

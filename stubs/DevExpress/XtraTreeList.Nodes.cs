@@ -50,9 +50,6 @@ namespace DevExpress.XtraTreeList.Nodes
 			}
 		}
 
-		/// <summary>
-		/// The value of the bound row's property of this name (null for unbound nodes).
-		/// </summary>
 		public object this[string fieldName]
 		{
 			get { return m_row == null ? null : TypeDescriptor.GetProperties(m_row)[fieldName]?.GetValue(m_row); }

@@ -64,9 +64,7 @@ namespace DevExpress.XtraTreeList
 		public TreeListColumn Column { get; }
 	}
 
-	/// <summary>
-	/// Base of the option groups: each change is applied to the tree list's view at once.
-	/// </summary>
+	/// <summary>Base of the option groups: each change is applied to the tree list's view at once.</summary>
 	public abstract class TreeListOptions
 	{
 		private readonly TreeList m_owner;
@@ -91,22 +89,18 @@ namespace DevExpress.XtraTreeList
 		{
 		}
 
-		/// <summary>Node texts can be edited in place.</summary>
 		public bool Editable { get { return m_editable; } set { Set(ref m_editable, value); } }
 
-		/// <summary>This view has no filter, so turning it off changes nothing.</summary>
 		public bool EnableFiltering { get; set; }
 	}
 
 	public class TreeListOptionsCustomization
 	{
-		/// <summary>This view's columns cannot be hidden by the user, so turning it off changes nothing.</summary>
 		public bool AllowQuickHideColumns { get; set; }
 	}
 
 	public class TreeListOptionsMenu
 	{
-		/// <summary>This view has no column menu, so turning it off changes nothing.</summary>
 		public bool EnableColumnMenu { get; set; }
 	}
 
@@ -118,7 +112,6 @@ namespace DevExpress.XtraTreeList
 		{
 		}
 
-		/// <summary>Control-click adds a node to the selection or takes it out.</summary>
 		public bool MultiSelect { get { return m_multiSelect; } set { Set(ref m_multiSelect, value); } }
 	}
 
@@ -135,13 +128,10 @@ namespace DevExpress.XtraTreeList
 
 		public bool ShowCheckBoxes { get { return m_showCheckBoxes; } set { Set(ref m_showCheckBoxes, value); } }
 
-		/// <summary>Expand buttons are shown on nodes with children.</summary>
 		public bool ShowButtons { get { return m_showButtons; } set { Set(ref m_showButtons, value); } }
 
-		/// <summary>Lines and buttons are drawn for the top nodes too.</summary>
 		public bool ShowRoot { get { return m_showRoot; } set { Set(ref m_showRoot, value); } }
 
-		/// <summary>The bound list shows its column headers.</summary>
 		public bool ShowColumns { get { return m_showColumns; } set { Set(ref m_showColumns, value); } }
 	}
 
@@ -216,9 +206,6 @@ namespace DevExpress.XtraTreeList
 
 		public TreeListOptionsView OptionsView { get; }
 
-		/// <summary>
-		/// The columns of the bound list, in display order.
-		/// </summary>
 		public List<TreeListColumn> Columns { get; } = new List<TreeListColumn>();
 
 		public TreeListNodes Nodes => m_bound ? m_rowNodes : m_treeNodes;
@@ -229,9 +216,6 @@ namespace DevExpress.XtraTreeList
 			set { m_tree.ImageList = value; }
 		}
 
-		/// <summary>
-		/// Shows its tooltips over this tree list.
-		/// </summary>
 		public ToolTipController ToolTipController
 		{
 			get { return m_toolTipController; }
@@ -242,9 +226,6 @@ namespace DevExpress.XtraTreeList
 			}
 		}
 
-		/// <summary>
-		/// A list of row objects; setting it (even to null) switches the view to the bound list.
-		/// </summary>
 		public object DataSource
 		{
 			get { return m_dataSource; }
@@ -305,10 +286,6 @@ namespace DevExpress.XtraTreeList
 			}
 		}
 
-		/// <summary>
-		/// The selected nodes: in the bound list its selected rows, in the tree the focused node and
-		/// those added by control-click.
-		/// </summary>
 		public IList<TreeListNode> Selection
 		{
 			get
@@ -335,9 +312,6 @@ namespace DevExpress.XtraTreeList
 			m_tree.EndUpdate();
 		}
 
-		/// <summary>
-		/// The node (and in the bound list the column) at a point in this control's coordinates.
-		/// </summary>
 		public TreeListHitInfo CalcHitInfo(Point point)
 		{
 			if (!m_bound)
@@ -350,10 +324,6 @@ namespace DevExpress.XtraTreeList
 			return new TreeListHitInfo(NodeOf(hit.Item), m_shownColumns.ElementAtOrDefault(columnIndex));
 		}
 
-		/// <summary>
-		/// Lays the view out again at the control's present width (after a splitter moved it); this
-		/// view always does so at once, whatever the argument.
-		/// </summary>
 		public void UpdateWidth(bool immediate)
 		{
 			PerformLayout();
@@ -419,9 +389,6 @@ namespace DevExpress.XtraTreeList
 			}
 		}
 
-		/// <summary>
-		/// A right-click on a node outside the selection selects it before the context menu opens.
-		/// </summary>
 		private void Tree_MouseDown(object sender, MouseEventArgs e)
 		{
 			TreeNode node = m_tree.GetNodeAt(e.Location);
@@ -441,10 +408,6 @@ namespace DevExpress.XtraTreeList
 			});
 		}
 
-		/// <summary>
-		/// The TreeView draws its selected node itself; the other selected nodes get the
-		/// selection colours.
-		/// </summary>
 		private void ChangeTreeSelection(Action<List<TreeListNode>> change)
 		{
 			foreach (TreeListNode node in m_treeSelection)
@@ -457,9 +420,6 @@ namespace DevExpress.XtraTreeList
 			}
 		}
 
-		/// <summary>
-		/// Shares the list's width among the columns in the ratio of their widths.
-		/// </summary>
 		private void FitColumns()
 		{
 			int total = m_shownColumns.Sum(c => c.Width);

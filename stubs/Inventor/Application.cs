@@ -48,7 +48,6 @@ namespace Inventor
 			MainWindow = new HostWindow(this);
 		}
 
-		/// <summary>The host's main window: a button per add-in button definition and the dockable windows.</summary>
 		public HostWindow MainWindow { get; }
 
 		public IntPtr MainFrameHWND => MainWindow.Handle;
@@ -65,7 +64,6 @@ namespace Inventor
 
 		public bool SilentOperation { get; set; }
 
-		/// <summary>Raised after another document became the active one.</summary>
 		public event EventHandler ActiveDocumentChanged;
 
 		internal void Activate(Document doc)
@@ -89,7 +87,6 @@ namespace Inventor
 
 		public int Count => m_docs.Count;
 
-		/// <summary>Makes a new document of the given type, opened and activated.</summary>
 		public Document Add(DocumentTypeEnum documentType, string fullFileName)
 		{
 			Document doc;
@@ -155,7 +152,6 @@ namespace Inventor
 			ControlDefinitions = new ControlDefinitions();
 		}
 
-		/// <summary>The idle host runs its select command.</summary>
 		public string ActiveCommand { get; set; } = "AppSelectNorthwestArrowCmd";
 
 		public ControlDefinitions ControlDefinitions { get; }
@@ -203,7 +199,6 @@ namespace Inventor
 
 		public event EventHandler OnExecute;
 
-		/// <summary>What the host does when its button is clicked.</summary>
 		public void Execute()
 		{
 			OnExecute?.Invoke(this, EventArgs.Empty);
@@ -231,7 +226,6 @@ namespace Inventor
 
 		public event EventHandler Changed;
 
-		/// <summary>Raised when an add-in shows one of its windows.</summary>
 		public event EventHandler<DockableWindow> Shown;
 
 		internal void Show(DockableWindow window)

@@ -34,10 +34,6 @@ namespace Inventor
 			m_parent = parent;
 		}
 
-		/// <summary>
-		/// Places the document of that file at the position (cm); it is named after the file, e.g.
-		/// "Plate:2". A file that is not open gives an occurrence whose reference is missing.
-		/// </summary>
 		public ComponentOccurrence Add(string fullDocumentName, double x = 0, double y = 0, double z = 0)
 		{
 			var app = ((Document)m_parent.Document).Application;
@@ -86,7 +82,6 @@ namespace Inventor
 
 		public DocumentDescriptor ReferencedDocumentDescriptor { get; }
 
-		/// <summary>The definition of the referenced document; null when the reference is missing.</summary>
 		public ComponentDefinition Definition
 		{
 			get
@@ -100,20 +95,16 @@ namespace Inventor
 			}
 		}
 
-		/// <summary>X, Y and Z of the occurrence's origin in the assembly, in cm.</summary>
 		public double[] Position { get; }
 
 		public bool Suppressed { get; set; }
 
 		public bool Grounded { get; set; }
 
-		/// <summary>True for the copies a pattern makes of its parent components.</summary>
 		public bool IsPatternElement { get; internal set; }
 
-		/// <summary>This plain model imports no foreign files.</summary>
 		public bool IsAssociativelyImported => false;
 
-		/// <summary>The name of the model state of the referenced document that the occurrence shows.</summary>
 		public string ActiveModelState { get; set; }
 	}
 
@@ -126,10 +117,6 @@ namespace Inventor
 			m_parent = parent;
 		}
 
-		/// <summary>
-		/// A constraint of that kind between the work planes, named after its kind, e.g. "Mate:1"; its
-		/// offset (an angle for an AngleConstraint) becomes a model parameter.
-		/// </summary>
 		public T Add<T>(ComponentOccurrence occurrenceOne, WorkPlane entityOne, ComponentOccurrence occurrenceTwo, WorkPlane entityTwo, string value) where T : AssemblyConstraint, new()
 		{
 			var constraint = new T();
@@ -168,7 +155,6 @@ namespace Inventor
 
 		public bool Suppressed { get; set; }
 
-		/// <summary>Suppressed, or lost its driver when an occurrence is suppressed or missing.</summary>
 		public HealthStatusEnum HealthStatus
 		{
 			get
@@ -185,7 +171,6 @@ namespace Inventor
 
 		public iMateResult iMateResult { get; internal set; }
 
-		/// <summary>The offset, angle or distance parameter.</summary>
 		internal Parameter Value { get; set; }
 	}
 
@@ -226,7 +211,6 @@ namespace Inventor
 
 	public class iMateResults : HostCollection<iMateResult>
 	{
-		/// <summary>The result of matching iMates: the constraints it made.</summary>
 		public iMateResult Add(string name, params AssemblyConstraint[] constraints)
 		{
 			var result = new iMateResult(name);
@@ -239,7 +223,6 @@ namespace Inventor
 			return result;
 		}
 
-		/// <summary>A composite iMate result that holds the other results.</summary>
 		public iMateResult AddComposite(string name, params iMateResult[] members)
 		{
 			var composite = new iMateResult(name);
@@ -268,7 +251,6 @@ namespace Inventor
 
 		public iMateResult ParentComposite { get; internal set; }
 
-		/// <summary>True when all its constraints are.</summary>
 		public bool Suppressed => Constraints.Items.All(c => c.Suppressed);
 	}
 
@@ -281,7 +263,6 @@ namespace Inventor
 			m_parent = parent;
 		}
 
-		/// <summary>A rotational joint; its angle becomes a model parameter.</summary>
 		public AssemblyJoint AddRotational(ComponentOccurrence occurrenceOne, ComponentOccurrence occurrenceTwo, string angle)
 		{
 			var joint = new AssemblyJoint("Rotational:" + (Count + 1), occurrenceOne, occurrenceTwo, m_parent.AddModelParameter(angle, "deg"));
@@ -322,7 +303,6 @@ namespace Inventor
 			m_parent = parent;
 		}
 
-		/// <summary>A row of copies of the parent components along X, the offset apart.</summary>
 		public RectangularOccurrencePattern AddRectangularPattern(ComponentOccurrence[] parentComponents, int count, string offset)
 		{
 			var pattern = new RectangularOccurrencePattern(m_parent.AddModelParameter(count.ToString(), "ul"), m_parent.AddModelParameter(offset, "mm"));
@@ -361,7 +341,6 @@ namespace Inventor
 
 		public HostCollection<ComponentOccurrence> ParentComponents { get; } = new HostCollection<ComponentOccurrence>();
 
-		/// <summary>The first element holds the parent components, the others their copies.</summary>
 		public HostCollection<OccurrencePatternElement> OccurrencePatternElements { get; } = new HostCollection<OccurrencePatternElement>();
 	}
 

@@ -31,11 +31,6 @@ namespace Inventor
 
 		public string InternalName { get; }
 
-		/// <summary>
-		/// The document's node: parameters, model states, origin, work planes, sketches, features and,
-		/// in an assembly, relationships, occurrences (holding their document's nodes) and patterns;
-		/// in a drawing, sheets holding their views.
-		/// </summary>
 		public BrowserNode TopNode
 		{
 			get
@@ -130,7 +125,6 @@ namespace Inventor
 
 		public BrowserNode Parent { get; }
 
-		/// <summary>The model object the node shows; null for a folder.</summary>
 		public object NativeObject { get; }
 
 		public BrowserNodeDefinition BrowserNodeDefinition { get; }

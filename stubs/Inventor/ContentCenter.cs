@@ -11,7 +11,6 @@ namespace Inventor
 	{
 		public HostCollection<ContentFamily> Families { get; } = new HostCollection<ContentFamily>();
 
-		/// <summary>A family whose rows are told apart by the key columns; a custom one is the user's own.</summary>
 		public ContentFamily AddFamily(string displayName, bool isCustom, params string[] keyColumns)
 		{
 			var family = new ContentFamily(displayName, isCustom, keyColumns);
@@ -37,7 +36,6 @@ namespace Inventor
 
 		public HostCollection<ContentTableRow> TableRows { get; } = new HostCollection<ContentTableRow>();
 
-		/// <summary>A row: the member part file, its designation and its values in the key columns.</summary>
 		public ContentTableRow AddRow(string memberFileName, string designation, params string[] keyValues)
 		{
 			var row = new ContentTableRow(this, memberFileName, designation, keyValues);

@@ -31,7 +31,6 @@ namespace Inventor
 			m_manager = manager;
 		}
 
-		/// <summary>Adds a project; its project file is "name.ipj" in the workspace folder.</summary>
 		public DesignProject Add(string name, string workspacePath)
 		{
 			var project = new DesignProject(m_manager, name, workspacePath);
@@ -53,7 +52,6 @@ namespace Inventor
 
 		public string Name { get; }
 
-		/// <summary>The folder of the project's documents; empty for the default project.</summary>
 		public string WorkspacePath { get; }
 
 		public string FullFileName => string.IsNullOrEmpty(WorkspacePath) ? string.Empty : System.IO.Path.Combine(WorkspacePath, Name + ".ipj");

@@ -34,7 +34,6 @@ namespace Inventor
 
 		public string FullFileName { get; set; }
 
-		/// <summary>The file name without folder, or a "Part1"-style name while unsaved.</summary>
 		public string DisplayName
 		{
 			get

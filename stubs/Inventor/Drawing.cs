@@ -55,7 +55,6 @@ namespace Inventor
 			m_sheet = sheet;
 		}
 
-		/// <summary>A view of the model at the position on the sheet (cm) and scale, named "VIEW1", "VIEW2"...</summary>
 		public DrawingView AddBaseView(Document model, double x, double y, double scale)
 		{
 			int n = m_sheet.Parent.Sheets.Items.Sum(s => s.DrawingViews.Count) + 1;
@@ -84,7 +83,6 @@ namespace Inventor
 
 		public DocumentDescriptor ReferencedDocumentDescriptor { get; }
 
-		/// <summary>X and Y of the view's centre on the sheet, in cm.</summary>
 		public double[] Position { get; }
 
 		public double Scale { get; }

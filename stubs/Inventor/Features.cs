@@ -23,7 +23,6 @@ namespace Inventor
 
 		public ModelStates ModelStates => m_modelStates ?? (m_modelStates = new ModelStates(this));
 
-		/// <summary>A new model parameter named "d" and the first free number.</summary>
 		internal Parameter AddModelParameter(string expression, string units)
 		{
 			int n = 0;
@@ -37,7 +36,6 @@ namespace Inventor
 	{
 		public override ObjectTypeEnum Type => ObjectTypeEnum.kPartComponentDefinitionObject;
 
-		/// <summary>True when the part is a member of a content-center family.</summary>
 		public bool IsContentMember
 		{
 			get
@@ -62,7 +60,6 @@ namespace Inventor
 			m_parent = parent;
 		}
 
-		/// <summary>Adds a feature of the given kind driven by the given model parameters.</summary>
 		public PartFeature Add(ObjectTypeEnum type, string name, params Parameter[] parameters)
 		{
 			return Added(new PartFeature(m_parent, type, name), parameters);
@@ -126,7 +123,6 @@ namespace Inventor
 
 		public WorkPlane this[string name] => Items.First(p => p.Name == name);
 
-		/// <summary>A plane at an offset from the origin, which becomes a model parameter.</summary>
 		public WorkPlane AddByOffset(string offset)
 		{
 			var workPlane = new WorkPlane(m_parent, "Work Plane" + (Count - 2), m_parent.AddModelParameter(offset, "mm"));
@@ -150,10 +146,8 @@ namespace Inventor
 
 		public ComponentDefinition Parent { get; }
 
-		/// <summary>True for the three planes of the origin.</summary>
 		public bool IsCoordinateSystemElement => Offset == null;
 
-		/// <summary>The offset from the origin; null for the origin planes.</summary>
 		public Parameter Offset { get; }
 	}
 
@@ -217,7 +211,6 @@ namespace Inventor
 			m_parent = parent;
 		}
 
-		/// <summary>A dimension whose value becomes a model parameter.</summary>
 		public DimensionConstraint Add(string expression, string units)
 		{
 			var dimension = new DimensionConstraint(m_parent.AddModelParameter(expression, units));

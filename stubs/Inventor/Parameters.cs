@@ -36,7 +36,6 @@ namespace Inventor
 
 		public Document Document { get; }
 
-		/// <summary>The component definition, or the drawing document, that holds the parameters.</summary>
 		public object Parent { get; }
 
 		public UserParameters UserParameters { get; }
@@ -84,7 +83,6 @@ namespace Inventor
 
 		public Parameter this[string name] => Items.First(p => p.Name == name);
 
-		/// <summary>Adds a parameter; units "Text" make a text parameter, "Boolean" a true/false one.</summary>
 		public Parameter AddByExpression(string name, string expression, string units)
 		{
 			if (Owner.Find(name) != null)
@@ -145,10 +143,8 @@ namespace Inventor
 
 		public ParameterObjectTypeEnum Type { get; }
 
-		/// <summary>"mm", "in", "deg", "ul" (unitless), "Text" or "Boolean".</summary>
 		public string Units { get; }
 
-		/// <summary>The component definition, or the drawing document, that holds the parameter.</summary>
 		public object Parent => m_owner.Parent;
 
 		internal Document Document => m_owner.Document;
@@ -159,7 +155,6 @@ namespace Inventor
 
 		public bool IsBoolean => Units == UnitsOfMeasure.Boolean;
 
-		/// <summary>The expression, e.g. "20 mm", "Length / 2", "\"Steel\"" or "True".</summary>
 		public string Expression
 		{
 			get { return m_expression; }
@@ -179,10 +174,6 @@ namespace Inventor
 			}
 		}
 
-		/// <summary>
-		/// A number in the host's database units (cm, rad), a string for a text parameter or a bool for a
-		/// true/false one, worked out from the expression.
-		/// </summary>
 		public object Value
 		{
 			get
@@ -204,7 +195,6 @@ namespace Inventor
 			}
 		}
 
-		/// <summary>The parameters named in the expression.</summary>
 		public ObjectCollection DrivenBy
 		{
 			get

@@ -5,10 +5,8 @@ namespace Inventor
 	[System.Flags]
 	public enum PromptMessageRestrictionsEnum
 	{
-		/// <summary>The question is asked every time.</summary>
 		kNoCancel = 0,
 		kPromptModalMessageRestriction = 1,
-		/// <summary>The user may keep the answer for the rest of the session.</summary>
 		kPromptSessionMessageRestriction = 2,
 	}
 }

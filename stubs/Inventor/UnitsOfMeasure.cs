@@ -28,12 +28,10 @@ namespace Inventor
 
 		internal static bool IsUnit(string name) => s_factors.ContainsKey(name);
 
-		/// <summary>The factor from the unit to database units; 1 for unknown units.</summary>
 		private static double Factor(string units) => units != null && s_factors.TryGetValue(units, out double f) ? f : 1.0;
 
 		public double ConvertUnits(double value, string fromUnits, string toUnits) => value * Factor(fromUnits) / Factor(toUnits);
 
-		/// <summary>The value of an expression without parameter names, in database units.</summary>
 		public double GetValueFromExpression(string expression, string units) => Evaluate(expression, units, name => null, 0);
 
 		public string GetStringFromValue(double value, string units)
@@ -41,7 +39,6 @@ namespace Inventor
 			return (value / Factor(units)).ToString("0.##########", CultureInfo.InvariantCulture) + " " + units;
 		}
 
-		/// <summary>The names in an expression that are neither units nor functions.</summary>
 		internal static IEnumerable<string> NamesIn(string expression)
 		{
 			var names = new List<string>();

@@ -1,8 +1,6 @@
 namespace Autodesk.iLogic.Core.Security
 {
-	/// <summary>
-	/// A rule stored in a document, by name.
-	/// </summary>
+	/// <summary>A rule stored in a document, by name.</summary>
 	internal class RuleReference
 	{
 		internal RuleReference(string name)
@@ -13,9 +11,7 @@ namespace Autodesk.iLogic.Core.Security
 		internal string Name { get; }
 	}
 
-	/// <summary>
-	/// A rule in a file of the external rule folder.
-	/// </summary>
+	/// <summary>A rule in a file of the external rule folder.</summary>
 	internal class ExternalRuleReference : RuleReference
 	{
 		internal ExternalRuleReference(string name, string filePath) : base(name)
