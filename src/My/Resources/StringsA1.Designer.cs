@@ -105,12 +105,6 @@ namespace iLogic.My.Resources {
 			}
 		}
 		
-		internal static string LogLevel {
-			get {
-				return ResourceManager.GetString("LogLevel", resourceCulture);
-			}
-		}
-		
 		internal static string OpenContainingFolder {
 			get {
 				return ResourceManager.GetString("OpenContainingFolder", resourceCulture);
