@@ -68,7 +68,6 @@ namespace iLogicHost
 			addIn.Deactivate();
 		}
 
-		/// <summary>Stores a form with the given items and a button for it on the launcher.</summary>
 		private static void AddForm(UiStorage storage, string name, params UiElementSpec[] items)
 		{
 			var form = new FormSpecification(name);

@@ -76,14 +76,8 @@ namespace iLogic
 				AddInsertMenuItem(HeaderStatementsToolStripMenuItem, statement, true);
 		}
 
-		/// <summary>False while the dialog itself replaces the editor's text.</summary>
 		private bool RespondToDocumentIsModifiedChanged { get; set; } = true;
 
-		/// <summary>
-		/// Compiles the editor's text, stores it in the rule (unless the rule is read-only) and
-		/// lists the errors and warnings; with errors the caret goes to the first one's line.
-		/// Returns 0 when the text compiles, else the compile's status.
-		/// </summary>
 		private int RuleCompile()
 		{
 			string text = RuleTextBox.Text;
@@ -103,10 +97,6 @@ namespace iLogic
 			return m_ruleModified || m_rulesList.Exists(r => r.IsChanged);
 		}
 
-		/// <summary>
-		/// Lists the errors and warnings of the rule's last compile or run, and shows them if there
-		/// are any. Returns true if there are errors.
-		/// </summary>
 		private bool UpdateErrorLists()
 		{
 			RuleEvalErrorList errorList = m_evalCont.ErrorList;
@@ -146,10 +136,6 @@ namespace iLogic
 			WinFormsTheme.SetDefaultValues(TabControlErrors, ThemeState.ControlBackgroundColor);
 		}
 
-		/// <summary>
-		/// An item of the editor's context menu that inserts its text at the cursor; a header
-		/// statement goes on a line of its own at the top of the rule.
-		/// </summary>
 		private void AddInsertMenuItem(ToolStripMenuItem menu, string text, bool headerStatement)
 		{
 			menu.DropDownItems.Add(new ToolStripMenuItem(text, null, (s, e) =>
@@ -160,10 +146,6 @@ namespace iLogic
 			}));
 		}
 
-		/// <summary>
-		/// The options are saved with the rule: changing one marks the rule modified. SetRuleFlags
-		/// sets them before the dialog is shown, which does not count.
-		/// </summary>
 		private void RuleOption_CheckedChanged(object sender, EventArgs e)
 		{
 			if (Visible)
@@ -175,7 +157,6 @@ namespace iLogic
 			AnyListViewParams_MouseDoubleClick((TreeList)sender);
 		}
 
-		/// <summary>Inserts the name (a component's or a file's) in quotes.</summary>
 		private void ListViewNames_MouseDoubleClick(object sender, MouseEventArgs e)
 		{
 			if (((TreeList)sender).FocusedNode?.Tag is string name)
@@ -187,9 +168,6 @@ namespace iLogic
 
 		#region Model trees
 
-		/// <summary>
-		/// Opens on the model tree the user had last time (the components tree for assemblies only).
-		/// </summary>
 		private void ModelTreeInitialChoice()
 		{
 			if (m_rootIsAssem && Settings.Default.EditRuleModelTree == (int)ModelTreeIndex.ComponentsTree)
@@ -212,9 +190,6 @@ namespace iLogic
 				Settings.Default.EditRuleModelTree = (int)ModelTreeIndex.ParametersTree;
 		}
 
-		/// <summary>
-		/// Adds a node for each kind of parameters the document has, tagged with their collection.
-		/// </summary>
 		private void AddParametersUnderNode(TreeListNode node, Document doc)
 		{
 			Parameters parameters = RuleParamContainer.DocParameters(doc);
@@ -246,7 +221,6 @@ namespace iLogic
 			treeListFilesList.EndUnboundLoad();
 		}
 
-		/// <summary>The nodes under the components tree's root are added a page at a time.</summary>
 		private void InitializeComponentsTreeLoadOnScroll()
 		{
 			if (_componentsTreeLoader == null)
@@ -260,7 +234,6 @@ namespace iLogic
 			}
 		}
 
-		/// <summary>Lets go of the host's objects the trees and lists hold.</summary>
 		private void ReleaseTrees()
 		{
 			_fileTreeLoader?.Dispose();
@@ -273,7 +246,6 @@ namespace iLogic
 			_componentsTreeSecondLevelNodes = null;
 		}
 
-		/// <summary>The context menu of the model trees offers the capture of the selected nodes.</summary>
 		private void ParametersMenuInit()
 		{
 			m_parametersMenu = new ContextMenuStrip();
@@ -307,10 +279,6 @@ namespace iLogic
 				m_parametersMenu.Items.Add(item, null, (s, a) => CaptureNodes(nodes, item));
 		}
 
-		/// <summary>
-		/// Inserts at the cursor the code capturing the nodes' current state, and that of the
-		/// constraints the capture collected for the entry.
-		/// </summary>
 		private void CaptureNodes(List<object> nodes, string menuItemText)
 		{
 			var capture = new CaptureIntoRule(m_doc, m_evalCont, CheckBoxCaptureDynaCompo.Checked, new UcsToUcsConstraintCapture(),

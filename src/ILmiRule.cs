@@ -9,9 +9,6 @@ namespace iLogic
 
 		string RuleText { get; set; }
 
-		/// <summary>
-		/// The options of this rule object; changes to them are kept when the rule is saved.
-		/// </summary>
 		RuleOptions RuleOptions { get; }
 	}
 }

@@ -100,7 +100,6 @@ namespace iLogic
 			RefreshRules();
 		}
 
-		/// <summary>Lists the rules of the active document and selects the one with the given name.</summary>
 		private void RefreshRules(string selectedName = null)
 		{
 			m_ruleTree.BeginUpdate();
@@ -118,7 +117,6 @@ namespace iLogic
 			m_ruleTree.EndUpdate();
 		}
 
-		/// <summary>Lists the .vb and .iLogicVb files of the external rule folder.</summary>
 		private void RefreshExternalRules()
 		{
 			m_externalRuleTree.BeginUpdate();
@@ -136,9 +134,6 @@ namespace iLogic
 			m_externalRuleTree.EndUpdate();
 		}
 
-		/// <summary>
-		/// Opens the rule in the Edit Rule dialog, for the document, and runs it after editing.
-		/// </summary>
 		private static void EditRule(ILmiRule rule, Inventor.Document doc)
 		{
 			new EditRuleRunner(doc).RuleModifyAndEval(rule, true, out bool cancelled);
@@ -151,7 +146,6 @@ namespace iLogic
 				RefreshRules(rule.Name);
 		}
 
-		/// <summary>Shows the edit box over the selected rule's node, in the browser's dock panel.</summary>
 		private void BeginRename()
 		{
 			TreeNode node = m_ruleTree.SelectedNode;

@@ -24,7 +24,6 @@ namespace iLogic
 			set { File.WriteAllText(FileName, value); }
 		}
 
-		/// <summary>External rules keep their options for the session only.</summary>
 		public RuleOptions RuleOptions { get; } = new RuleOptions();
 	}
 }

@@ -13,9 +13,6 @@ namespace iLogic
 
 		internal ILmiRule Rule { get; }
 
-		/// <summary>
-		/// The text in the dialog; it differs from the rule's stored text until it is saved.
-		/// </summary>
 		internal string RuleText { get; set; }
 
 		internal RuleOptions RuleOptions
@@ -33,7 +30,6 @@ namespace iLogic
 			get { return Rule is LmiRuleInFile; }
 		}
 
-		/// <summary>External rules can be run from ribbon buttons, which show their icons.</summary>
 		internal bool CanHaveRibbonIcons
 		{
 			get { return IsExternal; }

@@ -114,10 +114,6 @@ namespace iLogic
 			return st;
 		}
 
-		/// <summary>
-		/// True unless inspection is on, the rule is not trusted, its code holds potentially
-		/// dangerous items and the user declines it.
-		/// </summary>
 		private bool Approved(ILmiRule rule, string text)
 		{
 			if (!iLogicCentral.Instance.CommonSettings.RuleInspectionEnabled)

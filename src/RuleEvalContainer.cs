@@ -11,7 +11,6 @@ namespace iLogic
 	/// </summary>
 	internal class RuleParamContainer
 	{
-		/// <summary>The component name that stands for the rule's own document.</summary>
 		internal const string RootComponentName = "Root Assembly";
 
 		protected RuleParamContainer(Document doc)
@@ -33,9 +32,6 @@ namespace iLogic
 			}
 		}
 
-		/// <summary>
-		/// The document and the documents it references, through occurrences and drawing views.
-		/// </summary>
 		internal IEnumerable<Document> DocsScanned
 		{
 			get
@@ -97,7 +93,6 @@ namespace iLogic
 			ErrorList = errorList;
 		}
 
-		/// <summary>The rule; Save As in the editor puts the new rule here.</summary>
 		internal ILmiRule Rule { get; set; }
 
 		internal RuleEvalErrorList ErrorList { get; }

@@ -10,7 +10,6 @@ namespace iLogic
 
 		internal int status;
 
-		/// <summary>The one-based line of the error in the rule text.</summary>
 		internal int errLineNum;
 	}
 

@@ -19,7 +19,6 @@ namespace iLogic
 
 		internal Inventor.Application Application { get; private set; }
 
-		/// <summary>Ids of the transactions this add-in started.</summary>
 		internal List<int> TransactionIds { get; } = new List<int>();
 
 		internal ShareableOptionsManager ShareableOptionsManager { get; private set; }

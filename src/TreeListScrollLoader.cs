@@ -37,7 +37,6 @@ namespace iLogic
 				Dispose();
 		}
 
-		/// <summary>Returns false once the list is at its end.</summary>
 		private bool AddPage()
 		{
 			m_tree.BeginUnboundLoad();

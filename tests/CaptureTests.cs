@@ -32,7 +32,6 @@ namespace iLogic.Tests
 			return capture.Text.Replace("\r\n", "\n");
 		}
 
-		/// <summary>A plate with Length, Width and Material, and an assembly of two plates, mated, the second patterned.</summary>
 		private static AssemblyDocument Frame(TestHost host)
 		{
 			var user = host.Part.ComponentDefinition.Parameters.UserParameters;

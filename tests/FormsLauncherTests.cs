@@ -31,10 +31,6 @@ namespace iLogic.Tests
 			return string.Join("|", Buttons(page).Select(b => b.Text));
 		}
 
-		/// <summary>
-		/// Opens the page's menu over the button, or over empty space; gives its entries, a
-		/// disabled one in brackets, or "" when the menu does not open.
-		/// </summary>
 		private static string Menu(TabPage page, string button = null)
 		{
 			Control target = button == null ? (page.Controls.Count == 0 ? page : page.Controls[0]) : Buttons(page).First(b => b.Text == button);
@@ -47,10 +43,6 @@ namespace iLogic.Tests
 			return entries;
 		}
 
-		/// <summary>
-		/// Chooses the menu entry; the next modal dialog gets the edit and OK, a message box its
-		/// first button.
-		/// </summary>
 		private static void Click(TabPage page, string button, string entry, Action<ModelUiEditorDialog> edit = null)
 		{
 			var timer = new Timer { Interval = 50 };
@@ -74,9 +66,6 @@ namespace iLogic.Tests
 			typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new[] { arg });
 		}
 
-		/// <summary>
-		/// Stores a form of the items with its launcher button, then the extra launcher items.
-		/// </summary>
 		private static void AddForm(UiStorage storage, string name, UiElementSpec[] items, params UiElementSpec[] launcherItems)
 		{
 			var form = new FormSpecification(name);

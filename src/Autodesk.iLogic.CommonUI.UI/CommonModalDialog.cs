@@ -51,7 +51,6 @@ namespace Autodesk.iLogic.CommonUI.UI
 			set { TheHelpButton.Visible = value; }
 		}
 
-		/// <summary>True gives the buttons the standard system look; false the flat look.</summary>
 		public bool SupportOldTheme
 		{
 			get { return m_okButton.FlatStyle == FlatStyle.Standard; }

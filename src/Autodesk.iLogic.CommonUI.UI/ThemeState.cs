@@ -11,7 +11,6 @@ namespace Autodesk.iLogic.CommonUI.UI
 
 		internal static Color DialogBackgroundColor => SystemColors.Control;
 
-		/// <summary>Behind the controls of a page: tab pages, lists, trees.</summary>
 		internal static Color ControlBackgroundColor => SystemColors.Window;
 
 		internal static Color BorderColor => SystemColors.ControlDark;

@@ -12,17 +12,10 @@ namespace Autodesk.iLogic.Core
 	{
 		internal const string FileName = "iLogic.config";
 
-		/// <summary>
-		/// The folder whose .vb and .iLogicVb files the rule browser lists as external rules.
-		/// </summary>
 		public string ExternalRuleFolder { get; set; }
 
-		/// <summary>
-		/// On: rules with potentially dangerous code that are not trusted ask for approval before they run.
-		/// </summary>
 		public bool RuleInspectionEnabled { get; set; } = true;
 
-		/// <summary>Which rules that events would start are kept from running.</summary>
 		public RulesOnEventsFilter RulesOnEventsFilter { get; set; }
 
 		internal static CommonSettings Load(string path)

@@ -34,7 +34,6 @@ namespace Autodesk.iLogic.Exec
 			return RuleParamContainer.DocParameters(Document)[name];
 		}
 
-		/// <summary>The size of one of the parameter's units in database units.</summary>
 		private static double UnitSize(Parameter param, UnitsOfMeasure units)
 		{
 			return units.GetValueFromExpression("1", param.Units);

@@ -40,7 +40,6 @@ namespace Autodesk.iLogic.RuleEditor
 		/// <summary>F3 after a search was made, to repeat it.</summary>
 		internal event EventHandler FindNextCommand;
 
-		/// <summary>The rule text. Setting it loads a document: the text counts as unmodified.</summary>
 		public override string Text
 		{
 			get { return HeaderText + m_codeBox.Text; }
@@ -74,7 +73,6 @@ namespace Autodesk.iLogic.RuleEditor
 			get { return !string.IsNullOrWhiteSpace(Text); }
 		}
 
-		/// <summary>The name shown above the text, with a star while the text is modified.</summary>
 		internal string DocumentTitle
 		{
 			get { return m_documentTitle; }
@@ -111,7 +109,6 @@ namespace Autodesk.iLogic.RuleEditor
 			}
 		}
 
-		/// <summary>The header editor's text as it is in Text: ending with a line break.</summary>
 		private string HeaderText
 		{
 			get
@@ -246,10 +243,6 @@ namespace Autodesk.iLogic.RuleEditor
 			ActiveControl = box;
 		}
 
-		/// <summary>
-		/// The length of the header: the lines from the top that are header statements or blank,
-		/// up to the last header statement.
-		/// </summary>
 		private static int HeaderLength(string text)
 		{
 			int headerLength = 0;
@@ -298,7 +291,6 @@ namespace Autodesk.iLogic.RuleEditor
 			m_activeBox.Focus();
 		}
 
-		/// <summary>The dialog's context menu is shown over both editors.</summary>
 		protected override void OnContextMenuStripChanged(EventArgs e)
 		{
 			m_headerBox.ContextMenuStrip = ContextMenuStrip;

@@ -17,7 +17,6 @@ namespace Autodesk.iLogic.RuleEditor
 			InitializeComponent();
 		}
 
-		/// <summary>The rule editor of the dialog, which the snippets go into.</summary>
 		protected RuleEditorControl Editor { get; private set; }
 
 		protected IEnumerable<CodeSnippet> Snippets
@@ -25,7 +24,6 @@ namespace Autodesk.iLogic.RuleEditor
 			get { return m_tree.Nodes.Cast<TreeNode>().SelectMany(c => c.Nodes.Cast<TreeNode>()).Select(n => (CodeSnippet)n.Tag); }
 		}
 
-		/// <summary>The layout of the code panel, kept in the settings.</summary>
 		protected abstract string LayoutSetting { get; set; }
 
 		protected abstract IEnumerable<CodeSnippet> LoadSnippets();

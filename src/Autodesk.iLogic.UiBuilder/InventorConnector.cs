@@ -31,7 +31,6 @@ namespace Autodesk.iLogic.UiBuilder
 
 		internal Inventor.Application Application { get; }
 
-		/// <summary>The document's parameters, or null without a document.</summary>
 		internal Parameters Parameters
 		{
 			get { return Document == null ? null : RuleParamContainer.DocParameters(Document); }

@@ -28,7 +28,6 @@ namespace Autodesk.iLogic.UiBuilder
 		// Set while the controls are filled in code, so their events change nothing.
 		private bool m_filling = true;
 
-		/// <summary>Asks whether to keep the changes when the dialog is closed without OK.</summary>
 		internal static Func<DialogResult> SaveChangesPrompter { get; set; }
 
 		/// <summary>With isGlobal the launcher is edited, otherwise a form; the dialog edits a copy.</summary>
@@ -53,9 +52,6 @@ namespace Autodesk.iLogic.UiBuilder
 
 		internal FormImplementation ModifiedFormSpec { get; }
 
-		/// <summary>
-		/// True when items were added, removed or moved, so a stored window layout no longer fits.
-		/// </summary>
 		internal bool CustomizationInvalidated { get; private set; }
 
 		internal NameChanges NameChanges
@@ -150,9 +146,6 @@ namespace Autodesk.iLogic.UiBuilder
 			ChangeItems(ModifiedFormSpec.ItemCount - 1);
 		}
 
-		/// <summary>
-		/// OK closes only with valid names; closing otherwise with changes asks whether to keep them.
-		/// </summary>
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
 			if (DialogResult != DialogResult.OK && m_modified)
@@ -167,9 +160,6 @@ namespace Autodesk.iLogic.UiBuilder
 			base.OnFormClosing(e);
 		}
 
-		/// <summary>
-		/// The edited form names must be file names, distinct, and not those of other stored forms.
-		/// </summary>
 		private bool NamesAreValid()
 		{
 			var taken = new HashSet<string>(m_storage.UsedNames(string.Empty), StringComparer.OrdinalIgnoreCase);

@@ -24,9 +24,6 @@ namespace iLogic.CaptureCurrentState
 			m_ruleIsExternal = ruleIsExternal;
 		}
 
-		/// <summary>
-		/// Library parts are written with their key column values instead of their designation.
-		/// </summary>
 		internal bool CaptureStandardCCPartsByKeyColumns { get; set; }
 
 		/// <summary>
@@ -55,10 +52,6 @@ namespace iLogic.CaptureCurrentState
 			return text.ToString();
 		}
 
-		/// <summary>
-		/// The family and designation (or key columns and values) of a part from a standard library
-		/// family; null for other parts.
-		/// </summary>
 		private string LibrarySource(ComponentOccurrence compo)
 		{
 			var part = compo.Definition as PartComponentDefinition;
@@ -82,10 +75,6 @@ namespace iLogic.CaptureCurrentState
 			return StringUtil.QuotedString(familyName) + ", " + key;
 		}
 
-		/// <summary>
-		/// The full path for an external rule, which runs on any assembly; for a rule in the
-		/// assembly, the path from the assembly's folder where the file lies below it.
-		/// </summary>
 		private string FilePath(string fullName)
 		{
 			string folder = Path.GetDirectoryName(m_doc.FullFileName);

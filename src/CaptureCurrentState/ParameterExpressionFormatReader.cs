@@ -8,9 +8,7 @@ namespace iLogic.CaptureCurrentState
 	/// <summary>The kinds of parameter expression as rule code can take them.</summary>
 	internal enum ParameterExpressionType
 	{
-		/// <summary>A value or an equation that rule code can state itself.</summary>
 		kRuleExpression,
-		/// <summary>An equation with functions only the host works out; rule code passes it as a string.</summary>
 		kHostExpression,
 	}
 

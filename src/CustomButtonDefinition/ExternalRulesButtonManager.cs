@@ -19,10 +19,6 @@ namespace iLogic.CustomButtonDefinition
 		/// <summary>Raised with the rule file's path when its icons changed.</summary>
 		internal event Action<string> IconsChanged;
 
-		/// <summary>
-		/// The rule file open in the rule editor. Its icon changes are held back while it is
-		/// edited and reported when the editor lets it go.
-		/// </summary>
 		internal string RulePathToIgnore
 		{
 			get { return m_rulePathToIgnore; }

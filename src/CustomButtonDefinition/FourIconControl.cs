@@ -20,7 +20,6 @@ namespace iLogic.CustomButtonDefinition
 			InitializeComponent();
 		}
 
-		/// <summary>The rule file whose icons are shown and edited.</summary>
 		internal string TargetItemFilename
 		{
 			get { return m_targetItemFilename; }
@@ -32,7 +31,6 @@ namespace iLogic.CustomButtonDefinition
 			}
 		}
 
-		/// <summary>Called after an icon was changed.</summary>
 		internal Action IconChangeNotify { get; set; }
 
 		private Button[] IconButtons
@@ -77,7 +75,6 @@ namespace iLogic.CustomButtonDefinition
 			button.Image = File.Exists(fileName) ? LoadImage(fileName, IconSize(button)) : null;
 		}
 
-		/// <summary>The image at the icon's size; the file is not kept open.</summary>
 		private static Bitmap LoadImage(string fileName, int size)
 		{
 			using (var stream = new MemoryStream(File.ReadAllBytes(fileName)))

@@ -30,7 +30,6 @@ namespace iLogic.MainDialogs
 			m_param = param;
 		}
 
-		/// <summary>The expression with its units, a quoted text or True/False.</summary>
 		internal string ExpressionForDisplay => m_param.Expression;
 	}
 }

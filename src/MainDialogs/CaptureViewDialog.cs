@@ -7,11 +7,8 @@ namespace iLogic.MainDialogs
 	{
 		internal enum SizeOption
 		{
-			/// <summary>The view gets the captured size.</summary>
 			SetExtentsOnRestore,
-			/// <summary>The model is fitted into the view.</summary>
 			FitOnRestore,
-			/// <summary>The view keeps its size.</summary>
 			NoChangeOnRestore,
 		}
 

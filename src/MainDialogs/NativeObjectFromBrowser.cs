@@ -16,7 +16,6 @@ namespace iLogic.MainDialogs
 
 		internal BrowserNode Node { get; }
 
-		/// <summary>The object the node shows; null for a folder.</summary>
 		internal object NativeObject { get; }
 
 		internal ObjectTypeEnum InventorType
@@ -52,10 +51,6 @@ namespace iLogic.MainDialogs
 			return BrowserNodeInterest.UninterestingToUs;
 		}
 
-		/// <summary>
-		/// False for objects whose child nodes (a sketch's geometry, a feature's sketch) are not
-		/// shown in the rule editor.
-		/// </summary>
 		internal bool WantExpandInRuleEditor
 		{
 			get { return !(NativeObject is Sketch || NativeObject is PartFeature || NativeObject is WorkPlane); }
@@ -86,18 +81,13 @@ namespace iLogic.MainDialogs
 			}
 		}
 
-		/// <summary>The occurrences the node is shown under, the outermost first.</summary>
 		internal List<ComponentOccurrence> ContainingOccurrencePath { get; } = new List<ComponentOccurrence>();
 
-		/// <summary>
-		/// The innermost occurrence the node is shown under; null for an object of the document.
-		/// </summary>
 		internal ComponentOccurrence ContainingOccurrence
 		{
 			get { return ContainingOccurrencePath.Count == 0 ? null : ContainingOccurrencePath[ContainingOccurrencePath.Count - 1]; }
 		}
 
-		/// <summary>True when the object itself is suppressed.</summary>
 		internal bool IsSuppressed
 		{
 			get { return CadObjectUtil.GetPropertyValue(NativeObject, "Suppressed") is bool suppressed && suppressed; }

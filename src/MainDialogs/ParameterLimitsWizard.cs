@@ -24,10 +24,6 @@ namespace iLogic.MainDialogs
 			set { m_nameTextBox.Text = value.Trim(); }
 		}
 
-		/// <summary>
-		/// The If block that shows a message when the variable is below its lower or above its
-		/// upper limit.
-		/// </summary>
 		internal string LimitsCheckText
 		{
 			get

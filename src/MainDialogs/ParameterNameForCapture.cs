@@ -34,22 +34,10 @@ namespace iLogic.MainDialogs
 			ParameterNameForAssignment = "Parameter(" + StringUtil.QuotedString(fileName) + ", " + StringUtil.QuotedString(name) + ")";
 		}
 
-		/// <summary>
-		/// The name as the left side of an assignment, e.g. <c>Length</c> or
-		/// <c>Parameter("Plate:1", "Length")</c>.
-		/// </summary>
 		internal string ParameterNameForAssignment { get; }
 
-		/// <summary>
-		/// The name inside a string: <c>Length</c>, or <c>Plate.ipt.Length</c> for a parameter of
-		/// another file.
-		/// </summary>
 		internal string ParameterNameSimple { get; }
 
-		/// <summary>
-		/// The quoted component and parameter names, e.g. <c>"Plate:1", "Length"</c>; empty unless
-		/// the parameter is named through its component.
-		/// </summary>
 		internal string CompoAndParamName { get; } = string.Empty;
 	}
 }

@@ -12,7 +12,6 @@ namespace iLogic.ManagedDrawing
 	/// </summary>
 	internal class DrawingAnnotationsCapture
 	{
-		/// <summary>The rule object that places drawing views.</summary>
 		internal const string ThisObjectName = "DrawingViews";
 
 		private readonly Sheet m_sheet;
@@ -24,7 +23,6 @@ namespace iLogic.ManagedDrawing
 			m_viewName = viewName;
 		}
 
-		/// <summary>Drawings are always offered for capture.</summary>
 		internal static bool CaptureEnabled => true;
 
 		internal string CaptureCurrentStateAnnotations()

@@ -31,7 +31,6 @@ namespace iLogic.Properties
 			}
 		}
 
-		/// <summary>The settings of the current settings folder.</summary>
 		internal static Settings Default
 		{
 			get

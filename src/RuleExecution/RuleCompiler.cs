@@ -35,12 +35,10 @@ namespace iLogic.RuleExecution
 
 		internal MethodInfo Main { get; set; }
 
-		/// <summary>The portable PDB of the compiled code, which maps a run-time error to its line.</summary>
 		internal byte[] Pdb { get; set; }
 
 		internal List<string> ParamFields { get; } = new List<string>();
 
-		/// <summary>The one-based rule line of each generated line; 0 for lines the compiler added.</summary>
 		internal List<int> LineMap { get; } = new List<int>();
 
 		/// <summary>
@@ -284,7 +282,6 @@ namespace iLogic.RuleExecution
 			return new RuleCompileError(compiled.RuleLine(line), message);
 		}
 
-		/// <summary>Handles one header directive; returns an error message or null.</summary>
 		private static string AddDirective(string kind, string name, Document doc, string ruleFolder, List<MetadataReference> references, Dictionary<SyntaxTree, int> extraTrees, int ruleLine)
 		{
 			if (kind == "addvbrule")
@@ -313,9 +310,6 @@ namespace iLogic.RuleExecution
 			return null;
 		}
 
-		/// <summary>
-		/// The file in the external rule folder or beside the add-in, with the extension added when it has none.
-		/// </summary>
 		private static string FindFile(string name, string extension, string ruleFolder)
 		{
 			if (!Path.HasExtension(name))
@@ -328,10 +322,6 @@ namespace iLogic.RuleExecution
 			return null;
 		}
 
-		/// <summary>
-		/// Replaces each number followed by a unit name with the number in the target parameter's
-		/// units, or in database units when there is none.
-		/// </summary>
 		private static string ConvertUnits(string line, string code, Parameter target, UnitsOfMeasure units)
 		{
 			var result = new StringBuilder(line);

@@ -12,7 +12,6 @@ namespace iLogic.RuleStorage
 
 		public bool DoNotFireOnParamChange { get; set; }
 
-		/// <summary>False means the rule runs with the host's silent operation on.</summary>
 		public bool NoisyOperation { get; set; } = true;
 
 		public bool IsStraightVb { get; set; }

@@ -105,7 +105,6 @@ namespace iLogic.Security
 			itemListView.Items.Add(new ListViewItem(new[] { item.Name, item.Location }) { Tag = item });
 		}
 
-		/// <summary>The reason the location cannot be added, or null.</summary>
 		private static string Validate(string location)
 		{
 			if (location.Length == 0)

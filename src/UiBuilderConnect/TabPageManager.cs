@@ -52,10 +52,6 @@ namespace iLogic.UiBuilderConnect
 			m_documentPage.RestoreLauncherIfRequired();
 		}
 
-		/// <summary>
-		/// The document page shows the new document's forms; the global page keeps its buttons,
-		/// now acting on the new document.
-		/// </summary>
 		private void Application_ActiveDocumentChanged(object sender, EventArgs e)
 		{
 			m_documentPage.RestoreLauncher(UiLauncherTabPage.CreateStorage(false, Document, Application));

@@ -14,7 +14,6 @@ namespace Autodesk.Windows
 		Shield,
 	}
 
-	/// <summary>A command link: the first line of its text is the action, the rest its note.</summary>
 	public class TaskDialogButton
 	{
 		public int ButtonId { get; set; }

@@ -58,11 +58,6 @@ namespace DevExpress.Utils
 
 	public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
 
-	/// <summary>
-	/// Shows a tooltip over the controls attached to it; which text, and for which object under the
-	/// mouse, the GetActiveObjectInfo handler says. The tooltip stays while the mouse is over the
-	/// same object.
-	/// </summary>
 	public class ToolTipController : Component
 	{
 		private readonly ToolTip m_toolTip = new ToolTip();

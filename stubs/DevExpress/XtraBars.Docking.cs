@@ -40,7 +40,6 @@ namespace DevExpress.XtraBars.Docking
 
 	public delegate void SizingEventHandler(object sender, SizingEventArgs e);
 
-	/// <summary>Docks its panels in Form and saves and restores their layout.</summary>
 	public class DockManager : Component
 	{
 		private readonly List<DockPanel> m_panels = new List<DockPanel>();
@@ -113,7 +112,6 @@ namespace DevExpress.XtraBars.Docking
 		}
 	}
 
-	/// <summary>A panel with a caption (its Text) above the controls added to it.</summary>
 	public class DockPanel : Panel
 	{
 		private readonly Label m_caption = new Label { Dock = DockStyle.Top, TextAlign = ContentAlignment.MiddleLeft };

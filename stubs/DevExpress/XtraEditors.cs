@@ -14,7 +14,6 @@ namespace DevExpress.XtraEditors
 	{
 	}
 
-	/// <summary>Settings shared by all controls of the suite.</summary>
 	public static class WindowsFormsSettings
 	{
 		public static Font DefaultFont { get; set; } = Control.DefaultFont;
@@ -24,9 +23,6 @@ namespace DevExpress.XtraEditors
 	{
 	}
 
-	/// <summary>
-	/// A panel framed by a line in Appearance.BorderColor (the system's dark control colour if none).
-	/// </summary>
 	public class PanelControl : Panel
 	{
 		public PanelControl()
@@ -46,7 +42,6 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	/// <summary>Radio buttons one below the other, one per item; the first item starts selected.</summary>
 	public class RadioGroup : FlowLayoutPanel
 	{
 		public RadioGroup()
@@ -63,7 +58,6 @@ namespace DevExpress.XtraEditors
 		public int SelectedIndex => Controls.OfType<RadioButton>().ToList().FindIndex(b => b.Checked);
 	}
 
-	/// <summary>A form whose border painter decides whether the caption's help button is shown.</summary>
 	public class XtraForm : Form
 	{
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();

@@ -63,9 +63,6 @@ namespace DevExpress.XtraTreeList.Nodes
 		internal object ViewItem => (object)m_treeNode ?? m_item;
 	}
 
-	/// <summary>
-	/// The child nodes of a node or the top nodes of a tree list, kept in step with the view's items.
-	/// </summary>
 	public class TreeListNodes : IEnumerable<TreeListNode>
 	{
 		private readonly List<TreeListNode> m_nodes = new List<TreeListNode>();

@@ -5,9 +5,6 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList.ViewInfo
 {
-	/// <summary>
-	/// Equal for the same node and column, so the tooltip controller keeps one tooltip per cell.
-	/// </summary>
 	public class TreeListCellToolTipInfo
 	{
 		private readonly TreeListNode m_node;

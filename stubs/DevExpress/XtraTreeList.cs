@@ -64,7 +64,6 @@ namespace DevExpress.XtraTreeList
 		public TreeListColumn Column { get; }
 	}
 
-	/// <summary>Base of the option groups: each change is applied to the tree list's view at once.</summary>
 	public abstract class TreeListOptions
 	{
 		private readonly TreeList m_owner;
@@ -135,9 +134,6 @@ namespace DevExpress.XtraTreeList
 		public bool ShowColumns { get { return m_showColumns; } set { Set(ref m_showColumns, value); } }
 	}
 
-	/// <summary>
-	/// A tree of nodes (unbound), or a list of rows of a DataSource shown in columns (bound).
-	/// </summary>
 	public class TreeList : Control
 	{
 		private readonly TreeView m_tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };

@@ -19,14 +19,12 @@ namespace Inventor
 	{
 	}
 
-	/// <summary>What the host loads: the add-in's entry point.</summary>
 	public interface ApplicationAddInServer
 	{
 		void Activate(ApplicationAddInSite addInSiteObject, bool firstTime);
 		void Deactivate();
 	}
 
-	/// <summary>Handed to the add-in on activation.</summary>
 	public class ApplicationAddInSite
 	{
 		public ApplicationAddInSite(Application application)
@@ -114,7 +112,6 @@ namespace Inventor
 		}
 	}
 
-	/// <summary>An undo step; ids increase with each transaction started.</summary>
 	public class Transaction
 	{
 		internal Transaction(int id, _Document document, string displayName)
@@ -254,7 +251,6 @@ namespace Inventor
 		public IEnumerator GetEnumerator() => m_windows.GetEnumerator();
 	}
 
-	/// <summary>A panel of the host's main window that shows one control of an add-in.</summary>
 	public class DockableWindow
 	{
 		private readonly DockableWindows m_owner;

@@ -136,7 +136,6 @@ namespace Inventor
 		}
 	}
 
-	/// <summary>A relationship between a work plane of one occurrence and one of another.</summary>
 	public abstract class AssemblyConstraint
 	{
 		public string Name { get; internal set; }

@@ -192,7 +192,6 @@ namespace Inventor
 		public override ObjectTypeEnum Type => ObjectTypeEnum.kPlanarSketchObject;
 	}
 
-	/// <summary>A sketch on a drawing sheet; its dimensions drive no model parameters.</summary>
 	public class DrawingSketch : Sketch
 	{
 		internal DrawingSketch(string name) : base(name, new DimensionConstraints(null))
@@ -264,7 +263,6 @@ namespace Inventor
 		public ModelStates Parent { get; }
 	}
 
-	/// <summary>The parameters of finishing features (none in this plain model).</summary>
 	public class FinishParameters : ParameterList
 	{
 		internal FinishParameters(Parameters owner) : base(owner, ParameterObjectTypeEnum.kModelParameterObject)
@@ -272,7 +270,6 @@ namespace Inventor
 		}
 	}
 
-	/// <summary>The tables of parameters taken over from a base part (none in this plain model).</summary>
 	public class DerivedParameterTables : HostCollection<DerivedParameterTable>
 	{
 	}
@@ -282,7 +279,6 @@ namespace Inventor
 		public ObjectCollection DerivedParameters { get; } = new ObjectCollection();
 	}
 
-	/// <summary>The linked spreadsheets of parameters (none in this plain model).</summary>
 	public class ParameterTables : HostCollection<ParameterTable>
 	{
 	}

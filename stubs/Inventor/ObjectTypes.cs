@@ -48,7 +48,6 @@ namespace Inventor
 		kDriverLostHealth,
 	}
 
-	/// <summary>A list of model objects; the indexer is one-based.</summary>
 	public class HostCollection<T> : IEnumerable
 	{
 		internal readonly List<T> Items = new List<T>();

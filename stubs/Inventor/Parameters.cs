@@ -22,7 +22,6 @@ namespace Inventor
 		public UnitsOfMeasure UnitsOfMeasure => m_unitsOfMeasure ?? (m_unitsOfMeasure = new UnitsOfMeasure());
 	}
 
-	/// <summary>The parameter tables of a part, an assembly or a drawing.</summary>
 	public class Parameters : IEnumerable
 	{
 		internal Parameters(Document document, object parent)
@@ -64,7 +63,6 @@ namespace Inventor
 		public IEnumerator GetEnumerator() => All.ToList().GetEnumerator();
 	}
 
-	/// <summary>One kind of parameters of a document.</summary>
 	public abstract class ParameterList : IEnumerable
 	{
 		internal readonly List<Parameter> Items = new List<Parameter>();
@@ -221,7 +219,6 @@ namespace Inventor
 		}
 	}
 
-	/// <summary>The values a multi-value parameter offers.</summary>
 	public class ExpressionList
 	{
 		private readonly Parameter m_param;
@@ -242,7 +239,6 @@ namespace Inventor
 		}
 	}
 
-	/// <summary>A list of host objects; the indexer is one-based.</summary>
 	public class ObjectCollection : IEnumerable
 	{
 		private readonly List<object> m_items = new List<object>();

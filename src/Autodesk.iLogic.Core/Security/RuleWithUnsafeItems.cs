@@ -40,16 +40,10 @@ namespace Autodesk.iLogic.Core.Security
 
 		internal List<string> UnsafeItems { get; } = new List<string>();
 
-		/// <summary>
-		/// Identifies the code, so a rule declined with "do not show again" stays silent while its code is unchanged.
-		/// </summary>
 		internal string SourceCodeId { get; }
 
 		internal bool RuleIsExternal => Rule is ExternalRuleReference;
 
-		/// <summary>
-		/// True would ask for this run only, without the scope dialog; the engine always asks for full approval.
-		/// </summary>
 		internal bool PreliminaryOnly { get; }
 	}
 }
