@@ -6,16 +6,10 @@ namespace iLogic
 		{
 			this.editTextBox = new System.Windows.Forms.TextBox();
 			this.SuspendLayout();
-			// 
-			// editTextBox
-			// 
 			this.editTextBox.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.editTextBox.Name = "editTextBox";
 			this.editTextBox.TabIndex = 0;
 			this.editTextBox.LostFocus += new System.EventHandler(this.editTextBox_LostFocus);
-			// 
-			// IlogicBrowserTreeEditDialog
-			// 
 			this.ClientSize = new System.Drawing.Size(200, 20);
 			this.Controls.Add(this.editTextBox);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;

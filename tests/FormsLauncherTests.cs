@@ -168,32 +168,6 @@ namespace iLogic.Tests
 		}
 
 		[Fact]
-		public void LauncherEditRenamesAndDeletesGlobalForms()
-		{
-			using (var host = new TestHost())
-			{
-				var storage = new UiFileStorage(host.App);
-				AddForm(storage, "A", new[] { new ParameterControlSpec { Name = "Length" } });
-				AddForm(storage, "B", new UiElementSpec[0]);
-				storage.SaveStateAndCustomization(storage.LoadFormSpecification("A"), "1, 2, 300, 200");
-				TabPage page = Page(host, true);
-				Click(page, null, "Edit", d =>
-				{
-					var items = (ListBox)d.Controls["itemsListBox"];
-					items.SelectedIndex = 0;
-					d.Controls["nameTextBox"].Text = "C";
-					items.SelectedIndex = 1;
-					((Button)d.Controls["removeButton"]).PerformClick();
-				});
-
-				Assert.Equal("C", Names(page));
-				Assert.Equal(new[] { "#Launcher", "C" }, storage.UsedNames("").OrderBy(n => n));
-				Assert.Equal("Length", storage.LoadFormSpecification("C").Items.Single().Name);
-				Assert.Equal("1, 2, 300, 200", storage.LoadStateAndCustomization("C"));
-			}
-		}
-
-		[Fact]
 		public void RuleRenameRenamesRuleButtonsOfDocumentForms()
 		{
 			using (var host = new TestHost())

@@ -7,12 +7,9 @@ namespace Autodesk.iLogic.Common.Resources {
 		
 		private static global::System.Resources.ResourceManager resourceMan;
 		
-		private static global::System.Globalization.CultureInfo resourceCulture;
-		
 		internal Strings() {
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
 				if (object.ReferenceEquals(resourceMan, null)) {
@@ -23,25 +20,15 @@ namespace Autodesk.iLogic.Common.Resources {
 			}
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-		internal static global::System.Globalization.CultureInfo Culture {
-			get {
-				return resourceCulture;
-			}
-			set {
-				resourceCulture = value;
-			}
-		}
-		
 		internal static string Form {
 			get {
-				return ResourceManager.GetString("Form", resourceCulture);
+				return ResourceManager.GetString("Form");
 			}
 		}
 		
 		internal static string iLogic {
 			get {
-				return ResourceManager.GetString("iLogic", resourceCulture);
+				return ResourceManager.GetString("iLogic");
 			}
 		}
 	}

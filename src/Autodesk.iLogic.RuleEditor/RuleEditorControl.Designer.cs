@@ -25,21 +25,12 @@ namespace Autodesk.iLogic.RuleEditor
 			this.m_codeBox = new System.Windows.Forms.TextBox();
 			this.m_toolStrip.SuspendLayout();
 			this.SuspendLayout();
-			// 
-			// m_toolStrip
-			// 
 			this.m_toolStrip.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
 			this.m_toolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.m_titleLabel,
 			this.m_headerButton});
 			this.m_toolStrip.Name = "m_toolStrip";
-			// 
-			// m_titleLabel
-			// 
 			this.m_titleLabel.Name = "m_titleLabel";
-			// 
-			// m_headerButton
-			// 
 			this.m_headerButton.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
 			this.m_headerButton.Checked = true;
 			this.m_headerButton.CheckOnClick = true;
@@ -49,9 +40,6 @@ namespace Autodesk.iLogic.RuleEditor
 			this.m_headerButton.Text = "Header";
 			this.m_headerButton.ToolTipText = "Show the header statements (Option, Imports, AddReference...) in their own editor";
 			this.m_headerButton.Click += new System.EventHandler(this.HeaderButton_Click);
-			// 
-			// m_headerBox
-			// 
 			this.m_headerBox.AcceptsReturn = true;
 			this.m_headerBox.AcceptsTab = true;
 			this.m_headerBox.Dock = System.Windows.Forms.DockStyle.Top;
@@ -65,15 +53,9 @@ namespace Autodesk.iLogic.RuleEditor
 			this.m_headerBox.WordWrap = false;
 			this.m_headerBox.TextChanged += new System.EventHandler(this.Box_TextChanged);
 			this.m_headerBox.Enter += new System.EventHandler(this.Box_Enter);
-			// 
-			// m_splitter
-			// 
 			this.m_splitter.Dock = System.Windows.Forms.DockStyle.Top;
 			this.m_splitter.MinSize = 20;
 			this.m_splitter.Name = "m_splitter";
-			// 
-			// m_codeBox
-			// 
 			this.m_codeBox.AcceptsReturn = true;
 			this.m_codeBox.AcceptsTab = true;
 			this.m_codeBox.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -86,9 +68,6 @@ namespace Autodesk.iLogic.RuleEditor
 			this.m_codeBox.WordWrap = false;
 			this.m_codeBox.TextChanged += new System.EventHandler(this.Box_TextChanged);
 			this.m_codeBox.Enter += new System.EventHandler(this.Box_Enter);
-			// 
-			// RuleEditorControl
-			// 
 			this.Controls.Add(this.m_codeBox);
 			this.Controls.Add(this.m_splitter);
 			this.Controls.Add(this.m_headerBox);

@@ -24,26 +24,17 @@ namespace Autodesk.iLogic.RuleEditor
 			this.m_codeBox = new System.Windows.Forms.TextBox();
 			this.m_codePanel.SuspendLayout();
 			this.SuspendLayout();
-			// 
-			// m_tree
-			// 
 			this.m_tree.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_tree.HideSelection = false;
 			this.m_tree.Name = "m_tree";
 			this.m_tree.ShowNodeToolTips = true;
 			this.m_tree.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.Tree_AfterSelect);
 			this.m_tree.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.Tree_NodeMouseDoubleClick);
-			// 
-			// m_codePanel
-			// 
 			this.m_codePanel.Controls.Add(this.m_codeBox);
 			this.m_codePanel.Dock = DevExpress.XtraBars.Docking.DockingStyle.Bottom;
 			this.m_codePanel.Name = "m_codePanel";
 			this.m_codePanel.Size = new System.Drawing.Size(200, 110);
 			this.m_codePanel.Text = "Code";
-			// 
-			// m_codeBox
-			// 
 			this.m_codeBox.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_codeBox.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9F);
 			this.m_codeBox.Multiline = true;
@@ -51,9 +42,6 @@ namespace Autodesk.iLogic.RuleEditor
 			this.m_codeBox.ReadOnly = true;
 			this.m_codeBox.ScrollBars = System.Windows.Forms.ScrollBars.Both;
 			this.m_codeBox.WordWrap = false;
-			// 
-			// SnippetsControl
-			// 
 			this.Controls.Add(this.m_tree);
 			this.Name = "SnippetsControl";
 			this.Size = new System.Drawing.Size(200, 300);

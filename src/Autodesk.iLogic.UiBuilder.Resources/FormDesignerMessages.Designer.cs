@@ -7,12 +7,9 @@ namespace Autodesk.iLogic.UiBuilder.Resources {
 		
 		private static global::System.Resources.ResourceManager resourceMan;
 		
-		private static global::System.Globalization.CultureInfo resourceCulture;
-		
 		internal FormDesignerMessages() {
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
 				if (object.ReferenceEquals(resourceMan, null)) {
@@ -23,49 +20,39 @@ namespace Autodesk.iLogic.UiBuilder.Resources {
 			}
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-		internal static global::System.Globalization.CultureInfo Culture {
-			get {
-				return resourceCulture;
-			}
-			set {
-				resourceCulture = value;
-			}
-		}
-		
 		internal static string DeleteFormQuestion {
 			get {
-				return ResourceManager.GetString("DeleteFormQuestion", resourceCulture);
+				return ResourceManager.GetString("DeleteFormQuestion");
 			}
 		}
 		
 		internal static string FormIsReadOnly {
 			get {
-				return ResourceManager.GetString("FormIsReadOnly", resourceCulture);
+				return ResourceManager.GetString("FormIsReadOnly");
 			}
 		}
 		
 		internal static string FormNameInvalid {
 			get {
-				return ResourceManager.GetString("FormNameInvalid", resourceCulture);
+				return ResourceManager.GetString("FormNameInvalid");
 			}
 		}
 		
 		internal static string NoFileBrowser {
 			get {
-				return ResourceManager.GetString("NoFileBrowser", resourceCulture);
+				return ResourceManager.GetString("NoFileBrowser");
 			}
 		}
 		
 		internal static string RuleError {
 			get {
-				return ResourceManager.GetString("RuleError", resourceCulture);
+				return ResourceManager.GetString("RuleError");
 			}
 		}
 		
 		internal static string RuleNotFound {
 			get {
-				return ResourceManager.GetString("RuleNotFound", resourceCulture);
+				return ResourceManager.GetString("RuleNotFound");
 			}
 		}
 	}

@@ -7,12 +7,9 @@ namespace Autodesk.iLogic.UiBuilder.Resources {
 		
 		private static global::System.Resources.ResourceManager resourceMan;
 		
-		private static global::System.Globalization.CultureInfo resourceCulture;
-		
 		internal UiStrings() {
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
 				if (object.ReferenceEquals(resourceMan, null)) {
@@ -23,49 +20,39 @@ namespace Autodesk.iLogic.UiBuilder.Resources {
 			}
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-		internal static global::System.Globalization.CultureInfo Culture {
-			get {
-				return resourceCulture;
-			}
-			set {
-				resourceCulture = value;
-			}
-		}
-		
 		internal static string EditForm {
 			get {
-				return ResourceManager.GetString("EditForm", resourceCulture);
+				return ResourceManager.GetString("EditForm");
 			}
 		}
 		
 		internal static string EditFormsAndRules {
 			get {
-				return ResourceManager.GetString("EditFormsAndRules", resourceCulture);
+				return ResourceManager.GetString("EditFormsAndRules");
 			}
 		}
 		
 		internal static string FormItem {
 			get {
-				return ResourceManager.GetString("FormItem", resourceCulture);
+				return ResourceManager.GetString("FormItem");
 			}
 		}
 		
 		internal static string ParameterItem {
 			get {
-				return ResourceManager.GetString("ParameterItem", resourceCulture);
+				return ResourceManager.GetString("ParameterItem");
 			}
 		}
 		
 		internal static string PasteForm {
 			get {
-				return ResourceManager.GetString("PasteForm", resourceCulture);
+				return ResourceManager.GetString("PasteForm");
 			}
 		}
 		
 		internal static string RuleItem {
 			get {
-				return ResourceManager.GetString("RuleItem", resourceCulture);
+				return ResourceManager.GetString("RuleItem");
 			}
 		}
 	}

@@ -7,12 +7,9 @@ namespace iLogic.Commands {
 		
 		private static global::System.Resources.ResourceManager resourceMan;
 		
-		private static global::System.Globalization.CultureInfo resourceCulture;
-		
 		internal CommandResources() {
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
 				if (object.ReferenceEquals(resourceMan, null)) {
@@ -23,37 +20,27 @@ namespace iLogic.Commands {
 			}
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-		internal static global::System.Globalization.CultureInfo Culture {
-			get {
-				return resourceCulture;
-			}
-			set {
-				resourceCulture = value;
-			}
-		}
-		
 		internal static string AddForm_DisplayName {
 			get {
-				return ResourceManager.GetString("AddForm_DisplayName", resourceCulture);
+				return ResourceManager.GetString("AddForm_DisplayName");
 			}
 		}
 		
 		internal static string BrowserTitle {
 			get {
-				return ResourceManager.GetString("BrowserTitle", resourceCulture);
+				return ResourceManager.GetString("BrowserTitle");
 			}
 		}
 		
 		internal static string RuleBrowser_DisplayName {
 			get {
-				return ResourceManager.GetString("RuleBrowser_DisplayName", resourceCulture);
+				return ResourceManager.GetString("RuleBrowser_DisplayName");
 			}
 		}
 		
 		internal static string RuleSecurity_DisplayName {
 			get {
-				return ResourceManager.GetString("RuleSecurity_DisplayName", resourceCulture);
+				return ResourceManager.GetString("RuleSecurity_DisplayName");
 			}
 		}
 	}

@@ -24,9 +24,6 @@ namespace iLogic.CustomButtonDefinition
 			this.m_largeDarkButton = new System.Windows.Forms.Button();
 			this.m_flowPanel.SuspendLayout();
 			this.SuspendLayout();
-			// 
-			// m_flowPanel
-			// 
 			this.m_flowPanel.AutoSize = true;
 			this.m_flowPanel.Controls.Add(this.m_smallLightButton);
 			this.m_flowPanel.Controls.Add(this.m_largeLightButton);
@@ -34,27 +31,18 @@ namespace iLogic.CustomButtonDefinition
 			this.m_flowPanel.Controls.Add(this.m_largeDarkButton);
 			this.m_flowPanel.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.m_flowPanel.Name = "m_flowPanel";
-			// 
-			// m_smallLightButton
-			// 
 			this.m_smallLightButton.AutoSize = true;
 			this.m_smallLightButton.MinimumSize = new System.Drawing.Size(0, 60);
 			this.m_smallLightButton.Name = "m_smallLightButton";
 			this.m_smallLightButton.Text = "Small, light";
 			this.m_smallLightButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
 			this.m_smallLightButton.Click += new System.EventHandler(this.IconButton_Click);
-			// 
-			// m_largeLightButton
-			// 
 			this.m_largeLightButton.AutoSize = true;
 			this.m_largeLightButton.MinimumSize = new System.Drawing.Size(0, 60);
 			this.m_largeLightButton.Name = "m_largeLightButton";
 			this.m_largeLightButton.Text = "Large, light";
 			this.m_largeLightButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
 			this.m_largeLightButton.Click += new System.EventHandler(this.IconButton_Click);
-			// 
-			// m_smallDarkButton
-			// 
 			this.m_smallDarkButton.AutoSize = true;
 			this.m_smallDarkButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
 			this.m_smallDarkButton.ForeColor = System.Drawing.Color.White;
@@ -64,9 +52,6 @@ namespace iLogic.CustomButtonDefinition
 			this.m_smallDarkButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
 			this.m_smallDarkButton.UseVisualStyleBackColor = false;
 			this.m_smallDarkButton.Click += new System.EventHandler(this.IconButton_Click);
-			// 
-			// m_largeDarkButton
-			// 
 			this.m_largeDarkButton.AutoSize = true;
 			this.m_largeDarkButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(60)))), ((int)(((byte)(60)))), ((int)(((byte)(60)))));
 			this.m_largeDarkButton.ForeColor = System.Drawing.Color.White;
@@ -76,9 +61,6 @@ namespace iLogic.CustomButtonDefinition
 			this.m_largeDarkButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageAboveText;
 			this.m_largeDarkButton.UseVisualStyleBackColor = false;
 			this.m_largeDarkButton.Click += new System.EventHandler(this.IconButton_Click);
-			// 
-			// FourIconControl
-			// 
 			this.AutoSize = true;
 			this.Controls.Add(this.m_flowPanel);
 			this.Name = "FourIconControl";

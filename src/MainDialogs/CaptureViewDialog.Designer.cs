@@ -25,9 +25,6 @@ namespace iLogic.MainDialogs
 			this.m_cancelButton = new System.Windows.Forms.Button();
 			this.m_sizeGroupBox.SuspendLayout();
 			this.SuspendLayout();
-			// 
-			// m_sizeGroupBox
-			// 
 			this.m_sizeGroupBox.Controls.Add(this.m_setExtentsRadioButton);
 			this.m_sizeGroupBox.Controls.Add(this.m_fitRadioButton);
 			this.m_sizeGroupBox.Controls.Add(this.m_noChangeRadioButton);
@@ -35,48 +32,30 @@ namespace iLogic.MainDialogs
 			this.m_sizeGroupBox.Name = "m_sizeGroupBox";
 			this.m_sizeGroupBox.Size = new System.Drawing.Size(300, 100);
 			this.m_sizeGroupBox.Text = "When the rule restores the view";
-			// 
-			// m_setExtentsRadioButton
-			// 
 			this.m_setExtentsRadioButton.AutoSize = true;
 			this.m_setExtentsRadioButton.Checked = true;
 			this.m_setExtentsRadioButton.Location = new System.Drawing.Point(12, 22);
 			this.m_setExtentsRadioButton.Name = "m_setExtentsRadioButton";
 			this.m_setExtentsRadioButton.TabStop = true;
 			this.m_setExtentsRadioButton.Text = "Restore the captured size";
-			// 
-			// m_fitRadioButton
-			// 
 			this.m_fitRadioButton.AutoSize = true;
 			this.m_fitRadioButton.Location = new System.Drawing.Point(12, 46);
 			this.m_fitRadioButton.Name = "m_fitRadioButton";
 			this.m_fitRadioButton.Text = "Fit the model into the view";
-			// 
-			// m_noChangeRadioButton
-			// 
 			this.m_noChangeRadioButton.AutoSize = true;
 			this.m_noChangeRadioButton.Location = new System.Drawing.Point(12, 70);
 			this.m_noChangeRadioButton.Name = "m_noChangeRadioButton";
 			this.m_noChangeRadioButton.Text = "Keep the size of the view";
-			// 
-			// m_okButton
-			// 
 			this.m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.m_okButton.Location = new System.Drawing.Point(156, 124);
 			this.m_okButton.Name = "m_okButton";
 			this.m_okButton.Size = new System.Drawing.Size(75, 25);
 			this.m_okButton.Text = "OK";
-			// 
-			// m_cancelButton
-			// 
 			this.m_cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.m_cancelButton.Location = new System.Drawing.Point(237, 124);
 			this.m_cancelButton.Name = "m_cancelButton";
 			this.m_cancelButton.Size = new System.Drawing.Size(75, 25);
 			this.m_cancelButton.Text = "Cancel";
-			// 
-			// CaptureViewDialog
-			// 
 			this.AcceptButton = this.m_okButton;
 			this.CancelButton = this.m_cancelButton;
 			this.ClientSize = new System.Drawing.Size(324, 161);

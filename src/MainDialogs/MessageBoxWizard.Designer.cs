@@ -28,56 +28,32 @@ namespace iLogic.MainDialogs
 			this.m_okButton = new System.Windows.Forms.Button();
 			this.m_cancelButton = new System.Windows.Forms.Button();
 			this.SuspendLayout();
-			// 
-			// m_messageLabel
-			// 
 			this.m_messageLabel.AutoSize = true;
 			this.m_messageLabel.Location = new System.Drawing.Point(12, 15);
 			this.m_messageLabel.Name = "m_messageLabel";
 			this.m_messageLabel.Text = "Message:";
-			// 
-			// m_messageTextBox
-			// 
 			this.m_messageTextBox.Location = new System.Drawing.Point(90, 12);
 			this.m_messageTextBox.Name = "m_messageTextBox";
 			this.m_messageTextBox.Size = new System.Drawing.Size(280, 20);
-			// 
-			// m_titleLabel
-			// 
 			this.m_titleLabel.AutoSize = true;
 			this.m_titleLabel.Location = new System.Drawing.Point(12, 44);
 			this.m_titleLabel.Name = "m_titleLabel";
 			this.m_titleLabel.Text = "Title:";
-			// 
-			// m_titleTextBox
-			// 
 			this.m_titleTextBox.Location = new System.Drawing.Point(90, 41);
 			this.m_titleTextBox.Name = "m_titleTextBox";
 			this.m_titleTextBox.Size = new System.Drawing.Size(280, 20);
-			// 
-			// m_buttonsLabel
-			// 
 			this.m_buttonsLabel.AutoSize = true;
 			this.m_buttonsLabel.Location = new System.Drawing.Point(12, 73);
 			this.m_buttonsLabel.Name = "m_buttonsLabel";
 			this.m_buttonsLabel.Text = "Buttons:";
-			// 
-			// m_buttonsComboBox
-			// 
 			this.m_buttonsComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_buttonsComboBox.Location = new System.Drawing.Point(90, 70);
 			this.m_buttonsComboBox.Name = "m_buttonsComboBox";
 			this.m_buttonsComboBox.Size = new System.Drawing.Size(160, 21);
-			// 
-			// m_iconLabel
-			// 
 			this.m_iconLabel.AutoSize = true;
 			this.m_iconLabel.Location = new System.Drawing.Point(12, 102);
 			this.m_iconLabel.Name = "m_iconLabel";
 			this.m_iconLabel.Text = "Icon:";
-			// 
-			// m_iconComboBox
-			// 
 			this.m_iconComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.m_iconComboBox.Items.AddRange(new object[] {
 			"None",
@@ -88,25 +64,16 @@ namespace iLogic.MainDialogs
 			this.m_iconComboBox.Location = new System.Drawing.Point(90, 99);
 			this.m_iconComboBox.Name = "m_iconComboBox";
 			this.m_iconComboBox.Size = new System.Drawing.Size(160, 21);
-			// 
-			// m_okButton
-			// 
 			this.m_okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.m_okButton.Location = new System.Drawing.Point(214, 136);
 			this.m_okButton.Name = "m_okButton";
 			this.m_okButton.Size = new System.Drawing.Size(75, 25);
 			this.m_okButton.Text = "OK";
-			// 
-			// m_cancelButton
-			// 
 			this.m_cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.m_cancelButton.Location = new System.Drawing.Point(295, 136);
 			this.m_cancelButton.Name = "m_cancelButton";
 			this.m_cancelButton.Size = new System.Drawing.Size(75, 25);
 			this.m_cancelButton.Text = "Cancel";
-			// 
-			// MessageBoxWizard
-			// 
 			this.AcceptButton = this.m_okButton;
 			this.CancelButton = this.m_cancelButton;
 			this.ClientSize = new System.Drawing.Size(382, 173);

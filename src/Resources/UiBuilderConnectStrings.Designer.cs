@@ -7,12 +7,9 @@ namespace iLogic.Resources {
 		
 		private static global::System.Resources.ResourceManager resourceMan;
 		
-		private static global::System.Globalization.CultureInfo resourceCulture;
-		
 		internal UiBuilderConnectStrings() {
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
 				if (object.ReferenceEquals(resourceMan, null)) {
@@ -23,43 +20,33 @@ namespace iLogic.Resources {
 			}
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-		internal static global::System.Globalization.CultureInfo Culture {
-			get {
-				return resourceCulture;
-			}
-			set {
-				resourceCulture = value;
-			}
-		}
-		
 		internal static string CopyForm {
 			get {
-				return ResourceManager.GetString("CopyForm", resourceCulture);
+				return ResourceManager.GetString("CopyForm");
 			}
 		}
 		
 		internal static string DeleteButton {
 			get {
-				return ResourceManager.GetString("DeleteButton", resourceCulture);
+				return ResourceManager.GetString("DeleteButton");
 			}
 		}
 		
 		internal static string DeleteForm {
 			get {
-				return ResourceManager.GetString("DeleteForm", resourceCulture);
+				return ResourceManager.GetString("DeleteForm");
 			}
 		}
 		
 		internal static string Edit {
 			get {
-				return ResourceManager.GetString("Edit", resourceCulture);
+				return ResourceManager.GetString("Edit");
 			}
 		}
 		
 		internal static string PasteForm {
 			get {
-				return ResourceManager.GetString("PasteForm", resourceCulture);
+				return ResourceManager.GetString("PasteForm");
 			}
 		}
 	}

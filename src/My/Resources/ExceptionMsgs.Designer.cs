@@ -7,12 +7,9 @@ namespace iLogic.My.Resources {
 		
 		private static global::System.Resources.ResourceManager resourceMan;
 		
-		private static global::System.Globalization.CultureInfo resourceCulture;
-		
 		internal ExceptionMsgs() {
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
 				if (object.ReferenceEquals(resourceMan, null)) {
@@ -23,85 +20,75 @@ namespace iLogic.My.Resources {
 			}
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-		internal static global::System.Globalization.CultureInfo Culture {
-			get {
-				return resourceCulture;
-			}
-			set {
-				resourceCulture = value;
-			}
-		}
-		
 		internal static string ChangedOneOtherRule {
 			get {
-				return ResourceManager.GetString("ChangedOneOtherRule", resourceCulture);
+				return ResourceManager.GetString("ChangedOneOtherRule");
 			}
 		}
 		
 		internal static string ChangedSeveralOtherRules {
 			get {
-				return ResourceManager.GetString("ChangedSeveralOtherRules", resourceCulture);
+				return ResourceManager.GetString("ChangedSeveralOtherRules");
 			}
 		}
 		
 		internal static string FileNotFound {
 			get {
-				return ResourceManager.GetString("FileNotFound", resourceCulture);
+				return ResourceManager.GetString("FileNotFound");
 			}
 		}
 		
 		internal static string NoDialogInAssembly {
 			get {
-				return ResourceManager.GetString("NoDialogInAssembly", resourceCulture);
+				return ResourceManager.GetString("NoDialogInAssembly");
 			}
 		}
 		
 		internal static string PleaseDeleteTextOrCreateANewRule {
 			get {
-				return ResourceManager.GetString("PleaseDeleteTextOrCreateANewRule", resourceCulture);
+				return ResourceManager.GetString("PleaseDeleteTextOrCreateANewRule");
 			}
 		}
 		
 		internal static string RuleCompileErrorOnLine {
 			get {
-				return ResourceManager.GetString("RuleCompileErrorOnLine", resourceCulture);
+				return ResourceManager.GetString("RuleCompileErrorOnLine");
 			}
 		}
 		
 		internal static string RuleHasNoSubMain {
 			get {
-				return ResourceManager.GetString("RuleHasNoSubMain", resourceCulture);
+				return ResourceManager.GetString("RuleHasNoSubMain");
 			}
 		}
 		
 		internal static string RuleNotFound {
 			get {
-				return ResourceManager.GetString("RuleNotFound", resourceCulture);
+				return ResourceManager.GetString("RuleNotFound");
 			}
 		}
 		
 		internal static string TextNotFound {
 			get {
-				return ResourceManager.GetString("TextNotFound", resourceCulture);
+				return ResourceManager.GetString("TextNotFound");
 			}
 		}
 		
 		internal static string ThereWasAProblemUsingYourRuleEditorDialogSettings {
 			get {
-				return ResourceManager.GetString("ThereWasAProblemUsingYourRuleEditorDialogSettings", resourceCulture);
+				return ResourceManager.GetString("ThereWasAProblemUsingYourRuleEditorDialogSettings");
 			}
 		}
 		
 		internal static string TheTextWasNotFoundInAnyOtherRules {
 			get {
-				return ResourceManager.GetString("TheTextWasNotFoundInAnyOtherRules", resourceCulture);
+				return ResourceManager.GetString("TheTextWasNotFoundInAnyOtherRules");
 			}
 		}
 		
 		internal static string ThisCommandOnlyWorksInAnEmptyRule {
 			get {
-				return ResourceManager.GetString("ThisCommandOnlyWorksInAnEmptyRule", resourceCulture);
+				return ResourceManager.GetString("ThisCommandOnlyWorksInAnEmptyRule");
 			}
 		}
 	}

@@ -7,12 +7,9 @@ namespace iLogic.My.Resources {
 		
 		private static global::System.Resources.ResourceManager resourceMan;
 		
-		private static global::System.Globalization.CultureInfo resourceCulture;
-		
 		internal RuleSyntaxTips() {
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
 				if (object.ReferenceEquals(resourceMan, null)) {
@@ -23,31 +20,21 @@ namespace iLogic.My.Resources {
 			}
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-		internal static global::System.Globalization.CultureInfo Culture {
-			get {
-				return resourceCulture;
-			}
-			set {
-				resourceCulture = value;
-			}
-		}
-		
 		internal static string AddCCPartByDesignation {
 			get {
-				return ResourceManager.GetString("AddCCPartByDesignation", resourceCulture);
+				return ResourceManager.GetString("AddCCPartByDesignation");
 			}
 		}
 		
 		internal static string AddCCPartByKeyColumns {
 			get {
-				return ResourceManager.GetString("AddCCPartByKeyColumns", resourceCulture);
+				return ResourceManager.GetString("AddCCPartByKeyColumns");
 			}
 		}
 		
 		internal static string CaptureCurrentState {
 			get {
-				return ResourceManager.GetString("CaptureCurrentState", resourceCulture);
+				return ResourceManager.GetString("CaptureCurrentState");
 			}
 		}
 	}

@@ -7,12 +7,9 @@ namespace iLogic.My.Resources {
 		
 		private static global::System.Resources.ResourceManager resourceMan;
 		
-		private static global::System.Globalization.CultureInfo resourceCulture;
-		
 		internal StringsA1() {
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
 				if (object.ReferenceEquals(resourceMan, null)) {
@@ -23,169 +20,159 @@ namespace iLogic.My.Resources {
 			}
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-		internal static global::System.Globalization.CultureInfo Culture {
-			get {
-				return resourceCulture;
-			}
-			set {
-				resourceCulture = value;
-			}
-		}
-		
 		internal static string CapturedSnippets {
 			get {
-				return ResourceManager.GetString("CapturedSnippets", resourceCulture);
+				return ResourceManager.GetString("CapturedSnippets");
 			}
 		}
 		
 		internal static string ChooseDialogAssembly {
 			get {
-				return ResourceManager.GetString("ChooseDialogAssembly", resourceCulture);
+				return ResourceManager.GetString("ChooseDialogAssembly");
 			}
 		}
 		
 		internal static string CopyRule {
 			get {
-				return ResourceManager.GetString("CopyRule", resourceCulture);
+				return ResourceManager.GetString("CopyRule");
 			}
 		}
 		
 		internal static string Delete {
 			get {
-				return ResourceManager.GetString("Delete", resourceCulture);
+				return ResourceManager.GetString("Delete");
 			}
 		}
 		
 		internal static string DialogAssemblyFilter {
 			get {
-				return ResourceManager.GetString("DialogAssemblyFilter", resourceCulture);
+				return ResourceManager.GetString("DialogAssemblyFilter");
 			}
 		}
 		
 		internal static string DisabledRules {
 			get {
-				return ResourceManager.GetString("DisabledRules", resourceCulture);
+				return ResourceManager.GetString("DisabledRules");
 			}
 		}
 		
 		internal static string EditRule {
 			get {
-				return ResourceManager.GetString("EditRule", resourceCulture);
+				return ResourceManager.GetString("EditRule");
 			}
 		}
 		
 		internal static string ExternalRules {
 			get {
-				return ResourceManager.GetString("ExternalRules", resourceCulture);
+				return ResourceManager.GetString("ExternalRules");
 			}
 		}
 		
 		internal static string Forms {
 			get {
-				return ResourceManager.GetString("Forms", resourceCulture);
+				return ResourceManager.GetString("Forms");
 			}
 		}
 		
 		internal static string GlobalForms {
 			get {
-				return ResourceManager.GetString("GlobalForms", resourceCulture);
+				return ResourceManager.GetString("GlobalForms");
 			}
 		}
 		
 		internal static string HelpTopicNotInstalled {
 			get {
-				return ResourceManager.GetString("HelpTopicNotInstalled", resourceCulture);
+				return ResourceManager.GetString("HelpTopicNotInstalled");
 			}
 		}
 		
 		internal static string IconImageFilter {
 			get {
-				return ResourceManager.GetString("IconImageFilter", resourceCulture);
+				return ResourceManager.GetString("IconImageFilter");
 			}
 		}
 		
 		internal static string OpenContainingFolder {
 			get {
-				return ResourceManager.GetString("OpenContainingFolder", resourceCulture);
+				return ResourceManager.GetString("OpenContainingFolder");
 			}
 		}
 		
 		internal static string ParameterAboveUpperLimit {
 			get {
-				return ResourceManager.GetString("ParameterAboveUpperLimit", resourceCulture);
+				return ResourceManager.GetString("ParameterAboveUpperLimit");
 			}
 		}
 		
 		internal static string ParameterBelowLowerLimit {
 			get {
-				return ResourceManager.GetString("ParameterBelowLowerLimit", resourceCulture);
+				return ResourceManager.GetString("ParameterBelowLowerLimit");
 			}
 		}
 		
 		internal static string ParameterLimits {
 			get {
-				return ResourceManager.GetString("ParameterLimits", resourceCulture);
+				return ResourceManager.GetString("ParameterLimits");
 			}
 		}
 		
 		internal static string ParametersFinish {
 			get {
-				return ResourceManager.GetString("ParametersFinish", resourceCulture);
+				return ResourceManager.GetString("ParametersFinish");
 			}
 		}
 		
 		internal static string ParametersModel {
 			get {
-				return ResourceManager.GetString("ParametersModel", resourceCulture);
+				return ResourceManager.GetString("ParametersModel");
 			}
 		}
 		
 		internal static string ParametersReference {
 			get {
-				return ResourceManager.GetString("ParametersReference", resourceCulture);
+				return ResourceManager.GetString("ParametersReference");
 			}
 		}
 		
 		internal static string ParametersUser {
 			get {
-				return ResourceManager.GetString("ParametersUser", resourceCulture);
+				return ResourceManager.GetString("ParametersUser");
 			}
 		}
 		
 		internal static string PasteRule {
 			get {
-				return ResourceManager.GetString("PasteRule", resourceCulture);
+				return ResourceManager.GetString("PasteRule");
 			}
 		}
 		
 		internal static string Remove {
 			get {
-				return ResourceManager.GetString("Remove", resourceCulture);
+				return ResourceManager.GetString("Remove");
 			}
 		}
 		
 		internal static string RenameRule {
 			get {
-				return ResourceManager.GetString("RenameRule", resourceCulture);
+				return ResourceManager.GetString("RenameRule");
 			}
 		}
 		
 		internal static string Rules {
 			get {
-				return ResourceManager.GetString("Rules", resourceCulture);
+				return ResourceManager.GetString("Rules");
 			}
 		}
 		
 		internal static string SaveChangesToTheFormQuestion {
 			get {
-				return ResourceManager.GetString("SaveChangesToTheFormQuestion", resourceCulture);
+				return ResourceManager.GetString("SaveChangesToTheFormQuestion");
 			}
 		}
 		
 		internal static string SaveChangesToTheRuleQuestion {
 			get {
-				return ResourceManager.GetString("SaveChangesToTheRuleQuestion", resourceCulture);
+				return ResourceManager.GetString("SaveChangesToTheRuleQuestion");
 			}
 		}
 	}

@@ -7,12 +7,9 @@ namespace iLogic.My.Resources {
 		
 		private static global::System.Resources.ResourceManager resourceMan;
 		
-		private static global::System.Globalization.CultureInfo resourceCulture;
-		
 		internal Titles() {
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
 		internal static global::System.Resources.ResourceManager ResourceManager {
 			get {
 				if (object.ReferenceEquals(resourceMan, null)) {
@@ -23,55 +20,45 @@ namespace iLogic.My.Resources {
 			}
 		}
 		
-		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-		internal static global::System.Globalization.CultureInfo Culture {
-			get {
-				return resourceCulture;
-			}
-			set {
-				resourceCulture = value;
-			}
-		}
-		
 		internal static string Cancel {
 			get {
-				return ResourceManager.GetString("Cancel", resourceCulture);
+				return ResourceManager.GetString("Cancel");
 			}
 		}
 		
 		internal static string Close {
 			get {
-				return ResourceManager.GetString("Close", resourceCulture);
+				return ResourceManager.GetString("Close");
 			}
 		}
 		
 		internal static string EditRuleDialogTitle {
 			get {
-				return ResourceManager.GetString("EditRuleDialogTitle", resourceCulture);
+				return ResourceManager.GetString("EditRuleDialogTitle");
 			}
 		}
 		
 		internal static string Help {
 			get {
-				return ResourceManager.GetString("Help", resourceCulture);
+				return ResourceManager.GetString("Help");
 			}
 		}
 		
 		internal static string iLogic {
 			get {
-				return ResourceManager.GetString("iLogic", resourceCulture);
+				return ResourceManager.GetString("iLogic");
 			}
 		}
 		
 		internal static string OK {
 			get {
-				return ResourceManager.GetString("OK", resourceCulture);
+				return ResourceManager.GetString("OK");
 			}
 		}
 		
 		internal static string Refresh {
 			get {
-				return ResourceManager.GetString("Refresh", resourceCulture);
+				return ResourceManager.GetString("Refresh");
 			}
 		}
 	}
