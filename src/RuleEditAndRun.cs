@@ -10,9 +10,7 @@ using Inventor;
 namespace iLogic
 {
 	/// <summary>
-	/// Runs the rules of a document. A rule without compiled code is inspected (and approved when
-	/// rule inspection asks for it), compiled, and its code kept; then its Main runs with the
-	/// document's parameters.
+	/// Runs the rules of a document.
 	/// </summary>
 	internal class RuleEditAndRun
 	{
@@ -137,9 +135,9 @@ namespace iLogic
 		}
 
 		/// <summary>
-		/// After the editor saved a rule: a document rule's options are written to the document
-		/// (its text and an external rule's file are written when set), and the rule's runtime data
-		/// and code are cleared so it is compiled again.
+		/// After the editor saved a rule: a document rule's options are written to the document (its text
+		/// and an external rule's file are written when set), and the rule's runtime data and code are
+		/// cleared so it is compiled again.
 		/// </summary>
 		internal static void RuleSaveStateAfterChange(RuleEvalContainer evalCont)
 		{

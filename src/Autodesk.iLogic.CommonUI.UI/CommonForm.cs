@@ -10,9 +10,7 @@ using Autodesk.iLogic.Core;
 namespace Autodesk.iLogic.CommonUI.UI
 {
 	/// <summary>
-	/// The base of the add-in's forms. A form type marked [PersistWindowState] opens where it was
-	/// last closed, with its size when it is sizable; the bounds are kept per form type in
-	/// WindowStates.config of the settings folder.
+	/// The base of the add-in's forms.
 	/// </summary>
 	public class CommonForm : Form
 	{

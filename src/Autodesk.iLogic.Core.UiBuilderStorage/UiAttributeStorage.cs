@@ -6,9 +6,8 @@ using Inventor;
 namespace Autodesk.iLogic.Core.UiBuilderStorage
 {
 	/// <summary>
-	/// The forms of a document: an attribute per form spec and per window state in one attribute
-	/// set of the document, so they are saved and undone with it; a document with forms needs the
-	/// add-in. Without a document nothing is stored and nothing may be written.
+	/// The forms of a document: an attribute per form spec and per window state in one attribute set of
+	/// the document, so they are saved and undone with it; a document with forms needs the add-in.
 	/// </summary>
 	internal class UiAttributeStorage : UiStorage
 	{

@@ -3,9 +3,8 @@ namespace Autodesk.iLogic.Core.iLogicRule
 	internal static class RuleRelatedEnabledChecker
 	{
 		/// <summary>
-		/// True while the document is a model state member being edited in place, when its rules
-		/// and forms must not be changed. The stand-in host has no member documents and no
-		/// in-place editing, so it is never the case there.
+		/// True while the document is a model state member being edited in place, when its rules and forms
+		/// must not be changed.
 		/// </summary>
 		internal static bool IsModelStateMemberEditInPlace(Inventor.Application app, Inventor.Document doc)
 		{

@@ -7,10 +7,7 @@ using iLogic.Properties;
 namespace Autodesk.iLogic.RuleEditor
 {
 	/// <summary>
-	/// The rule's code editor. The header statements at the top of the rule (Option, Imports,
-	/// AddReference, AddVbRule, AddVbFile, AddResources) are in the header editor, which the user
-	/// can hide; the rest is in the code editor. Text is both together, and positions and lines
-	/// count in it.
+	/// The rule's code editor.
 	/// </summary>
 	internal partial class RuleEditorControl : UserControl
 	{

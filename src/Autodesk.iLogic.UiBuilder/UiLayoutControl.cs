@@ -10,9 +10,8 @@ using iLogic.UiBuilderConnect;
 namespace Autodesk.iLogic.UiBuilder
 {
 	/// <summary>
-	/// Fills a layout control with a button per launcher item, its Tag the item: a form button
-	/// opens its form, a rule button runs its rule. The layout and its buttons share the page's
-	/// context menu.
+	/// Fills a layout control with a button per launcher item, its Tag the item: a form button opens
+	/// its form, a rule button runs its rule.
 	/// </summary>
 	internal class UiLayoutControl
 	{

@@ -12,8 +12,7 @@ namespace Autodesk.iLogic.UiBuilderCore.Storage
 {
 	/// <summary>
 	/// The global forms: a file per form spec and per window state in the UiForms folder of the
-	/// settings folder. A read-only spec file is a read-only form: neither it nor its state is
-	/// written or deleted.
+	/// settings folder.
 	/// </summary>
 	internal class UiFileStorage : UiStorage
 	{

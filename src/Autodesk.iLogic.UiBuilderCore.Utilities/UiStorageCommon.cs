@@ -13,9 +13,8 @@ namespace Autodesk.iLogic.UiBuilderCore.Utilities
 		private static readonly XmlSerializer s_serializer = new XmlSerializer(typeof(FormSpecification));
 
 		/// <summary>
-		/// The base name itself when allowed and free ("Name"); otherwise the first free numbered
-		/// name: "Name (2)", "Name (3)"... when the base name was allowed, else "Name 1", "Name 2"...
-		/// Names are compared ignoring case, as file names are.
+		/// The base name itself when allowed and free ("Name"); otherwise the first free numbered name:
+		/// "Name (2)", "Name (3)"...
 		/// </summary>
 		internal static string GetAvailableName(IEnumerable<string> usedNames, string baseName, bool baseNameAllowed)
 		{

@@ -5,9 +5,8 @@ using System.IO;
 namespace iLogic.CustomButtonDefinition
 {
 	/// <summary>
-	/// The ribbon icons of external rules: four image files beside the rule file (small and large,
-	/// for the light and the dark theme). Tells the parts that show them (buttons, the rule
-	/// browser) when the icons of a rule changed.
+	/// The ribbon icons of external rules: four image files beside the rule file (small and large, for
+	/// the light and the dark theme).
 	/// </summary>
 	internal sealed class ExternalRulesButtonManager
 	{

@@ -16,10 +16,9 @@ namespace iLogic.MainDialogs
 	internal static class ExternDllReader
 	{
 		/// <summary>
-		/// Reads the dialog (the first public Form class) of the assembly and returns the rule that
-		/// passes the names matching its public read/write properties into the dialog, shows it,
-		/// and on OK writes them back, except the read-only names. Without a file name it asks for
-		/// the assembly. Returns an empty string when there is no assembly or no dialog.
+		/// Reads the dialog (the first public Form class) of the assembly and returns the rule that passes
+		/// the names matching its public read/write properties into the dialog, shows it, and on OK writes
+		/// them back, except the read-only names.
 		/// </summary>
 		internal static string GetDriverRule(List<NameWithReadOnlySetting> names, string dllFileName)
 		{

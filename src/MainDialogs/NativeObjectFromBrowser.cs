@@ -24,9 +24,9 @@ namespace iLogic.MainDialogs
 		}
 
 		/// <summary>
-		/// True for a node the Edit Rule dialog's trees show: not a parameters node (the dialog adds
-		/// its own), and in the components tree only components, patterns, relationships and model
-		/// states with their folders.
+		/// True for a node the Edit Rule dialog's trees show: not a parameters node (the dialog adds its
+		/// own), and in the components tree only components, patterns, relationships and model states with
+		/// their folders.
 		/// </summary>
 		internal bool WantedInRuleEditor(bool componentsTree)
 		{

@@ -114,11 +114,7 @@ namespace iLogic.RuleExecution
 	}
 
 	/// <summary>
-	/// Turns rule text into VB code and compiles it. Header lines at the top (Option, Imports,
-	/// AddReference "x.dll", AddVbRule "Other Rule", AddVbFile "file.vb") are handled; the rest is
-	/// the body of Sub Main of a class whose fields are the document parameters named in the text,
-	/// unless the rule is straight VB or holds its own Sub Main. A number followed by a unit name is
-	/// converted to the units of the first parameter named on its line (database units without one).
+	/// Turns rule text into VB code and compiles it.
 	/// </summary>
 	internal static class RuleCompiler
 	{

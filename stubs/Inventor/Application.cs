@@ -83,8 +83,6 @@ namespace Inventor
 			m_app = app;
 		}
 
-		public int Count => m_docs.Count;
-
 		public Document Add(DocumentTypeEnum documentType, string fullFileName)
 		{
 			Document doc;
@@ -108,37 +106,26 @@ namespace Inventor
 
 		public Transaction StartTransaction(_Document document, string displayName)
 		{
-			return new Transaction(++m_lastId, document, displayName);
+			return new Transaction(++m_lastId);
 		}
 	}
 
+	/// <summary>An undo step; ids increase with each transaction started. The stand-in keeps no undo.</summary>
 	public class Transaction
 	{
-		internal Transaction(int id, _Document document, string displayName)
+		internal Transaction(int id)
 		{
 			Id = id;
-			Document = document;
-			DisplayName = displayName;
 		}
 
 		public int Id { get; }
 
-		public _Document Document { get; }
-
-		public string DisplayName { get; }
-
-		public bool Ended { get; private set; }
-
-		public bool Aborted { get; private set; }
-
 		public void End()
 		{
-			Ended = true;
 		}
 
 		public void Abort()
 		{
-			Aborted = true;
 		}
 	}
 
@@ -159,8 +146,6 @@ namespace Inventor
 		private readonly List<ButtonDefinition> m_definitions = new List<ButtonDefinition>();
 
 		public event EventHandler Changed;
-
-		public int Count => m_definitions.Count;
 
 		public ButtonDefinition AddButtonDefinition(string displayName, string internalName)
 		{

@@ -33,8 +33,8 @@ namespace Autodesk.iLogic.Core.Security
 
 	/// <summary>
 	/// The trusted locations, kept in the safe lists of the settings folder: documents in
-	/// DocumentSecurity.safe.config, projects in ProjectSecurity.safe.config, external rules and
-	/// their folders in ExternalRuleSecurity.safe.config.
+	/// DocumentSecurity.safe.config, projects in ProjectSecurity.safe.config, external rules and their
+	/// folders in ExternalRuleSecurity.safe.config.
 	/// </summary>
 	internal static class AcceptedRules
 	{
