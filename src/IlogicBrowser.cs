@@ -1,9 +1,12 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Autodesk.iLogic.CommonUI.UI;
 using Autodesk.iLogic.Core;
 using DevExpress.XtraTab;
+using iLogic.CustomButtonDefinition;
 using iLogic.My.Resources;
 using iLogic.RuleStorage;
 using iLogic.UiBuilderConnect;
@@ -19,6 +22,7 @@ namespace iLogic
 		private readonly Inventor.Application m_app;
 		private readonly TreeView m_ruleTree = new TreeView { Dock = DockStyle.Fill, Name = "ruleTree", HideSelection = false };
 		private readonly TreeView m_externalRuleTree = new TreeView { Dock = DockStyle.Fill, Name = "externalRuleTree", HideSelection = false };
+		private readonly ImageList m_externalRuleIcons = new ImageList();
 		private readonly XtraTabPage m_externalRulesPage;
 		private readonly ContextMenuStrip m_ruleMenu = new ContextMenuStrip { Name = "ruleContextMenu" };
 		private readonly TabPageManager m_tabPageManager;
@@ -48,6 +52,8 @@ namespace iLogic
 			m_externalRuleMenu.Items.Add(new ToolStripMenuItem(StringsA1.EditRule, null, (s, e) => EditRule((ILmiRule)m_externalRuleTree.SelectedNode.Tag, m_app.ActiveDocument)) { Name = "editExternalRuleMenuItem" });
 			m_externalRuleMenu.Opening += (s, e) => e.Cancel = m_externalRuleTree.SelectedNode == null || m_app.ActiveDocument == null;
 			m_externalRuleTree.ContextMenuStrip = m_externalRuleMenu;
+			m_externalRuleTree.ImageList = m_externalRuleIcons;
+			ExternalRulesButtonManager.Instance.IconsChanged += ExternalRuleIconsChanged;
 			foreach (TreeView tree in new[] { m_ruleTree, m_externalRuleTree })
 			{
 				tree.MouseDown += (s, e) =>
@@ -121,6 +127,8 @@ namespace iLogic
 		{
 			m_externalRuleTree.BeginUpdate();
 			m_externalRuleTree.Nodes.Clear();
+			m_externalRuleIcons.Images.Clear();
+			m_externalRuleIcons.Images.Add(new Bitmap(16, 16));
 			string folder = iLogicCentral.Instance.CommonSettings.ExternalRuleFolder;
 			if (Directory.Exists(folder))
 			{
@@ -128,10 +136,23 @@ namespace iLogic
 				foreach (string file in files.OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
 				{
 					var rule = new LmiRuleInFile(file);
-					m_externalRuleTree.Nodes.Add(rule.Name).Tag = rule;
+					TreeNode node = m_externalRuleTree.Nodes.Add(rule.Name);
+					node.Tag = rule;
+					// The rule's small icon, read from its bytes so the file stays free.
+					string icon = ExternalRulesButtonManager.IconFileName(file, false, ThemeState.IsDarkTheme);
+					if (File.Exists(icon))
+					{
+						m_externalRuleIcons.Images.Add(Image.FromStream(new MemoryStream(File.ReadAllBytes(icon))));
+						node.ImageIndex = node.SelectedImageIndex = m_externalRuleIcons.Images.Count - 1;
+					}
 				}
 			}
 			m_externalRuleTree.EndUpdate();
+		}
+
+		private void ExternalRuleIconsChanged(string rulePath)
+		{
+			RefreshExternalRules();
 		}
 
 		private static void EditRule(ILmiRule rule, Inventor.Document doc)
@@ -168,6 +189,7 @@ namespace iLogic
 				m_ruleMenu.Dispose();
 				m_tabPageManager.Dispose();
 				m_externalRuleMenu.Dispose();
+				ExternalRulesButtonManager.Instance.IconsChanged -= ExternalRuleIconsChanged;
 			}
 			base.Dispose(disposing);
 		}

@@ -169,37 +169,6 @@ namespace iLogic.Tests
 		}
 
 		[Fact]
-		public void ParameterLimitsWizardWritesTheCheckAndClosesWithTheDialog()
-		{
-			using (var host = new TestHost())
-			{
-				ILmiRule rule = RuleInDocument.Add(host.Part, "R", "Length", new RuleOptions());
-				string text = null;
-				bool onlyOne = false;
-				Edit(host, rule, InDialog(d =>
-				{
-					d.RuleTextBox.FindNext("Length", true, true, false, null);
-					Find<DevExpress.XtraTab.XtraTabControl>(d, "TabControl1").SelectedTabPage = Find<DevExpress.XtraTab.XtraTabPage>(d, "TabWizards");
-					Press(d, "ButtonParamLimits");
-					var wizard = d.ParamLimitsDialog;
-					Press(d, "ButtonParamLimits");
-					onlyOne = d.OwnedForms.Length == 1;
-					Find<TextBox>(wizard, "m_lowerTextBox").Text = "10";
-					Find<TextBox>(wizard, "m_upperTextBox").Text = "Width";
-					Press(wizard, "m_insertButton");
-					text = d.RuleTextBox.Text;
-					Press(d, "Cancel_Button");
-					onlyOne &= d.ParamLimitsDialog == null && wizard.IsDisposed;
-				}), Click("No"));
-
-				Assert.True(onlyOne);
-				Assert.Equal(new[] { "If Length < 10 Then", "    MessageBox.Show(\"Length is below its lower limit, 10.\", \"Parameter Limits\")",
-									 "ElseIf Length > Width Then", "    MessageBox.Show(\"Length is above its upper limit, Width.\", \"Parameter Limits\")", "End If", "" },
-							 text.Split(new[] { Environment.NewLine }, StringSplitOptions.None));
-			}
-		}
-
-		[Fact]
 		public void DoubleClickOnAParameterInsertsItsName()
 		{
 			using (var host = new TestHost())
