@@ -216,7 +216,7 @@ namespace iLogic
 		private void ListViewFiles_Fill()
 		{
 			treeListFilesList.BeginUnboundLoad();
-			foreach (Document doc in m_paramsCont.DocsScanned)
+			foreach (Document doc in new[] { m_doc }.Concat(m_paramsCont.DocsScanned))
 				TreeListUtils.AddUniqueStringItem(treeListFilesList, doc.FullFileName);
 			treeListFilesList.EndUnboundLoad();
 		}

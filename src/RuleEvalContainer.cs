@@ -32,6 +32,7 @@ namespace iLogic
 			}
 		}
 
+		/// <summary>The documents the document references, directly or through others.</summary>
 		internal IEnumerable<Document> DocsScanned
 		{
 			get
@@ -39,7 +40,7 @@ namespace iLogic
 				var docs = new List<Document> { Document };
 				for (int i = 0; i < docs.Count; i++)
 					docs.AddRange(ReferencedDocs(docs[i]).Where(d => !docs.Contains(d)).Distinct().ToList());
-				return docs;
+				return docs.Skip(1);
 			}
 		}
 
