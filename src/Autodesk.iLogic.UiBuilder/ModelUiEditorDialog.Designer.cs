@@ -12,8 +12,6 @@ namespace Autodesk.iLogic.UiBuilder
 			this.nameLabel = new Label();
 			this.nameTextBox = new TextBox();
 			this.itemsListBox = new ListBox();
-			this.upButton = new Button();
-			this.downButton = new Button();
 			this.removeButton = new Button();
 			this.parameterComboBox = new ComboBox();
 			this.addParameterButton = new Button();
@@ -33,15 +31,7 @@ namespace Autodesk.iLogic.UiBuilder
 			this.itemsListBox.Name = "itemsListBox";
 			this.itemsListBox.Size = new Size(340, 199);
 			this.itemsListBox.SelectedIndexChanged += new System.EventHandler(this.itemsListBox_SelectedIndexChanged);
-			this.upButton.Location = new Point(360, 44);
-			this.upButton.Size = new Size(88, 25);
-			this.upButton.Text = "Up";
-			this.upButton.Click += new System.EventHandler(this.moveButton_Click);
-			this.downButton.Location = new Point(360, 75);
-			this.downButton.Size = new Size(88, 25);
-			this.downButton.Text = "Down";
-			this.downButton.Click += new System.EventHandler(this.moveButton_Click);
-			this.removeButton.Location = new Point(360, 106);
+			this.removeButton.Location = new Point(360, 44);
 			this.removeButton.Name = "removeButton";
 			this.removeButton.Size = new Size(88, 25);
 			this.removeButton.Text = "Remove";
@@ -72,7 +62,7 @@ namespace Autodesk.iLogic.UiBuilder
 			this.AcceptButton = this.okButton;
 			this.CancelButton = this.cancelButton;
 			this.ClientSize = new Size(460, 361);
-			this.Controls.AddRange(new Control[] { this.nameLabel, this.nameTextBox, this.itemsListBox, this.upButton, this.downButton, this.removeButton,
+			this.Controls.AddRange(new Control[] { this.nameLabel, this.nameTextBox, this.itemsListBox, this.removeButton,
 				this.parameterComboBox, this.addParameterButton, this.ruleComboBox, this.addRuleButton, this.okButton, this.cancelButton });
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
@@ -88,8 +78,6 @@ namespace Autodesk.iLogic.UiBuilder
 		private Label nameLabel;
 		private TextBox nameTextBox;
 		private ListBox itemsListBox;
-		private Button upButton;
-		private Button downButton;
 		private Button removeButton;
 		private ComboBox parameterComboBox;
 		private Button addParameterButton;

@@ -1,5 +1,5 @@
 // Plain stand-in for the form designer: a dialog that edits a form's name and its items (parameters
-// of the document, rule buttons) or, for the launcher, its buttons (order, removal, rule buttons and
+// of the document, rule buttons) or, for the launcher, its buttons (removal, rule buttons and
 // the names of the forms they open).
 using System;
 using System.Collections.Generic;
@@ -95,8 +95,6 @@ namespace Autodesk.iLogic.UiBuilder
 			if (m_filling)
 				return;
 			int index = itemsListBox.SelectedIndex;
-			upButton.Enabled = index > 0;
-			downButton.Enabled = index >= 0 && index < itemsListBox.Items.Count - 1;
 			removeButton.Enabled = index >= 0;
 			if (!m_isLauncher)
 				return;
@@ -121,13 +119,6 @@ namespace Autodesk.iLogic.UiBuilder
 			m_filling = true;
 			itemsListBox.Items[itemsListBox.SelectedIndex] = ItemText(SelectedElement);
 			m_filling = false;
-		}
-
-		private void moveButton_Click(object sender, EventArgs e)
-		{
-			int index = itemsListBox.SelectedIndex + (sender == upButton ? -1 : 1);
-			ModifiedFormSpec.Move(SelectedElement, index);
-			ChangeItems(index);
 		}
 
 		private void removeButton_Click(object sender, EventArgs e)

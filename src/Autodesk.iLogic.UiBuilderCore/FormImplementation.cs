@@ -6,7 +6,7 @@ using Autodesk.iLogic.UiBuilderCore.Data;
 namespace Autodesk.iLogic.UiBuilderCore
 {
 	/// <summary>
-	/// A form spec with an element for each of its items; adding, removing and moving an element
+	/// A form spec with an element for each of its items; adding and removing an element
 	/// changes the spec's items the same way.
 	/// </summary>
 	internal class FormImplementation
@@ -52,13 +52,6 @@ namespace Autodesk.iLogic.UiBuilderCore
 		{
 			m_elements.Remove(element);
 			FormSpecification.Items.Remove(element.Spec);
-		}
-
-		internal void Move(UiElement element, int index)
-		{
-			Remove(element);
-			m_elements.Insert(index, element);
-			FormSpecification.Items.Insert(index, element.Spec);
 		}
 
 		internal void RenameFormButtons(NameChange nameChange)

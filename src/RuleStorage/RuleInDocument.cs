@@ -71,10 +71,5 @@ namespace iLogic.RuleStorage
 			set.Add(OptionsAttribute, options.Clone());
 			return new RuleInDocument(doc, set);
 		}
-
-		internal void Delete()
-		{
-			m_set.Delete();
-		}
 	}
 }

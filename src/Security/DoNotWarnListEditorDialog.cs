@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,12 +8,11 @@ namespace iLogic.Security
 {
 	/// <summary>
 	/// The rules declined with "do not show again" in this session. OK takes the rules that are
-	/// unchecked or removed out of DoNotWarnAgainCache, so they ask again.
+	/// unchecked out of DoNotWarnAgainCache, so they ask again.
 	/// </summary>
 	internal class DoNotWarnListEditorDialog : CommonModalDialog
 	{
 		private ListView ruleListView;
-		private Button removeButton;
 
 		public DoNotWarnListEditorDialog()
 		{
@@ -26,7 +24,6 @@ namespace iLogic.Security
 		private void InitializeComponent()
 		{
 			this.ruleListView = new ListView();
-			this.removeButton = new Button();
 			this.SuspendLayout();
 			this.ruleListView.Name = "ruleListView";
 			this.ruleListView.Dock = DockStyle.Fill;
@@ -35,23 +32,12 @@ namespace iLogic.Security
 			this.ruleListView.FullRowSelect = true;
 			this.ruleListView.Columns.Add(SecurityResources.Rule, 180);
 			this.ruleListView.Columns.Add(SecurityResources.ItemLocationColumnHeader, 360);
-			this.removeButton.Name = "removeButton";
-			this.removeButton.Text = StringsA1.Remove;
-			this.removeButton.Dock = DockStyle.Bottom;
-			this.removeButton.Click += new EventHandler(this.RemoveButtonClick);
 			this.ClientSize = new System.Drawing.Size(560, 300);
 			this.Controls.Add(this.ruleListView);
-			this.Controls.Add(this.removeButton);
 			this.Controls.SetChildIndex(this.ruleListView, 0);
 			this.Name = "DoNotWarnListEditorDialog";
 			this.Text = StringsA1.DisabledRules;
 			this.ResumeLayout(false);
-		}
-
-		private void RemoveButtonClick(object sender, EventArgs e)
-		{
-			foreach (ListViewItem item in ruleListView.SelectedItems.Cast<ListViewItem>().ToList())
-				ruleListView.Items.Remove(item);
 		}
 
 		protected override void OnOkButton()

@@ -16,10 +16,8 @@ namespace DevExpress.XtraBars.Docking
 	public enum DockingStyle
 	{
 		Float,
-		Top,
 		Bottom,
 		Left,
-		Right,
 		Fill,
 	}
 

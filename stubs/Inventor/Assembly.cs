@@ -140,8 +140,6 @@ namespace Inventor
 	{
 		public string Name { get; internal set; }
 
-		public abstract ObjectTypeEnum Type { get; }
-
 		public AssemblyComponentDefinition Parent { get; internal set; }
 
 		public ComponentOccurrence OccurrenceOne { get; internal set; }
@@ -175,36 +173,26 @@ namespace Inventor
 
 	public class MateConstraint : AssemblyConstraint
 	{
-		public override ObjectTypeEnum Type => ObjectTypeEnum.kMateConstraintObject;
-
 		public Parameter Offset => Value;
 	}
 
 	public class FlushConstraint : AssemblyConstraint
 	{
-		public override ObjectTypeEnum Type => ObjectTypeEnum.kFlushConstraintObject;
-
 		public Parameter Offset => Value;
 	}
 
 	public class AngleConstraint : AssemblyConstraint
 	{
-		public override ObjectTypeEnum Type => ObjectTypeEnum.kAngleConstraintObject;
-
 		public Parameter Angle => Value;
 	}
 
 	public class TangentConstraint : AssemblyConstraint
 	{
-		public override ObjectTypeEnum Type => ObjectTypeEnum.kTangentConstraintObject;
-
 		public Parameter Offset => Value;
 	}
 
 	public class InsertConstraint : AssemblyConstraint
 	{
-		public override ObjectTypeEnum Type => ObjectTypeEnum.kInsertConstraintObject;
-
 		public Parameter Distance => Value;
 	}
 
@@ -244,8 +232,6 @@ namespace Inventor
 
 		public string Name { get; }
 
-		public ObjectTypeEnum Type => ObjectTypeEnum.kiMateResultObject;
-
 		public HostCollection<AssemblyConstraint> Constraints { get; } = new HostCollection<AssemblyConstraint>();
 
 		public iMateResult ParentComposite { get; internal set; }
@@ -281,8 +267,6 @@ namespace Inventor
 		}
 
 		public string Name { get; }
-
-		public ObjectTypeEnum Type => ObjectTypeEnum.kAssemblyJointObject;
 
 		public ComponentOccurrence OccurrenceOne { get; }
 

@@ -10,21 +10,12 @@ namespace Inventor
 	{
 		private AttributeSets m_attributeSets;
 
-		public AttributeSets AttributeSets => m_attributeSets ?? (m_attributeSets = new AttributeSets(this));
+		public AttributeSets AttributeSets => m_attributeSets ?? (m_attributeSets = new AttributeSets());
 	}
 
 	public class AttributeSets : IEnumerable
 	{
 		private readonly List<AttributeSet> m_sets = new List<AttributeSet>();
-
-		internal AttributeSets(object parent)
-		{
-			Parent = parent;
-		}
-
-		public object Parent { get; }
-
-		public int Count => m_sets.Count;
 
 		public AttributeSet this[string attributeSetName] => m_sets.First(s => s.Name == attributeSetName);
 
@@ -59,10 +50,6 @@ namespace Inventor
 		}
 
 		public string Name { get; }
-
-		public AttributeSets Parent => m_owner;
-
-		public int Count => m_attributes.Count;
 
 		public Attribute this[string attributeName] => m_attributes.First(a => a.Name == attributeName);
 

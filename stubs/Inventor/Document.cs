@@ -4,7 +4,6 @@ namespace Inventor
 {
 	public enum DocumentTypeEnum
 	{
-		kUnknownDocumentObject,
 		kPartDocumentObject,
 		kAssemblyDocumentObject,
 		kDrawingDocumentObject,
@@ -12,10 +11,6 @@ namespace Inventor
 
 	public interface _Document
 	{
-		string FullFileName { get; }
-		string DisplayName { get; }
-		string InternalName { get; }
-		DocumentTypeEnum DocumentType { get; }
 	}
 
 	public partial class Document : _Document

@@ -142,8 +142,6 @@ namespace Inventor
 
 		public string Name { get; }
 
-		public ObjectTypeEnum Type => ObjectTypeEnum.kWorkPlaneObject;
-
 		public ComponentDefinition Parent { get; }
 
 		public bool IsCoordinateSystemElement => Offset == null;

@@ -45,8 +45,6 @@ namespace Inventor
 
 		private IEnumerable<Parameter> All => ModelParameters.Items.Concat(ReferenceParameters.Items).Concat(UserParameters.Items);
 
-		public int Count => All.Count();
-
 		public Parameter this[string name]
 		{
 			get
@@ -244,8 +242,6 @@ namespace Inventor
 		private readonly List<object> m_items = new List<object>();
 
 		public int Count => m_items.Count;
-
-		public object this[int index] => m_items[index - 1];
 
 		public void Add(object item) => m_items.Add(item);
 

@@ -30,8 +30,6 @@ namespace Inventor
 
 		private static double Factor(string units) => units != null && s_factors.TryGetValue(units, out double f) ? f : 1.0;
 
-		public double ConvertUnits(double value, string fromUnits, string toUnits) => value * Factor(fromUnits) / Factor(toUnits);
-
 		public double GetValueFromExpression(string expression, string units) => Evaluate(expression, units, name => null, 0);
 
 		public string GetStringFromValue(double value, string units)
