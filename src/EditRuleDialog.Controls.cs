@@ -504,7 +504,6 @@ namespace iLogic
 			this.Cancel_Button.Name = "Cancel_Button";
 			this.Cancel_Button.Size = new Size(75, 25);
 			this.Cancel_Button.Text = "Close";
-			this.Cancel_Button.Click += this.Cancel_Button_Click;
 			this.dockManager1.Controller = this.barAndDockingController1;
 			this.dockManager1.Form = this;
 			this.dockManager1.Sizing += this.dockManager1_Sizing;

@@ -10,5 +10,8 @@ namespace iLogic
 		string RuleText { get; set; }
 
 		RuleOptions RuleOptions { get; }
+
+		/// <summary>Keeps the options of this object with the rule.</summary>
+		void SaveOptions();
 	}
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using iLogic.RuleStorage;
 
@@ -6,9 +7,13 @@ namespace iLogic
 	/// <summary>An external rule: a .vb or .iLogicVb text file in the external rule folder.</summary>
 	internal class LmiRuleInFile : ILmiRule
 	{
+		// The saved options of each rule file, for as long as the program runs.
+		private static readonly Dictionary<string, RuleOptions> s_options = new Dictionary<string, RuleOptions>();
+
 		internal LmiRuleInFile(string fileName)
 		{
 			FileName = fileName;
+			RuleOptions = s_options.TryGetValue(fileName, out RuleOptions options) ? options.Clone() : new RuleOptions();
 		}
 
 		internal string FileName { get; }
@@ -24,6 +29,11 @@ namespace iLogic
 			set { File.WriteAllText(FileName, value); }
 		}
 
-		public RuleOptions RuleOptions { get; } = new RuleOptions();
+		public RuleOptions RuleOptions { get; }
+
+		public void SaveOptions()
+		{
+			s_options[FileName] = RuleOptions.Clone();
+		}
 	}
 }

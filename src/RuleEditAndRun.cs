@@ -135,13 +135,12 @@ namespace iLogic
 		}
 
 		/// <summary>
-		/// After the editor saved a rule: a document rule's options are written to the document (its text
-		/// and an external rule's file are written when set), and the rule's runtime data and code are
-		/// cleared so it is compiled again.
+		/// After the editor saved a rule: its options are kept with it, and the rule's runtime data and
+		/// code are cleared so it is compiled again.
 		/// </summary>
 		internal static void RuleSaveStateAfterChange(RuleEvalContainer evalCont)
 		{
-			(evalCont.Rule as RuleInDocument)?.SaveOptions();
+			evalCont.Rule.SaveOptions();
 			RuleClearRuntimeData(evalCont.Rule, iLogicCentral.Instance, true);
 		}
 	}

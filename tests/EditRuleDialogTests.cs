@@ -96,19 +96,49 @@ namespace iLogic.Tests
 		}
 
 		[Fact]
-		public void CancelWithChangesAsksAndKeepsTheRuleOnNo()
+		public void CancelWithChangesAsksOnceKeepsOnCancelDropsOnNoSavesAndRunsOnYes()
 		{
 			using (var host = new TestHost())
 			{
+				Parameter length = AddLength(host);
 				ILmiRule rule = RuleInDocument.Add(host.Part, "R", "Length = 30", new RuleOptions());
 				List<string> shown = Edit(host, rule, InDialog(d =>
 				{
 					Type(d, "x");
 					Press(d, "Cancel_Button");
 				}), Click("No"));
-
 				Assert.Equal(new[] { "Edit Rule: R", "iLogic" }, shown);
-				Assert.Equal("Length = 30", RuleInDocument.Find(host.Part, "R").RuleText);
+				Assert.Equal("Length = 30", rule.RuleText);
+
+				bool openAfterCancel = false;
+				shown = Edit(host, rule, InDialog(d =>
+				{
+					Type(d, "Length = 40 ' ");
+					Press(d, "Cancel_Button");
+					openAfterCancel = d.Visible && d.RuleTextBox.Text == "Length = 40 ' Length = 30";
+					Press(d, "Cancel_Button");
+				}), Click("Cancel"), Click("Yes"));
+				Assert.True(openAfterCancel);
+				Assert.Equal(new[] { "Edit Rule: R", "iLogic", "iLogic" }, shown);
+				Assert.Equal("Length = 40 ' Length = 30", RuleInDocument.Find(host.Part, "R").RuleText);
+				Assert.Equal(4.0, (double)length.Value, 6);
+			}
+		}
+
+		[Fact]
+		public void ExternalRuleKeepsTheSavedOptions()
+		{
+			using (var host = new TestHost())
+			{
+				string file = System.IO.Path.Combine(host.Folder, "E.iLogicVb");
+				System.IO.File.WriteAllText(file, "Length = 30");
+				Edit(host, new LmiRuleInFile(file), InDialog(d =>
+				{
+					Find<CheckBox>(d, "CheckBoxSilentOperation").Checked = true;
+					Press(d, "Save_Button");
+					Press(d, "Cancel_Button");
+				}));
+				Assert.False(new LmiRuleInFile(file).RuleOptions.NoisyOperation);
 			}
 		}
 

@@ -41,7 +41,7 @@ namespace iLogic.RuleStorage
 		public RuleOptions RuleOptions { get; }
 
 		/// <summary>Writes the options of this object to the document.</summary>
-		internal void SaveOptions()
+		public void SaveOptions()
 		{
 			m_set[OptionsAttribute].Value = RuleOptions.Clone();
 		}
