@@ -23,6 +23,7 @@ namespace iLogicHost
 			Directory.CreateDirectory(folder);
 
 			var app = new Inventor.Application();
+			app.DesignProjectManager.DesignProjects.Add("Samples", folder).Activate();
 			Document part = app.Documents.Add(DocumentTypeEnum.kPartDocumentObject, Path.Combine(folder, "Plate.ipt"));
 			// The model: the plate's parameters, sketch, feature and work plane; an assembly of two
 			// plates, mated, the second patterned; a drawing of the plate.

@@ -53,7 +53,6 @@ namespace iLogic
 			bool silent = !rule.RuleOptions.NoisyOperation;
 			if (silent)
 				central.Application.SilentOperation = true;
-			ApprovalDialogController.RuleRunManually = rule;
 			try
 			{
 				string text = rule.RuleText;
@@ -81,6 +80,7 @@ namespace iLogic
 			}
 			finally
 			{
+				// The rule editor's run by hand ends with this run.
 				ApprovalDialogController.RuleRunManually = null;
 				addIn.RunningRules_Remove(key);
 				if (silent)

@@ -128,6 +128,7 @@ class EditRuleRunner
                             ruleOptions = rule.RuleOptions;
                             if (allowRunAfterEdit && !ruleOptions.IsSuppressed && form.RunRuleAfterClosing)  // otherwise just close dialog
                             {
+                                Security.ApprovalDialogController.RuleRunManually = rule;
                                 st = edRun.RuleEvaluate(evalCont);  // l-o-n-g operation
                                 Autodesk.iLogic.Core.iLogicCentral.Instance.ClearErrorDisabling();  // as a convenience for current user, we un-suppress any suppressed rule when run directly from Edit Rule
                             }

@@ -60,17 +60,21 @@ namespace iLogic.Tests
 		}
 
 		[Fact]
-		public void UnsafeRuleAsksAndDoesNotRunWhenDeclined()
+		public void DeclinedRuleIsSilencedOnButtonRunsButAsksAgainOnEditRuleOk()
 		{
 			using (var host = new TestHost())
 			{
 				Parameter length = AddLength(host);
 				ILmiRule rule = RuleInDocument.Add(host.Part, "Unsafe", UnsafeRule, new RuleOptions());
-				RuleEvalStatus st = null;
-				List<string> shown = Answering(() => st = Run(host, rule), Click(SecurityResources.DoNotRunTheRule1));
-				Assert.Equal(new[] { SecurityResources.SecurityAlert }, shown);
-				Assert.Equal(0, st.status);
+				Assert.Equal(new[] { "2: File.Delete" }, new RuleWithUnsafeItems(new RuleReference("Unsafe"), host.Part, UnsafeRule).UnsafeItems);
+				var button = new Autodesk.iLogic.UiBuilder.InventorDocumentConnector(host.Part, host.App);
+				Assert.Equal(new[] { SecurityResources.SecurityAlert }, Answering(() => button.RunRule("Unsafe"), Click(SecurityResources.DoNotRunTheRule1)));
 				Assert.Equal(2.0, (double)length.Value, 6);
+				Assert.Empty(Answering(() => button.RunRule("Unsafe")));
+
+				List<string> shown = Answering(() => new EditRuleRunner(host.Part).RuleModifyAndEval(rule, true, out bool cancelled), Click("OK_Button"), Click(SecurityResources.DoNotRunTheRule1));
+				Assert.Equal(new[] { "Edit Rule: Unsafe", SecurityResources.SecurityAlert }, shown);
+				Assert.Null(ApprovalDialogController.RuleRunManually);
 				DoNotWarnAgainCache.Clear();
 			}
 		}
@@ -91,25 +95,6 @@ namespace iLogic.Tests
 				iLogicCentral.Instance.CodeTable.MarkForRemoveAll();
 				Assert.Empty(Answering(() => Run(host, rule)));
 				Assert.Equal(9.9, (double)length.Value, 6);
-			}
-		}
-
-		[Fact]
-		public void DoNotShowAgainSilencesTheRuleUnlessRunByHand()
-		{
-			using (var host = new TestHost())
-			{
-				ILmiRule rule = RuleInDocument.Add(host.Part, "Unsafe", UnsafeRule, new RuleOptions());
-				var ruleWui = new RuleWithUnsafeItems(new RuleReference("Unsafe"), host.Part, UnsafeRule);
-				Assert.Equal(new[] { "2: File.Delete" }, ruleWui.UnsafeItems);
-				var controller = new ApprovalDialogController(ruleWui);
-				Assert.Single(Answering(() => Assert.False(controller.GetApproval()), Click(SecurityResources.DoNotRunTheRule1)));
-				Assert.Empty(Answering(() => Assert.False(controller.GetApproval())));
-
-				ApprovalDialogController.RuleRunManually = rule;
-				Assert.Single(Answering(() => Assert.False(controller.GetApproval()), Click(SecurityResources.DoNotRunTheRule1)));
-				ApprovalDialogController.RuleRunManually = null;
-				DoNotWarnAgainCache.Clear();
 			}
 		}
 
