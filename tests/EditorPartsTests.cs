@@ -65,6 +65,12 @@ namespace iLogic.Tests
 				custom.Initialize(dialog, controller);
 				custom.CaptureSnippet();
 				custom.SaveChanges();
+				// A click on the selected snippet, as a double-click begins, starts no rename.
+				dialog.Show();
+				TreeView tree = Find<TreeView>(custom, "m_tree");
+				typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, tree.SelectedNode.Bounds.X + 2, tree.SelectedNode.Bounds.Y + 2, 0) });
+				Assert.DoesNotContain(tree.Controls.Cast<Control>(), c => c.Visible);
 
 				var loaded = new CustomSnippetsControl();
 				loaded.Initialize(dialog, controller);
@@ -106,6 +112,9 @@ namespace iLogic.Tests
 					new NameWithReadOnlySetting("length", false), new NameWithReadOnlySetting("Area", false),
 					new NameWithReadOnlySetting("Text", false), new NameWithReadOnlySetting("PartName", true),
 				};
+				string text = Path.Combine(host.Folder, "x.dll");
+				File.WriteAllText(text, "text");
+				Assert.Single(Answering(() => Assert.Empty(ExternDllReader.GetDriverRule(names, text))));
 				string rule = ExternDllReader.GetDriverRule(names, dll);
 				Assert.Equal(new[]
 				{

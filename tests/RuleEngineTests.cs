@@ -60,6 +60,18 @@ namespace iLogic.Tests
 		}
 
 		[Fact]
+		public void MathMenuFunctionsCompute()
+		{
+			using (var host = new TestHost())
+			{
+				Parameter length = AddLength(host);
+				ILmiRule rule = RuleInDocument.Add(host.Part, "R", "Length = MinOfMany(3, 1, 2) + MaxOfMany(4, 9) + Ceil(1.2) + Ln(1) + If(EqualWithinTolerance(1, 1.0005, 0.001), 100, 0) + If(EqualWithinTolerance(1, 1.01, 0.001), 1000, 0)", new RuleOptions());
+				Assert.Equal(0, Run(host, rule).status);
+				Assert.Equal(11.2, (double)length.Value, 6);
+			}
+		}
+
+		[Fact]
 		public void DeclinedRuleIsSilencedOnButtonRunsButAsksAgainOnEditRuleOk()
 		{
 			using (var host = new TestHost())

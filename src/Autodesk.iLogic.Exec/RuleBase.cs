@@ -29,6 +29,32 @@ namespace Autodesk.iLogic.Exec
 
 		public MultiValueFunctions MultiValue { get; }
 
+		// The functions of the editor's Math Functions menu that System.Math lacks.
+		public static double MinOfMany(params double[] values)
+		{
+			return values.Min();
+		}
+
+		public static double MaxOfMany(params double[] values)
+		{
+			return values.Max();
+		}
+
+		public static double Ceil(double value)
+		{
+			return Math.Ceiling(value);
+		}
+
+		public static double Ln(double value)
+		{
+			return Math.Log(value);
+		}
+
+		public static bool EqualWithinTolerance(double a, double b, double tolerance)
+		{
+			return Math.Abs(a - b) <= tolerance;
+		}
+
 		internal Parameter Find(string name)
 		{
 			return RuleParamContainer.DocParameters(Document)[name];

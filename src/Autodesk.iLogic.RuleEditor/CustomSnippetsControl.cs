@@ -15,11 +15,14 @@ namespace Autodesk.iLogic.RuleEditor
 	internal class CustomSnippetsControl : SnippetsControl
 	{
 		private bool m_changed;
+		// Set while the code starts a rename: a click on the selected node starts none, so a
+		// double-click inserts the snippet.
+		private bool m_renaming;
 
 		internal CustomSnippetsControl()
 		{
 			m_tree.LabelEdit = true;
-			m_tree.BeforeLabelEdit += (s, e) => e.CancelEdit = !(e.Node.Tag is CodeSnippet);
+			m_tree.BeforeLabelEdit += (s, e) => e.CancelEdit = !m_renaming;
 			m_tree.AfterLabelEdit += Tree_AfterLabelEdit;
 		}
 
@@ -58,8 +61,10 @@ namespace Autodesk.iLogic.RuleEditor
 			TreeNode node = AddSnippetNode(snippet);
 			m_tree.SelectedNode = node;
 			m_changed = true;
-			if (m_tree.Visible)
+			m_renaming = m_tree.Visible;
+			if (m_renaming)
 				node.BeginEdit();
+			m_renaming = false;
 		}
 
 		internal void SaveChanges()

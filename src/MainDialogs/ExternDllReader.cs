@@ -33,11 +33,19 @@ namespace iLogic.MainDialogs
 			}
 
 			// Loaded from its bytes, so the file is not locked and can be rebuilt.
-			Assembly assembly = Assembly.Load(File.ReadAllBytes(dllFileName));
-			Type formType = assembly.GetExportedTypes().FirstOrDefault(t => typeof(Form).IsAssignableFrom(t) && !t.IsAbstract);
+			Assembly assembly = null;
+			try
+			{
+				assembly = Assembly.Load(File.ReadAllBytes(dllFileName));
+			}
+			catch (BadImageFormatException)
+			{
+			}
+			Type formType = assembly?.GetExportedTypes().FirstOrDefault(t => typeof(Form).IsAssignableFrom(t) && !t.IsAbstract);
 			if (formType == null)
 			{
-				MessageUtil.ShowWarningMessage(string.Format(CultureInfo.CurrentCulture, ExceptionMsgs.NoDialogInAssembly, Path.GetFileName(dllFileName)));
+				string message = assembly == null ? ExceptionMsgs.NotAnAssembly : ExceptionMsgs.NoDialogInAssembly;
+				MessageUtil.ShowWarningMessage(string.Format(CultureInfo.CurrentCulture, message, Path.GetFileName(dllFileName)));
 				return string.Empty;
 			}
 

@@ -44,6 +44,12 @@ namespace iLogic.My.Resources {
 			}
 		}
 		
+		internal static string NotAnAssembly {
+			get {
+				return ResourceManager.GetString("NotAnAssembly");
+			}
+		}
+		
 		internal static string PleaseDeleteTextOrCreateANewRule {
 			get {
 				return ResourceManager.GetString("PleaseDeleteTextOrCreateANewRule");
