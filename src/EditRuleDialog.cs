@@ -256,9 +256,7 @@ namespace iLogic
 
             if (Properties.Settings.Default.EditRuleComponentsTreeWidth > 20)
             {
-                SplitContainerFileTreeTab.SplitterDistance = Properties.Settings.Default.EditRuleComponentsTreeWidth;
-                // Both tabs share the components tree width setting, though OnFormClosing saves
-                // the file tree width under a separate setting.
+                SplitContainerFileTreeTab.SplitterDistance = Properties.Settings.Default.EditRuleParameterTreeWidth;
                 SplitContainerModelTab.SplitterDistance = Properties.Settings.Default.EditRuleComponentsTreeWidth;
                 treeListComponents.UpdateWidth(false);   // Needed or it doesn't actually change size
             }

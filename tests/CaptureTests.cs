@@ -71,10 +71,10 @@ namespace iLogic.Tests
 				def.Features.Add(ObjectTypeEnum.kExtrudeFeatureObject, "Extrusion1", model.AddByExpression("d0", "10 mm", "mm")).Suppressed = true;
 				def.Features.AddThread("Thread1", "M8x1.25", model.AddByExpression("d1", "asin(0.5) * 1 mm", "mm"));
 				def.ModelStates.Add("Large");
-				Assert.Equal("\n' ***Extrusion1***\nFeature.IsActive(\"Extrusion1\") = False\nd0 = 10 mm\n"
-					+ "\n' ***Thread1***\nFeature.IsActive(\"Thread1\") = True\nParameter(\"d1\") = \"asin(0.5) * 1 mm\"\nFeature.ThreadDesignation(\"Thread1\") = \"M8x1.25\"\n"
-					+ "ThisDoc.ActiveModelState = ThisDoc.PrimaryModelStateName\n' ThisDoc.ActiveModelState = \"Large\"\n",
-					Captured(host.Part, Capture, "", Node(host.Part, "Extrusion1"), Node(host.Part, "Thread1"), Node(host.Part, "Model States")));
+				string features = "\n' ***Extrusion1***\nFeature.IsActive(\"Extrusion1\") = False\nd0 = 10 mm\n"
+					+ "\n' ***Thread1***\nFeature.IsActive(\"Thread1\") = True\nParameter(\"d1\") = \"asin(0.5) * 1 mm\"\nFeature.ThreadDesignation(\"Thread1\") = \"M8x1.25\"\n";
+				Assert.Equal(features + features + "ThisDoc.ActiveModelState = ThisDoc.PrimaryModelStateName\n' ThisDoc.ActiveModelState = \"Large\"\n",
+					Captured(host.Part, Capture, "", Node(host.Part), Node(host.Part, "Extrusion1"), Node(host.Part, "Thread1"), Node(host.Part, "Model States")));
 			}
 		}
 

@@ -118,7 +118,7 @@ namespace iLogic.Tests
 				var docRule = new RuleWithUnsafeItems(new RuleReference("R"), host.Part, "Shell(\"x\")");
 				var extRule = new RuleWithUnsafeItems(new ExternalRuleReference("E", Path.Combine(host.Folder, "E.vb")), host.Part, "Shell(\"x\")");
 				Assert.Equal(AcceptedScope.Rule, Choose(docRule, false, "radioButton1"));
-				Assert.Equal(AcceptedScope.Document, Choose(docRule, true, "radioButton2"));
+				Assert.Equal(AcceptedScope.Project, Choose(docRule, true, "radioButton2"));
 				Assert.Equal(AcceptedScope.Unaccepted, Choose(docRule, false, "radioButton2"));
 				Assert.Equal(AcceptedScope.ExternalRule, Choose(extRule, false, "radioButton1"));
 				Assert.Equal(AcceptedScope.ExternalFolder, Choose(extRule, false, "radioButton2"));
@@ -131,7 +131,7 @@ namespace iLogic.Tests
 			{
 				dialog.Show();
 				((RadioButton)dialog.Controls.Find(radioButton, true)[0]).Checked = true;
-				((Button)dialog.Controls.Find("okButton", true)[0]).PerformClick();
+				dialog.AcceptButton.PerformClick();
 				return dialog.AcceptedScope;
 			}
 		}

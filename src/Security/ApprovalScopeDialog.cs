@@ -111,7 +111,7 @@ namespace iLogic.Security
         }
         else if (radioButton2.Enabled && radioButton2.Checked)
         {
-          this.AcceptedScope = AcceptedScope.Document;
+          this.AcceptedScope = AcceptedScope.Project;
           return;
         }
       }
@@ -298,7 +298,7 @@ namespace iLogic.Security
       // 
       // ApprovalScopeDialog
       // 
-      this.AcceptButton = this.backButton;
+      this.AcceptButton = this.okButton;
       resources.ApplyResources(this, "$this");
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.CancelButton = this.backButton;

@@ -315,6 +315,7 @@ namespace iLogic.UiBuilderConnect
             }
             catch (Exception ex)
             {
+                ShowExceptionDialogLauncher.ShowException(ex, UiBuilderConnectStrings.CopyForm);
             }
         }
 
@@ -331,6 +332,7 @@ namespace iLogic.UiBuilderConnect
             }
             catch (Exception ex)
             {
+                ShowExceptionDialogLauncher.ShowException(ex, UiStrings.PasteForm);
             }
         }
 
@@ -444,6 +446,7 @@ namespace iLogic.UiBuilderConnect
             }
             catch (Exception ex)
             {
+                ShowExceptionDialogLauncher.ShowException(ex, UiStrings.EditFormsAndRules);
             }
         }
 
@@ -510,6 +513,9 @@ namespace iLogic.UiBuilderConnect
             }
             catch (Exception ex)
             {
+                transaction.Abort();
+                transaction.DialogResult = DialogResult.Cancel;
+                ShowExceptionDialogLauncher.ShowException(ex, transactionName);
             }
             return transaction;
         }

@@ -122,7 +122,7 @@ namespace Autodesk.iLogic.Core.Security
 					storage = iLogicRuleStorageScope.CurrentDocument;
 					location = doc.FullFileName;
 					break;
-				case AcceptedScope.Document:
+				case AcceptedScope.Project:
 					storage = iLogicRuleStorageScope.CurrentProject;
 					location = ActiveProject.FullFileName;
 					break;
