@@ -11,14 +11,14 @@ namespace iLogic
 
 		internal override bool EnsureStarted()
 		{
-			bool flag = base.EnsureStarted();
-			if (flag)
+			bool started = base.EnsureStarted();
+			if (started)
 			{
 				// Only a newly started transaction's id is recorded, so each transaction is added
 				// once however often this is called.
 				StandardAddInServer.Instance.TransactionIds.Add(this.transaction.Id);
 			}
-			return flag;
+			return started;
 		}
 	}
 }

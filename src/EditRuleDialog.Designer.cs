@@ -666,8 +666,7 @@ namespace iLogic
                                 new System.Drawing.Point(0, 0),
                                 new System.Drawing.Point(e.Bounds.Width-1, 0) } );
 
-            var TextFormatFlags = new TextFormatFlags();
-            e.DrawText(TextFormatFlags);
+            e.DrawText(TextFormatFlags.Default);
         }
 
         private void toolTipController1_GetActiveObjectInfo(object sender, DevExpress.Utils.ToolTipControllerGetActiveObjectInfoEventArgs e)

@@ -250,8 +250,7 @@ namespace iLogic
             // any value was saved.
             if (Properties.Settings.Default.EditRuleTopHgt > 20)
             {
-                int useHgt = Properties.Settings.Default.EditRuleTopHgt;
-                SplitContainerBase.SplitterDistance = useHgt;
+                SplitContainerBase.SplitterDistance = Properties.Settings.Default.EditRuleTopHgt;
             }
 
             if (Properties.Settings.Default.EditRuleComponentsTreeWidth > 20)
@@ -635,11 +634,11 @@ namespace iLogic
         /// </summary>
         private TreeListNode TreeView_AddDoc(TreeListNodes parent, Document doc, bool doRecurse)
         {
-            if ((object)doc.BrowserPanes != null)
+            if (doc.BrowserPanes != null)
             {
                 foreach (BrowserPane objPane in doc.BrowserPanes)
                 {
-                    if ((object)objPane != null)
+                    if (objPane != null)
                     {
                         if (objPane.InternalName == "AmBrowserArrangement")  // For Assembly and Part
                             return TreeView_AddDocPane(parent, doc, objPane, doRecurse);
@@ -666,22 +665,22 @@ namespace iLogic
         /// </summary>
         private TreeListNode AddTreeNodeCopy(TreeListNodes parent, BrowserNode sourceNode, Document doc, int level, bool doRecurse)
         {
-            NativeObjectFromBrowser nnn = new NativeObjectFromBrowser(sourceNode);
+            NativeObjectFromBrowser nofb = new NativeObjectFromBrowser(sourceNode);
 
-            if (!nnn.WantedInRuleEditor(m_curTreeView == treeListComponents))
+            if (!nofb.WantedInRuleEditor(m_curTreeView == treeListComponents))
                 return null;
 
-            BrowserNodeInterest bnif = nnn.IsInteresting(m_curTreeView == treeListComponents);
-            if (bnif == BrowserNodeInterest.UninterestingToUs)
+            BrowserNodeInterest interest = nofb.IsInteresting(m_curTreeView == treeListComponents);
+            if (interest == BrowserNodeInterest.UninterestingToUs)
                 return null;
 
-            NativeBrowserNodeDefinition aaa = sourceNode.BrowserNodeDefinition as NativeBrowserNodeDefinition;
+            NativeBrowserNodeDefinition nodeDefinition = sourceNode.BrowserNodeDefinition as NativeBrowserNodeDefinition;
 
-            if (aaa == null)
+            if (nodeDefinition == null)
                 return null;
 
-            stdole.IPictureDisp pict = aaa.Icon;
-            string objectName = TreeUtil.NativeObjectName(sourceNode, nnn.NativeObject);
+            stdole.IPictureDisp pict = nodeDefinition.Icon;
+            string objectName = TreeUtil.NativeObjectName(sourceNode, nofb.NativeObject);
 
             int iconIndex = AddTreeImage(pict);
 
@@ -703,13 +702,13 @@ namespace iLogic
             // Nodes matching these kinds get both a collapsed and an expanded icon recorded so the
             // icon can switch on expand.
             if (browserChildrenCount > 0
-                && (bnif == BrowserNodeInterest.NativeNullButChildrenNotNull
-                    || nnn.InventorType == ObjectTypeEnum.kWorkFeatureObject
-                    || nnn.InventorType == ObjectTypeEnum.kPointObject
-                    || nnn.InventorType == ObjectTypeEnum.kWorkPointObject
+                && (interest == BrowserNodeInterest.NativeNullButChildrenNotNull
+                    || nofb.InventorType == ObjectTypeEnum.kWorkFeatureObject
+                    || nofb.InventorType == ObjectTypeEnum.kPointObject
+                    || nofb.InventorType == ObjectTypeEnum.kWorkPointObject
                         && browserChildrenCount == 7))
             {
-                int expandedIconIndex = AddTreeImage(aaa.ExpandedIcon);
+                int expandedIconIndex = AddTreeImage(nodeDefinition.ExpandedIcon);
                 m_nodeExpandIndices[childNode] = new NodeExpansionIndices(iconIndex, expandedIconIndex);
             }
 
@@ -719,7 +718,7 @@ namespace iLogic
             {
                 if (browserChildrenCount > 0)
                 {
-                    if (nnn.WantExpandInRuleEditor)
+                    if (nofb.WantExpandInRuleEditor)
                     {
                         // The placeholder has a null Tag, which TreeViewModel_BeforeExpand uses to
                         // recognise and remove it.
@@ -742,8 +741,8 @@ namespace iLogic
                 }
                 else
                 {
-                    foreach (BrowserNode nnx in sourceNode.BrowserNodes)
-                        AddTreeNodeCopy(childNode.Nodes, nnx, doc, level + 1, true);
+                    foreach (BrowserNode child in sourceNode.BrowserNodes)
+                        AddTreeNodeCopy(childNode.Nodes, child, doc, level + 1, true);
                 }
             }
 
@@ -814,16 +813,16 @@ namespace iLogic
                     return;
                 }
 
-                NativeObjectFromBrowser nnn = new NativeObjectFromBrowser(nodBrowser);
+                NativeObjectFromBrowser nofb = new NativeObjectFromBrowser(nodBrowser);
 
-                if (nnn.IsInteresting(m_curTreeView == treeListComponents) == BrowserNodeInterest.UninterestingToUs)
+                if (nofb.IsInteresting(m_curTreeView == treeListComponents) == BrowserNodeInterest.UninterestingToUs)
                     return;
 
                 Document nativeObjectDoc = null;
 
-                if (nnn.NativeObject != null && nnn.InventorType != ObjectTypeEnum.kComponentOccurrenceObject)
+                if (nofb.NativeObject != null && nofb.InventorType != ObjectTypeEnum.kComponentOccurrenceObject)
                 {
-                    nativeObjectDoc = (Document)CadObjectUtil.GetPropertyValue(nnn.NativeObject, "Document");
+                    nativeObjectDoc = (Document)CadObjectUtil.GetPropertyValue(nofb.NativeObject, "Document");
                 }
 
 
@@ -838,22 +837,22 @@ namespace iLogic
                         selNode.Nodes.Remove(selNode.Nodes[0]);
                     }
 
-                    if (nnn.NativeObject != null
-                        && nnn.InventorType != ObjectTypeEnum.kWorkFeatureObject
-                        && !CaptureLogic.IsSubstitutesFolderNode(nnn))
+                    if (nofb.NativeObject != null
+                        && nofb.InventorType != ObjectTypeEnum.kWorkFeatureObject
+                        && !CaptureLogic.IsSubstitutesFolderNode(nofb))
                     {
-                        Document objNativeDoc = GetDocument.GetObjectDocument(nnn.NativeObject, nnn.InventorType);
+                        Document objNativeDoc = GetDocument.GetObjectDocument(nofb.NativeObject, nofb.InventorType);
                         // The components tree shows parameters only when they differ from those
                         // already shown for the parent node.
                         if (objNativeDoc != null
-                                && (treeViewA == treeListDocuments || !HaveTheSameParameters(nnn.NativeObject, objNativeDoc, selNode.ParentNode)))
+                                && (treeViewA == treeListDocuments || !HaveTheSameParameters(nofb.NativeObject, objNativeDoc, selNode.ParentNode)))
                         {
                             AddParametersUnderNode(selNode, objNativeDoc);
                         }
                     }
 
-                    foreach (BrowserNode nnx in nodBrowser.BrowserNodes)
-                        AddTreeNodeCopy(selNode.Nodes, nnx, nativeObjectDoc, 2, true);
+                    foreach (BrowserNode child in nodBrowser.BrowserNodes)
+                        AddTreeNodeCopy(selNode.Nodes, child, nativeObjectDoc, 2, true);
                 }
                 finally
                 {
@@ -884,12 +883,12 @@ namespace iLogic
         {
             if (parent.Tag is BrowserNode nodBrowser)
             {
-                NativeObjectFromBrowser nnn = new NativeObjectFromBrowser(nodBrowser);
+                NativeObjectFromBrowser nofb = new NativeObjectFromBrowser(nodBrowser);
 
-                if (nnn.NativeObject == nativeObject)
+                if (nofb.NativeObject == nativeObject)
                     return true;
 
-                if (doc == GetDocument.GetObjectDocument(nnn.NativeObject, nnn.InventorType))
+                if (doc == GetDocument.GetObjectDocument(nofb.NativeObject, nofb.InventorType))
                     return true;
             }
 
@@ -950,10 +949,10 @@ namespace iLogic
             // add their browser label instead.
             if (tagOrString is BrowserNode selBrowser)
             {
-                NativeObjectFromBrowser nnn = new NativeObjectFromBrowser(selBrowser);
+                NativeObjectFromBrowser nofb = new NativeObjectFromBrowser(selBrowser);
 
-                if ((object)nnn.NativeObject != null)
-                    TreeViewComponentsAddName(nnn.NativeObject);
+                if (nofb.NativeObject != null)
+                    TreeViewComponentsAddName(nofb.NativeObject);
                 else
                     TreeListUtils.AddUniqueStringItem(treeListComponentNames, selBrowser.BrowserNodeDefinition.Label);
             }

@@ -54,9 +54,9 @@ namespace iLogic.Security
       {
         if (ruleWui.Rule is ExternalRuleReference ruleRef)
         {
-          if (RuleRunManually is LmiRuleInFile rmiRule)
+          if (RuleRunManually is LmiRuleInFile ruleInFile)
           {
-            return string.Equals(rmiRule.FileName, ruleRef.FilePath, System.StringComparison.OrdinalIgnoreCase);
+            return string.Equals(ruleInFile.FileName, ruleRef.FilePath, System.StringComparison.OrdinalIgnoreCase);
           }
         }
         else if (RuleRunManually is RuleStorage.RuleInDocument ridRule)
@@ -87,8 +87,6 @@ namespace iLogic.Security
         // rule always can.
         bool canMarkAsSafe = ruleWui.RuleIsExternal || !string.IsNullOrEmpty(ruleWui.Document.FullFileName);
 
-        Point location = Point.Empty;
-
         alertResult = AlertDialogLauncher.ShowDialog(GetParentDialog(), ruleWui, canMarkAsSafe);
 
         if (!alertResult.OkToRun) break;
@@ -102,7 +100,7 @@ namespace iLogic.Security
           };
         }
 
-        using (var dialog = new ApprovalScopeDialog(ruleWui, location, isDefaultProject, docInProj))
+        using (var dialog = new ApprovalScopeDialog(ruleWui, Point.Empty, isDefaultProject, docInProj))
         {
           if (dialog.ShowDialog() == DialogResult.OK)
           {

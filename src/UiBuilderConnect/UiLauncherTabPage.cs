@@ -186,11 +186,10 @@ namespace iLogic.UiBuilderConnect
             iLogic.Utility.CommonFormExtensions.SetDevExpressDefaultFont();
 
             UiStorage storage = CreateStorage();
-            // Despite its name, readAccess holds the storage's write-access flag. Write access
-            // also requires that the launcher itself is not read-only.
-            bool readAccess = storage.HaveWriteAccess;
+            // Write access also requires that the launcher itself is not read-only.
+            bool haveWriteAccess = storage.HaveWriteAccess;
             bool readOnly = storage.IsReadOnly(FormSpecification.LauncherUiName);
-            bool writeAccess = readAccess && !readOnly;
+            bool writeAccess = haveWriteAccess && !readOnly;
             // For document storage, editing is further blocked while a model state member is being
             // edited in place.
             if (!isGlobal && writeAccess)
@@ -533,7 +532,7 @@ namespace iLogic.UiBuilderConnect
             if (isGlobal)
                 return new UiFileStorage(app);
             else
-                return new UiAttributeStorage(doc as Document);
+                return new UiAttributeStorage(doc);
         }
 
         private InventorConnector CreateConnector()
